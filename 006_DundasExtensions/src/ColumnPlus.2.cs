@@ -19,6 +19,77 @@ namespace Dundas.Extensions
     {
  
         /// <summary>
+        /// The first sketch style: a hand-drawn frame (outer and inner wobbly outlines running in
+        /// opposite directions, so the Winding fill leaves the middle open) over a backing shape.
+        /// Both shapes are stretched to fill rect and coloured from ser.Points[pointNum], as in
+        /// ComicBookStyle2.
+        /// </summary>
+        private void ComicBookStyle1(ChartGraphics graph, RectangleF rect, Dundas.Charting.WinControl.Series ser, int pointNum, Chart chartObj)
+        {
+			GraphicsPath p = new GraphicsPath(FillMode.Winding);
+			// Outer outline, clockwise, in a private 40 by 300 drawing space.
+			p.StartFigure();
+			p.AddBezier(new PointF(0.5f, 0f), new PointF(14f, 1.5f), new PointF(27f, -1f), new PointF(40f, 0.5f));
+			p.AddBezier(new PointF(40f, 0.5f), new PointF(38.5f, 100f), new PointF(41f, 200f), new PointF(39.5f, 300f));
+			p.AddBezier(new PointF(39.5f, 300f), new PointF(26f, 298.5f), new PointF(13f, 301f), new PointF(0f, 299.5f));
+			p.AddBezier(new PointF(0f, 299.5f), new PointF(1.5f, 200f), new PointF(-1f, 100f), new PointF(0.5f, 0f));
+			p.CloseFigure();
+			// Inner outline, counter-clockwise, so the inside of the frame stays unfilled.
+			p.StartFigure();
+			p.AddBezier(new PointF(3.5f, 4f), new PointF(4.5f, 100f), new PointF(2.5f, 200f), new PointF(3.5f, 295.5f));
+			p.AddBezier(new PointF(3.5f, 295.5f), new PointF(14f, 296.5f), new PointF(26f, 294.5f), new PointF(36.5f, 296f));
+			p.AddBezier(new PointF(36.5f, 296f), new PointF(35.5f, 200f), new PointF(37.5f, 100f), new PointF(36f, 3.5f));
+			p.AddBezier(new PointF(36f, 3.5f), new PointF(25f, 4.5f), new PointF(14f, 2.5f), new PointF(3.5f, 4f));
+			p.CloseFigure();
+
+			// Backing shape: a plain polyline that the fill closes.
+			GraphicsPath path2 = new GraphicsPath();
+			path2.AddLine(new PointF(1f, 1f), new PointF(39f, 2f));
+			path2.AddLine(new PointF(39f, 2f), new PointF(38f, 299f));
+			path2.AddLine(new PointF(38f, 299f), new PointF(2f, 298f));
+
+			// Each shape is mapped from its own bounds onto rect.
+			foreach (GraphicsPath path in new GraphicsPath[] { p, path2 })
+			{
+				Matrix m = new Matrix(path.GetBounds(), new PointF[] {
+					new PointF( rect.X, rect.Y ),
+					new PointF( rect.X + rect.Width, rect.Y ),
+					new PointF( rect.X, rect.Y + rect.Height )
+				});
+				path.Transform(m);
+				m.Dispose();
+			}
+
+			// Fill second path
+			if (ser.Points[pointNum].Color != Color.Transparent)
+			{
+				LinearGradientBrush secondShadowBrush = new LinearGradientBrush(
+					path2.GetBounds(), 
+					ser.Points[pointNum].Color, 
+					Saturate(ser.Points[pointNum].Color, 100), 
+					90f);
+				graph.FillPath(secondShadowBrush, path2);
+				secondShadowBrush.Dispose();
+			}
+
+			// Fill main path
+			SolidBrush backBrush;
+			if (ser.Points[pointNum].BackGradientEndColor != Color.Empty)
+			{
+				backBrush = new SolidBrush(ser.Points[pointNum].BackGradientEndColor);
+			}
+			else
+			{
+				backBrush = new SolidBrush(Color.Black);
+			}
+			graph.FillPath(backBrush, p);
+			backBrush.Dispose();
+
+			p.Dispose();
+			path2.Dispose();
+        }
+
+        /// <summary>
         /// Reads only the point at ser.Points[pointNum] for colours, so pointNum must be a valid
         /// index into that collection. Both shapes are stretched to fill rect, and graph receives
         /// the two FillPath calls. The shape coordinates never change, so every call draws the same

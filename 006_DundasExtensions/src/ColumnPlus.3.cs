@@ -217,7 +217,7 @@ namespace Dundas.Extensions
             Color mainColor = ser.Points[pointNum].Color;
 
             // Create color for gradient end
-            LinearGradientBrush top2 = new LinearGradientBrush(rect, Lighten(mainColor,20), Saturate(mainColor,35), 0);
+            LinearGradientBrush top2 = new LinearGradientBrush(rect, Lighten(mainColor,20), Saturate(mainColor,35), 0f);
             // Add polygon to graphics path with rounded corners
             RectangleF rec = rect;
             GraphicsPath gp = new GraphicsPath();
@@ -240,7 +240,7 @@ namespace Dundas.Extensions
             // not scaled to the column. With rect.Height under 18 the band reaches past the column
             // bottom.
             midgp.AddRectangle(new RectangleF(rect.X, rect.Y + 15, rect.Width, 3));
-            LinearGradientBrush mid = new LinearGradientBrush(new RectangleF(rect.X, rect.Y + 15, rect.Width, 3), mainColor, Darken(mainColor, 40), 0);
+            LinearGradientBrush mid = new LinearGradientBrush(new RectangleF(rect.X, rect.Y + 15, rect.Width, 3), mainColor, Darken(mainColor, 40), 0f);
 
             if (reverseHeight)
             {

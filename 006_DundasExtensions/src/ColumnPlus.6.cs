@@ -135,7 +135,7 @@ namespace Dundas.Extensions
             LinearGradientBrush reflectLGBrush = new LinearGradientBrush(reflection.GetBounds(), Color.FromArgb(150, barColor), Color.FromArgb(0, barColor), 90);
 
             // glossyish effect
-            LinearGradientBrush barLGBrush = new LinearGradientBrush(bar.GetBounds(), ((DataPointAttributes)ser.Points[pointNum]).Color, Saturate(((DataPointAttributes)ser.Points[pointNum]).Color, 25), 0);
+            LinearGradientBrush barLGBrush = new LinearGradientBrush(bar.GetBounds(), ((DataPointAttributes)ser.Points[pointNum]).Color, Saturate(((DataPointAttributes)ser.Points[pointNum]).Color, 25), 0f);
 
             // The bar is filled first so the translucent reflection is painted on top of it. The
             // reflection brush runs at 90 degrees from alpha 150 down to 0 over its own

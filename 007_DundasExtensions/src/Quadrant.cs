@@ -1,7 +1,6 @@
 using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 using Dundas.Charting.WinControl;
-using CustomChartTypeHelper;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Dundas.Extensions

@@ -1,0 +1,191 @@
+// Part of the stand-in for the chart control library: legends, titles, images, annotations and UI commands.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace Dundas.Charting.WinControl
+{
+	public partial class Legend : IChartElement
+	{
+		internal Chart chart;
+		string name = "";
+
+		public Legend()
+		{
+			Enabled = true;
+			AutoFitText = true;
+			Font = new Font(FontFamily.GenericSansSerif, 8f);
+			Position = new ElementPosition();
+			Position.autoLayout = () => new RectangleF(80, 3, 17, 8);
+			CustomItems = new LegendItemsCollection(this);
+			DockToChartArea = "NotSet";
+			BackImage = "";
+			Title = "";
+		}
+
+		public Legend(string name) : this() { this.name = name; }
+
+		public string Name { get { return name; } set { name = value; } }
+		public bool Enabled { get; set; }
+		public bool AutoFitText { get; set; }
+		public Font Font { get; set; }
+		public ElementPosition Position { get; private set; }
+		public string DockToChartArea { get; set; }
+		public bool DockInsideChartArea { get; set; }
+		public string BackImage { get; set; }
+		public string Title { get; set; }
+		public LegendItemsCollection CustomItems { get; private set; }
+		void IChartElement.SetOwner(object owner) { chart = owner as Chart; }
+	}
+
+	public partial class LegendItem : IChartElement
+	{
+		internal Legend legend;
+		public LegendItem() { Name = ""; Image = ""; }
+		public string Name { get; set; }
+		public Color Color { get; set; }
+		public Color BackGradientEndColor { get; set; }
+		public GradientType BackGradientType { get; set; }
+		public LegendImageStyle Style { get; set; }
+		public string Image { get; set; }
+		public object Tag { get; set; }
+		void IChartElement.SetOwner(object owner) { legend = owner as Legend; }
+	}
+
+	public partial class Title : IChartElement
+	{
+		internal Chart chart;
+
+		public Title() : this("") { }
+
+		public Title(string text)
+		{
+			Text = text;
+			Name = "";
+			Font = new Font(FontFamily.GenericSansSerif, 8f);
+			Position = new ElementPosition();
+			Position.autoLayout = () => new RectangleF(3, 1 + (chart != null ? chart.Titles.IndexOf(this) : 0) * 6, 94, 5);
+			DockToChartArea = "NotSet";
+			BackImage = "";
+		}
+
+		public string Name { get; set; }
+		public string Text { get; set; }
+		public Font Font { get; set; }
+		public ElementPosition Position { get; private set; }
+		public string DockToChartArea { get; set; }
+		public bool DockInsideChartArea { get; set; }
+		public string BackImage { get; set; }
+		void IChartElement.SetOwner(object owner) { chart = owner as Chart; }
+	}
+
+	public partial class NamedImage : IChartElement
+	{
+		public NamedImage() { Name = ""; }
+		public NamedImage(string name, Image image) { Name = name; Image = image; }
+		public string Name { get; set; }
+		public Image Image { get; set; }
+		void IChartElement.SetOwner(object owner) { }
+	}
+
+	// X, Y, Width and Height are in percent of the chart picture.
+	public partial class Annotation : IChartElement
+	{
+		internal Chart chart;
+
+		public Annotation()
+		{
+			Name = "";
+			ClipToChartArea = "NotSet";
+			TextFont = new Font(FontFamily.GenericSansSerif, 8f);
+			AnchorX = double.NaN;
+			AnchorY = double.NaN;
+			AllowSelecting = true;
+		}
+
+		public string Name { get; set; }
+		public float X { get; set; }
+		public float Y { get; set; }
+		public float Width { get; set; }
+		public float Height { get; set; }
+		public bool Selected { get; set; }
+		public bool AllowMoving { get; set; }
+		public bool AllowSelecting { get; set; }
+		public bool AllowTextEditing { get; set; }
+		public object Tag { get; set; }
+		public Font TextFont { get; set; }
+		public string ClipToChartArea { get; set; }
+		public DataPoint AnchorDataPoint { get; set; }
+		public double AnchorX { get; set; }
+		public double AnchorY { get; set; }
+		void IChartElement.SetOwner(object owner) { chart = owner as Chart; }
+	}
+
+	public partial class RectangleAnnotation : Annotation
+	{
+		public RectangleAnnotation() { Text = ""; BackColor = Color.Empty; LineStyle = ChartDashStyle.Solid; }
+		public string Text { get; set; }
+		public Color BackColor { get; set; }
+		public ChartDashStyle LineStyle { get; set; }
+	}
+
+	public partial class ImageAnnotation : Annotation
+	{
+		public ImageAnnotation() { Image = ""; }
+		public string Image { get; set; }
+	}
+
+	public partial class Command
+	{
+		public Command() { SubCommands = new CommandCollection(); Text = ""; Description = ""; Image = ""; }
+		public int CommandID { get; set; }
+		public ChartCommandType CommandType { get; set; }
+		public string Text { get; set; }
+		public string Description { get; set; }
+		public string Image { get; set; }
+		public CommandCollection SubCommands { get; private set; }
+	}
+
+	public partial class CommandCollection : IEnumerable
+	{
+		readonly List<Command> commands = new List<Command>();
+
+		public int Count { get { return commands.Count; } }
+		public Command this[int index] { get { return commands[index]; } }
+		public void Add(Command command) { commands.Add(command); }
+		public void Remove(Command command) { commands.Remove(command); }
+		public IEnumerator GetEnumerator() { return commands.GetEnumerator(); }
+
+		// Searches sub-commands too.
+		public Command FindCommand(int commandID) { return Find(c => c.CommandID == commandID); }
+		public Command FindCommand(ChartCommandType commandType) { return Find(c => c.CommandType == commandType); }
+
+		Command Find(Predicate<Command> match)
+		{
+			foreach (Command c in commands)
+			{
+				if (match(c)) return c;
+				Command sub = c.SubCommands.Find(match);
+				if (sub != null) return sub;
+			}
+			return null;
+		}
+	}
+
+	public partial class CommandUI
+	{
+		readonly Chart chart;
+		internal CommandUI(Chart chart) { this.chart = chart; Commands = new CommandCollection(); }
+		public CommandCollection Commands { get; private set; }
+
+		// Runs a command: the chart's CommandFiring handlers get it.
+		internal void Fire(Command command) { chart.OnCommandFiring(command); }
+	}
+
+	public partial class CommandFiringArgs : EventArgs
+	{
+		public CommandFiringArgs(Command command) { Command = command; }
+		public Command Command { get; private set; }
+	}
+}
