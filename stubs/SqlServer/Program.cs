@@ -525,7 +525,7 @@ namespace SqlServerStandIn
 							}
 							else
 								w.Write(new byte[] { kinds[i] == 'f' ? (byte)0x6D : kinds[i] == 'b' ? (byte)0x68 : kinds[i] == 'd' ? (byte)0x6F : (byte)0x26, kinds[i] == 'i' ? (byte)4 : kinds[i] == 'b' ? (byte)1 : (byte)8 });
-							BVarChar(r.GetName(i));
+							BVarChar(r.GetName(i).Length > 128 ? r.GetName(i).Substring(0, 128) : r.GetName(i));
 						}
 						foreach (object[] row in rows)
 						{
