@@ -1,11 +1,14 @@
 // Part of the stand-in for the chart control library: chart areas, positions and axes with their worked-out scales.
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using Dundas.Charting.WinControl.ChartTypes;
 
 namespace Dundas.Charting.WinControl
 {
 	// A rectangle in percent (0-100) of its container; while Auto, the container lays it out.
+	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public partial class ElementPosition
 	{
 		float x, y, width, height;
@@ -24,6 +27,11 @@ namespace Dundas.Charting.WinControl
 		{
 			if (Auto && autoLayout != null) return autoLayout();
 			return new RectangleF(x, y, width, height);
+		}
+
+		public override string ToString()
+		{
+			return Auto ? "Auto" : string.Format(CultureInfo.CurrentCulture, "{0}, {1}, {2}, {3}", x, y, width, height);
 		}
 
 		// Setting one coordinate of an auto position keeps the others where the layout had them.
@@ -53,6 +61,7 @@ namespace Dundas.Charting.WinControl
 	{
 		internal Chart chart;
 		string name = "";
+		ElementPosition innerPlotPosition;
 		bool switched;
 		int switchedVersion = -1;
 
@@ -65,7 +74,6 @@ namespace Dundas.Charting.WinControl
 			Position = new ElementPosition();
 			Position.autoLayout = () => chart != null ? chart.AutoAreaPosition(this) : new RectangleF(0, 0, 100, 100);
 			InnerPlotPosition = new ElementPosition();
-			InnerPlotPosition.autoLayout = () => new RectangleF(10, 5, 85, 83);
 			BorderWidth = 1;
 			BorderStyle = ChartDashStyle.NotSet;
 			BackImage = "";
@@ -79,7 +87,11 @@ namespace Dundas.Charting.WinControl
 		public Axis AxisY2 { get; private set; }
 		public Axis[] Axes { get { return new[] { AxisX, AxisY, AxisX2, AxisY2 }; } }
 		public ElementPosition Position { get; private set; }
-		public ElementPosition InnerPlotPosition { get; set; }
+		public ElementPosition InnerPlotPosition
+		{
+			get { return innerPlotPosition; }
+			set { innerPlotPosition = value; value.autoLayout = () => new RectangleF(10, 5, 85, 83); }
+		}
 		public Color BorderColor { get; set; }
 		public ChartDashStyle BorderStyle { get; set; }
 		public int BorderWidth { get; set; }

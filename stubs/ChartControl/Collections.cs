@@ -78,7 +78,7 @@ namespace Dundas.Charting.WinControl
 				e.Name = NamePrefix + n;
 			}
 			items.Insert(index, item);
-			if (e != null) e.SetOwner(owner);
+			if (e != null && owner != null) e.SetOwner(owner);
 			Changed();
 		}
 
@@ -99,7 +99,7 @@ namespace Dundas.Charting.WinControl
 		{
 			IChartElement e = items[index] as IChartElement;
 			items.RemoveAt(index);
-			if (e != null) e.SetOwner(null);
+			if (e != null && owner != null) e.SetOwner(null);
 			Changed();
 		}
 
@@ -111,9 +111,9 @@ namespace Dundas.Charting.WinControl
 		internal void SetAt(int index, T item)
 		{
 			IChartElement old = items[index] as IChartElement, e = item as IChartElement;
-			if (old != null) old.SetOwner(null);
+			if (old != null && owner != null) old.SetOwner(null);
 			items[index] = item;
-			if (e != null) e.SetOwner(owner);
+			if (e != null && owner != null) e.SetOwner(owner);
 			Changed();
 		}
 
@@ -152,6 +152,7 @@ namespace Dundas.Charting.WinControl
 
 	public partial class ChartAreaCollection : ChartCollection<ChartArea>
 	{
+		public ChartAreaCollection() : base(null) { }
 		internal ChartAreaCollection(Chart chart) : base(chart) { }
 		internal override string NamePrefix { get { return "ChartArea"; } }
 		public ChartArea Add(string name) { ChartArea a = new ChartArea(); a.Name = name; Add(a); return a; }
@@ -173,6 +174,7 @@ namespace Dundas.Charting.WinControl
 
 	public partial class AnnotationCollection : ChartCollection<Annotation>
 	{
+		public AnnotationCollection() : base(null) { }
 		internal AnnotationCollection(Chart chart) : base(chart) { }
 		internal override string NamePrefix { get { return "Annotation"; } }
 	}
