@@ -23,13 +23,14 @@ namespace Dundas.Charting.WinControl
 			Draw(e.Graphics, Width, Height);
 		}
 
-		// Each chart type present in an area paints once for that area.
+		// Series without a colour get palette colours; each chart type present in an area paints once for that area.
 		internal void Draw(Graphics g, int width, int height)
 		{
 			painting = true;
 			try
 			{
 				g.Clear(BackColor);
+				ApplyPaletteColors();
 				ChartGraphics graph = new ChartGraphics(g, this, width, height);
 				CommonElements common = new CommonElements(this, graph);
 				hotRegions.Clear();
