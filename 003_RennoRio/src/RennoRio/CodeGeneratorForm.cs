@@ -83,7 +83,7 @@ namespace RennoRio
             backgroundWorker1.ReportProgress(70);
             // FileMode.Create overwrites any earlier code.htm, so each run replaces the file that
             // both the browser and Save read.
-            FileStream fs = new FileStream(Application.StartupPath + @"\code.htm", FileMode.Create);
+            FileStream fs = new FileStream(Path.Combine(Application.StartupPath, "code.htm"), FileMode.Create);
             backgroundWorker1.ReportProgress(80);
             StreamWriter sw = new StreamWriter(fs);
             backgroundWorker1.ReportProgress(90);
@@ -99,7 +99,7 @@ namespace RennoRio
             // generateCode_Click. Save stays disabled until the first such run.
             if (!e.Cancelled)
             {
-                webBrowser1.Url = new Uri(Application.StartupPath + @"\code.htm");
+                webBrowser1.Url = new Uri(Path.Combine(Application.StartupPath, "code.htm"));
                 langaugeLabel.Visible = true;
                 languageSelection.Visible = true;
                 platformLabel.Visible = true;
@@ -154,9 +154,9 @@ namespace RennoRio
             if (backgroundWorker1.IsBusy)
             {
                 backgroundWorker1.CancelAsync();
-                if (File.Exists(Application.StartupPath + @"\code.htm"))
+                if (File.Exists(Path.Combine(Application.StartupPath, "code.htm")))
                 {
-                    File.Delete(Application.StartupPath + @"\code.htm");
+                    File.Delete(Path.Combine(Application.StartupPath, "code.htm"));
                 }
                 backgroundWorker1.Dispose();
             }
@@ -225,9 +225,9 @@ namespace RennoRio
                 saveFileDialog1.FileName = "code.htm";
                 if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    if (File.Exists(Application.StartupPath + @"\code.htm"))
+                    if (File.Exists(Path.Combine(Application.StartupPath, "code.htm")))
                     {
-                        File.Copy(Application.StartupPath + @"\code.htm", saveFileDialog1.FileName, true);
+                        File.Copy(Path.Combine(Application.StartupPath, "code.htm"), saveFileDialog1.FileName, true);
                     }
                    
                 }

@@ -8,11 +8,8 @@
  */
 using System;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Resources;
 using System.Xml.Serialization;
 using AF = System.Reflection.TypeAttributes;
-using Microsoft.ReportingServices.DundasCharting.ResourceReader;
 using System.Drawing;
 
 namespace RennoRio

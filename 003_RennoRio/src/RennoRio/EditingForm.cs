@@ -16,6 +16,7 @@ using System.Windows.Forms;
 using Dundas.Charting.WinControl;
 using System.Xml;
 using Microsoft.Office.Core;
+using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace RennoRio
 {
@@ -119,7 +120,7 @@ namespace RennoRio
         private void EditingForm_Load(object sender, EventArgs e)
         {
             //database filename and location
-            string defaultDBLocation = Application.StartupPath + "\\xmlDataBase.dat";
+            string defaultDBLocation = Path.Combine(Application.StartupPath, "xmlDataBase.dat");
 
             // When the file is absent, the only result is a warning; databasePath stays null and
             // the form carries on.
@@ -152,9 +153,9 @@ namespace RennoRio
             helpProvider1.SetHelpNavigator(this, HelpNavigator.TableOfContents);
             // The help path is assigned even when the file is absent; the check below only warns
             // the user.
-            helpProvider1.HelpNamespace = Application.StartupPath + "\\Help.chm";
+            helpProvider1.HelpNamespace = Path.Combine(Application.StartupPath, "Help.chm");
 
-            if (!File.Exists(Application.StartupPath + "\\Help.chm"))
+            if (!File.Exists(Path.Combine(Application.StartupPath, "Help.chm")))
             {
                 DialogBox dialog = new DialogBox(DialogBox.DialogType.Custom);
                 dialog.customErrorText = "Chart Builder was unable to locate \\Help.chm";
@@ -694,9 +695,7 @@ namespace RennoRio
 
         private void helpToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            // The relative name is resolved against the process's current directory, whereas Load
-            // builds the help path from Application.StartupPath.
-            Help.ShowHelp(this, System.IO.Path.GetFullPath("Help.chm"));
+            Help.ShowHelp(this, Path.Combine(Application.StartupPath, "Help.chm"));
         }
 
         private void connectToDataToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1669,7 +1668,7 @@ namespace RennoRio
 
                 // The chart is written as a temporary EmfDual image in the application folder,
                 // passed to ExportPPT, and deleted afterwards.
-                String chartFileName = Application.StartupPath + "\\exportFile.del";
+                String chartFileName = Path.Combine(Application.StartupPath, "exportFile.del");
 
                 chart1.SaveAsImage(chartFileName, ChartImageFormat.EmfDual);
 

@@ -26,7 +26,7 @@ namespace RennoRio
             {
                 try
                 {
-                    TextWriter tw = new StreamWriter(Application.StartupPath + "\\log.txt", true);
+                    TextWriter tw = new StreamWriter(Path.Combine(Application.StartupPath, "log.txt"), true);
                     tw.Write(DateTime.Now.ToString() + " - " + e.Message + '\n' + '\r') ;
                     tw.Close();
                 }

@@ -15,7 +15,7 @@ using System.Windows.Forms;
 using Dundas.Charting;
 using Dundas.Charting.DundadEditor;
 using Dundas.Charting.WinControl;
-using DataInterface;
+using static RennoRio.DataInterface;
 
 namespace RennoRio
 {

@@ -13,7 +13,7 @@ namespace RennoRio
 {
     public partial class SeriesQuery : Form
     {
-        public enum userOption { repalce, newarea, cancel };
+        public enum userOption { replace, newarea, cancel };
         /// <summary>
         /// Starts as cancel and only the Replace and New Area buttons change it, so the Cancel
         /// button or any other way of closing returns cancel.
@@ -51,7 +51,7 @@ namespace RennoRio
         //Replace
         private void replaceButton_Click(object sender, EventArgs e)
         {
-            response = userOption.repalce;
+            response = userOption.replace;
             this.Close();
         }
 

@@ -281,7 +281,7 @@ namespace RennoRio
             ArrayList dlls = new ArrayList();
 
             //select files in the startuppath of the Chart Wiz exe and find the addons.
-            string PluginsDir = System.Windows.Forms.Application.StartupPath + "\\addons\\";
+            string PluginsDir = Path.Combine(System.Windows.Forms.Application.StartupPath, "addons");
 
             //Set files to  get the list of all Files ending in .DLL
             if (Directory.Exists(PluginsDir))

@@ -9,43 +9,7 @@ namespace RennoRio.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    class Resources {
-        
-        private static global::System.Resources.ResourceManager resourceMan;
-        
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resources() {
-        }
-        
-        /// <summary>
-        ///   Returns the cached ResourceManager instance used by this class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("RennoRio.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        
-        /// <summary>
-        ///   Overrides the current thread's CurrentUICulture property for all
-        ///   resource lookups using this strongly typed resource class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
+    partial class Resources {
         
         internal static System.Drawing.Bitmap annotationArrow {
             get {
@@ -82,12 +46,6 @@ namespace RennoRio.Properties {
             }
         }
         
-        internal static string basicpage {
-            get {
-                return ResourceManager.GetString("basicpage", resourceCulture);
-            }
-        }
-        
         internal static string config {
             get {
                 return ResourceManager.GetString("config", resourceCulture);
@@ -111,104 +69,6 @@ namespace RennoRio.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap icon {
-            get {
-                object obj = ResourceManager.GetObject("icon", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_Annotations {
-            get {
-                object obj = ResourceManager.GetObject("icon_Annotations", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_AnnotationsHover {
-            get {
-                object obj = ResourceManager.GetObject("icon_AnnotationsHover", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_AnnotationsSelected {
-            get {
-                object obj = ResourceManager.GetObject("icon_AnnotationsSelected", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_appearance {
-            get {
-                object obj = ResourceManager.GetObject("icon_appearance", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_appearanceHover {
-            get {
-                object obj = ResourceManager.GetObject("icon_appearanceHover", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_appearanceSelected {
-            get {
-                object obj = ResourceManager.GetObject("icon_appearanceSelected", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_Axis {
-            get {
-                object obj = ResourceManager.GetObject("icon_Axis", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_AxisHover {
-            get {
-                object obj = ResourceManager.GetObject("icon_AxisHover", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_AxisSelected {
-            get {
-                object obj = ResourceManager.GetObject("icon_AxisSelected", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_data {
-            get {
-                object obj = ResourceManager.GetObject("icon_data", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_dataHover {
-            get {
-                object obj = ResourceManager.GetObject("icon_dataHover", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_dataSelected {
-            get {
-                object obj = ResourceManager.GetObject("icon_dataSelected", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_formulas {
-            get {
-                object obj = ResourceManager.GetObject("icon_formulas", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
         internal static System.Drawing.Bitmap icon_formulasHover {
             get {
                 object obj = ResourceManager.GetObject("icon_formulasHover", resourceCulture);
@@ -219,90 +79,6 @@ namespace RennoRio.Properties {
         internal static System.Drawing.Bitmap icon_formulasSelected {
             get {
                 object obj = ResourceManager.GetObject("icon_formulasSelected", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_layout {
-            get {
-                object obj = ResourceManager.GetObject("icon_layout", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_layoutHover {
-            get {
-                object obj = ResourceManager.GetObject("icon_layoutHover", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_layoutSelected {
-            get {
-                object obj = ResourceManager.GetObject("icon_layoutSelected", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_legends {
-            get {
-                object obj = ResourceManager.GetObject("icon_legends", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_legendSelected {
-            get {
-                object obj = ResourceManager.GetObject("icon_legendSelected", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_legendsHover {
-            get {
-                object obj = ResourceManager.GetObject("icon_legendsHover", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_series {
-            get {
-                object obj = ResourceManager.GetObject("icon_series", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_seriesHover {
-            get {
-                object obj = ResourceManager.GetObject("icon_seriesHover", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_seriesSelected {
-            get {
-                object obj = ResourceManager.GetObject("icon_seriesSelected", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_titles {
-            get {
-                object obj = ResourceManager.GetObject("icon_titles", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_titlesHover {
-            get {
-                object obj = ResourceManager.GetObject("icon_titlesHover", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap icon_titlesSelected {
-            get {
-                object obj = ResourceManager.GetObject("icon_titlesSelected", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -335,27 +111,6 @@ namespace RennoRio.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap iconConnect {
-            get {
-                object obj = ResourceManager.GetObject("iconConnect", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconConnectDown {
-            get {
-                object obj = ResourceManager.GetObject("iconConnectDown", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconConnectOver {
-            get {
-                object obj = ResourceManager.GetObject("iconConnectOver", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
         internal static System.Drawing.Bitmap iconDragChartArea {
             get {
                 object obj = ResourceManager.GetObject("iconDragChartArea", resourceCulture);
@@ -380,90 +135,6 @@ namespace RennoRio.Properties {
         internal static System.Drawing.Bitmap iconDragTitles {
             get {
                 object obj = ResourceManager.GetObject("iconDragTitles", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconLibrary {
-            get {
-                object obj = ResourceManager.GetObject("iconLibrary", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconLibraryDown {
-            get {
-                object obj = ResourceManager.GetObject("iconLibraryDown", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconLibraryOver {
-            get {
-                object obj = ResourceManager.GetObject("iconLibraryOver", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconNewChart {
-            get {
-                object obj = ResourceManager.GetObject("iconNewChart", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconNewChartDown {
-            get {
-                object obj = ResourceManager.GetObject("iconNewChartDown", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconNewChartOver {
-            get {
-                object obj = ResourceManager.GetObject("iconNewChartOver", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconOpen {
-            get {
-                object obj = ResourceManager.GetObject("iconOpen", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconOpenDown {
-            get {
-                object obj = ResourceManager.GetObject("iconOpenDown", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconOpenOver {
-            get {
-                object obj = ResourceManager.GetObject("iconOpenOver", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconStarsOver {
-            get {
-                object obj = ResourceManager.GetObject("iconStarsOver", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconStats {
-            get {
-                object obj = ResourceManager.GetObject("iconStats", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap iconStatsDown {
-            get {
-                object obj = ResourceManager.GetObject("iconStatsDown", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -542,13 +213,6 @@ namespace RennoRio.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap te_mainwindow {
-            get {
-                object obj = ResourceManager.GetObject("te_mainwindow", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
         internal static System.Drawing.Bitmap te_query {
             get {
                 object obj = ResourceManager.GetObject("te_query", resourceCulture);
@@ -619,41 +283,6 @@ namespace RennoRio.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap WB_Close {
-            get {
-                object obj = ResourceManager.GetObject("WB_Close", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap WB_CloseDown {
-            get {
-                object obj = ResourceManager.GetObject("WB_CloseDown", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap WB_CloseUp {
-            get {
-                object obj = ResourceManager.GetObject("WB_CloseUp", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap WB_Max {
-            get {
-                object obj = ResourceManager.GetObject("WB_Max", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap WB_MaxDown {
-            get {
-                object obj = ResourceManager.GetObject("WB_MaxDown", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
         internal static System.Drawing.Bitmap WB_MaxDuo {
             get {
                 object obj = ResourceManager.GetObject("WB_MaxDuo", resourceCulture);
@@ -671,34 +300,6 @@ namespace RennoRio.Properties {
         internal static System.Drawing.Bitmap WB_MaxDuoUp {
             get {
                 object obj = ResourceManager.GetObject("WB_MaxDuoUp", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap WB_MaxUp {
-            get {
-                object obj = ResourceManager.GetObject("WB_MaxUp", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap WB_Min {
-            get {
-                object obj = ResourceManager.GetObject("WB_Min", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap WB_MinDown {
-            get {
-                object obj = ResourceManager.GetObject("WB_MinDown", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        internal static System.Drawing.Bitmap WB_MinUp {
-            get {
-                object obj = ResourceManager.GetObject("WB_MinUp", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
