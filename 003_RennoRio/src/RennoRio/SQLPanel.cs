@@ -649,7 +649,7 @@ namespace RennoRio
                 conn.ConnectionString = connectionString;
             }
 
-            ConnectionStringDialog connStrDialog = new ConnectionStringDialog(conn.ConnectionString);
+            ConnectionStringBuilderPropertiesGrid connStrDialog = new ConnectionStringBuilderPropertiesGrid(conn.ConnectionString);
             connStrDialog.ShowDialog();
 
             // Whatever the dialog returns replaces connectionString.
