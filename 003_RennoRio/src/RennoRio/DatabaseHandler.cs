@@ -76,14 +76,12 @@ namespace RennoRio
         {
             MemoryStream chartXml = new MemoryStream();
             chart.Serializer.Save(chartXml);
-            MemoryStream picture = new MemoryStream();
-            chart.SaveAsImage(picture, ChartImageFormat.Png);
+            Bitmap image = new Bitmap(chart.Width, chart.Height);
+            chart.DrawToBitmap(image, new Rectangle(0, 0, chart.Width, chart.Height));
             if (resize)
-            {
-                Bitmap preview = new Bitmap(new Bitmap(picture), 200, 200);
-                picture = new MemoryStream();
-                preview.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
-            }
+                image = new Bitmap(image, 200, 200);
+            MemoryStream picture = new MemoryStream();
+            image.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
 
             if (!getChartCategories().Contains(category))
             {
