@@ -692,6 +692,8 @@ namespace Dundas.Extensions.WaferChartType
                     }
 
                     int waferRank = GetWaferSeriesRank(waferSeries);
+                    // The spiral walk needs a ring around its start: 3 or 4 points take a 3 by 3 grid.
+                    if (waferRank == 2) waferRank = 3;
                     // The grid is indexed [x, y]. A value of -1 marks a free cell; any other value
                     // is an index into the sorted copy.
                     int[,] arraySpiral = new int[waferRank, waferRank];

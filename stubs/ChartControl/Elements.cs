@@ -102,6 +102,8 @@ namespace Dundas.Charting.WinControl
 			AnchorX = double.NaN;
 			AnchorY = double.NaN;
 			AllowSelecting = true;
+			AllowMoving = true;
+			AllowTextEditing = true;
 		}
 
 		public string Name { get; set; }

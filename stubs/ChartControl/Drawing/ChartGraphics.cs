@@ -6,38 +6,51 @@ using System.Drawing.Text;
 
 namespace Dundas.Charting.WinControl
 {
-	// Pass-throughs to System.Drawing.Graphics in pixels.
+	// Pass-throughs to System.Drawing.Graphics in pixels. Transform is live: changes made to the matrix it returns apply to what is drawn next.
 	public partial class ChartRenderingEngine
 	{
 		readonly Graphics graphics;
+		Matrix transform = new Matrix();
 
 		internal ChartRenderingEngine(Graphics graphics) { this.graphics = graphics; }
 
-		public Graphics Graphics { get { return graphics; } }
+		Graphics g { get { graphics.Transform = transform; return graphics; } }
+
+		public Graphics Graphics { get { return g; } }
 		public SmoothingMode SmoothingMode { get { return graphics.SmoothingMode; } set { graphics.SmoothingMode = value; } }
 		public TextRenderingHint TextRenderingHint { get { return graphics.TextRenderingHint; } set { graphics.TextRenderingHint = value; } }
-		public Matrix Transform { get { return graphics.Transform; } set { graphics.Transform = value; } }
+		public Matrix Transform { get { return transform; } set { transform = value ?? new Matrix(); } }
 
-		public void SetClip(RectangleF rect) { graphics.SetClip(rect); }
-		public void SetClip(GraphicsPath path, CombineMode combineMode) { graphics.SetClip(path, combineMode); }
-		public void ResetClip() { graphics.ResetClip(); }
+		// Back to the plain state after a chart type has painted.
+		internal void Reset()
+		{
+			transform = new Matrix();
+			graphics.ResetTransform();
+			graphics.ResetClip();
+			graphics.SmoothingMode = SmoothingMode.AntiAlias;
+			graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
+		}
+
+		public void SetClip(RectangleF rect) { g.SetClip(rect); }
+		public void SetClip(GraphicsPath path, CombineMode combineMode) { g.SetClip(path, combineMode); }
+		public void ResetClip() { g.ResetClip(); }
 		public SizeF MeasureString(string text, Font font) { return graphics.MeasureString(text, font); }
-		public void DrawString(string s, Font font, Brush brush, RectangleF rect, StringFormat format) { graphics.DrawString(s, font, brush, rect, format); }
-		public void DrawLine(Pen pen, PointF pt1, PointF pt2) { graphics.DrawLine(pen, pt1, pt2); }
-		public void DrawLine(Pen pen, float x1, float y1, float x2, float y2) { graphics.DrawLine(pen, x1, y1, x2, y2); }
-		public void DrawLines(Pen pen, PointF[] points) { graphics.DrawLines(pen, points); }
-		public void DrawCurve(Pen pen, PointF[] points, int offset, int numberOfSegments, float tension) { graphics.DrawCurve(pen, points, offset, numberOfSegments, tension); }
-		public void DrawEllipse(Pen pen, float x, float y, float width, float height) { graphics.DrawEllipse(pen, x, y, width, height); }
-		public void DrawRectangle(Pen pen, float x, float y, float width, float height) { graphics.DrawRectangle(pen, x, y, width, height); }
-		public void DrawPath(Pen pen, GraphicsPath path) { graphics.DrawPath(pen, path); }
-		public void DrawPie(Pen pen, float x, float y, float width, float height, float startAngle, float sweepAngle) { graphics.DrawPie(pen, x, y, width, height, startAngle, sweepAngle); }
-		public void DrawImage(Image image, RectangleF rect) { graphics.DrawImage(image, rect); }
-		public void FillRectangle(Brush brush, RectangleF rect) { graphics.FillRectangle(brush, rect); }
-		public void FillRectangle(Brush brush, float x, float y, float width, float height) { graphics.FillRectangle(brush, x, y, width, height); }
-		public void FillEllipse(Brush brush, RectangleF rect) { graphics.FillEllipse(brush, rect); }
-		public void FillPath(Brush brush, GraphicsPath path) { graphics.FillPath(brush, path); }
-		public void FillPie(Brush brush, float x, float y, float width, float height, float startAngle, float sweepAngle) { graphics.FillPie(brush, x, y, width, height, startAngle, sweepAngle); }
-		public void FillPolygon(Brush brush, PointF[] points) { graphics.FillPolygon(brush, points); }
+		public void DrawString(string s, Font font, Brush brush, RectangleF rect, StringFormat format) { g.DrawString(s, font, brush, rect, format); }
+		public void DrawLine(Pen pen, PointF pt1, PointF pt2) { g.DrawLine(pen, pt1, pt2); }
+		public void DrawLine(Pen pen, float x1, float y1, float x2, float y2) { g.DrawLine(pen, x1, y1, x2, y2); }
+		public void DrawLines(Pen pen, PointF[] points) { g.DrawLines(pen, points); }
+		public void DrawCurve(Pen pen, PointF[] points, int offset, int numberOfSegments, float tension) { g.DrawCurve(pen, points, offset, numberOfSegments, tension); }
+		public void DrawEllipse(Pen pen, float x, float y, float width, float height) { g.DrawEllipse(pen, x, y, width, height); }
+		public void DrawRectangle(Pen pen, float x, float y, float width, float height) { g.DrawRectangle(pen, x, y, width, height); }
+		public void DrawPath(Pen pen, GraphicsPath path) { g.DrawPath(pen, path); }
+		public void DrawPie(Pen pen, float x, float y, float width, float height, float startAngle, float sweepAngle) { g.DrawPie(pen, x, y, width, height, startAngle, sweepAngle); }
+		public void DrawImage(Image image, RectangleF rect) { g.DrawImage(image, rect); }
+		public void FillRectangle(Brush brush, RectangleF rect) { g.FillRectangle(brush, rect); }
+		public void FillRectangle(Brush brush, float x, float y, float width, float height) { g.FillRectangle(brush, x, y, width, height); }
+		public void FillEllipse(Brush brush, RectangleF rect) { g.FillEllipse(brush, rect); }
+		public void FillPath(Brush brush, GraphicsPath path) { g.FillPath(brush, path); }
+		public void FillPie(Brush brush, float x, float y, float width, float height, float startAngle, float sweepAngle) { g.FillPie(brush, x, y, width, height, startAngle, sweepAngle); }
+		public void FillPolygon(Brush brush, PointF[] points) { g.FillPolygon(brush, points); }
 	}
 
 	// Adds conversions between pixels and percent (0-100) of the chart picture.
