@@ -274,7 +274,7 @@ namespace Dundas.Charting.WinControl
 				}
 			for (int i = 0; i < pos.Length; i++) { min = Math.Min(min, neg[i]); max = Math.Max(max, pos[i]); }
 			if (IsX && indexed && count > 0) { min = 1; max = count; }
-			if (hundred) { min = min < 0 ? -100 : 0; max = 100; }
+			if (hundred && !IsX) { min = min < 0 ? -100 : 0; max = 100; }
 			if (min > max) { min = 0; max = 100; }
 			if (!IsX && StartFromZero) { min = Math.Min(min, 0); max = Math.Max(max, 0); }
 			double lo = double.IsNaN(minimum) ? min : minimum, hi = double.IsNaN(maximum) ? max : maximum;

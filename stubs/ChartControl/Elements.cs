@@ -17,7 +17,7 @@ namespace Dundas.Charting.WinControl
 			AutoFitText = true;
 			Font = new Font(FontFamily.GenericSansSerif, 8f);
 			Position = new ElementPosition();
-			Position.autoLayout = () => new RectangleF(80, 3, 17, 8);
+			Position.autoLayout = () => chart != null ? chart.AutoLegendPosition(this) : new RectangleF(80, 3, 17, 8);
 			CustomItems = new LegendItemsCollection(this);
 			DockToChartArea = "NotSet";
 			BackImage = "";

@@ -14,10 +14,10 @@ namespace Dundas.Charting.WinControl.ChartTypes
 	{
 		partial void PaintSeries(ChartGraphics graph, CommonElements common, ChartArea area, Series seriesToDraw)
 		{
-			List<Series> all = common.chart.Series.items.Where(s => area.Holds(s) && string.Equals(s.ChartType, name, StringComparison.OrdinalIgnoreCase)).ToList();
+			List<Series> all = common.chart.Series.items.Where(s => area.Holds(s) && ChartTypeRegistry.ToType(s.ChartType) == type).ToList();
 			if (all.Count == 0) return;
 			if (PointColored) { PaintSlices(graph, common, area, all[0]); return; }
-			if (CircularChartArea) { foreach (Series s in all) PaintCircular(graph, common, area, s); return; }
+			if (CircularChartArea) { foreach (Series s in all) PaintCircular(graph, common, area, s, all.SelectMany(a => a.Points.items).Select(p => Math.Abs(p.YValues[0])).Max()); return; }
 			graph.SetClip(graph.GetAbsoluteRectangle(area.PlotRectangle));
 			if (Is(SeriesChartType.Area, SeriesChartType.SplineArea, SeriesChartType.StackedArea, SeriesChartType.StackedArea100, SeriesChartType.Range, SeriesChartType.SplineRange))
 				PaintAreas(graph, area, all);
@@ -100,7 +100,7 @@ namespace Dundas.Charting.WinControl.ChartTypes
 					bool below = tops[k][i] < bottom;
 					PointF end = SwitchValueAxes ? new PointF(below ? r.Left : r.Right, r.Y + r.Height / 2) : new PointF(r.X + r.Width / 2, below ? r.Bottom : r.Top);
 					if (i % Math.Max(1, s.MarkerStep) == 0) PointPainter.DrawPointMarker(graph, p, end, false);
-					PointPainter.DrawLabel(graph, s, p, end, 0, Stacked ? "Center" : SwitchValueAxes ? (below ? "Left" : "Right") : (below ? "Bottom" : "Top"), PointPainter.LabelText(s, p));
+					PointPainter.DrawLabel(graph, s, p, Stacked ? new PointF(r.X + r.Width / 2, r.Y + r.Height / 2) : end, 0, Stacked ? "Center" : SwitchValueAxes ? (below ? "Left" : "Right") : (below ? "Bottom" : "Top"), PointPainter.LabelText(s, p));
 				}
 			}
 		}
@@ -293,12 +293,11 @@ namespace Dundas.Charting.WinControl.ChartTypes
 
 		// Radar and polar: a closed polygon, the value as the distance from the middle (polar: the X value as the angle in degrees);
 		// rose: one wedge per point.
-		void PaintCircular(ChartGraphics graph, CommonElements common, ChartArea area, Series s)
+		void PaintCircular(ChartGraphics graph, CommonElements common, ChartArea area, Series s, double max)
 		{
 			RectangleF r = graph.GetAbsoluteRectangle(area.PlotRectangle);
 			float radius = Math.Min(r.Width, r.Height) / 2;
 			PointF c = new PointF(r.X + r.Width / 2, r.Y + r.Height / 2);
-			double max = s.Points.items.Select(p => Math.Abs(p.YValues[0])).DefaultIfEmpty(0).Max();
 			int n = s.Points.Count;
 			if (n == 0 || max == 0) return;
 			graph.Graphics.DrawEllipse(Pens.Gray, c.X - radius, c.Y - radius, radius * 2, radius * 2);

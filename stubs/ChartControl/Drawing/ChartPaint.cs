@@ -160,28 +160,54 @@ namespace Dundas.Charting.WinControl
 
 		Dictionary<Legend, List<LegendEntry>> CollectLegendEntries(ChartGraphics graph)
 		{
-			Dictionary<Legend, List<LegendEntry>> entries = new Dictionary<Legend, List<LegendEntry>>();
-			foreach (Legend l in Legends) entries[l] = new List<LegendEntry>();
+			Dictionary<Series, LegendImageStyle> styles = new Dictionary<Series, LegendImageStyle>();
 			foreach (Series s in Series)
 			{
 				IChartType type = registry.Find(s.ChartType);
 				if (!s.Enabled || type == null) continue;
-				LegendImageStyle style = LegendImageStyle.Rectangle;
-				try { style = type.GetLegendImageStyle(s); }
+				try { styles[s] = type.GetLegendImageStyle(s); }
 				catch (Exception ex) { Failed(graph, new RectangleF(0, 0, 100, 100), ex); }
-				Legend legend = Legends.FindByName(s.Legend) ?? (Legends.Count > 0 ? Legends[0] : null);
-				if (legend == null) continue;
+			}
+			Dictionary<Legend, List<LegendEntry>> entries = new Dictionary<Legend, List<LegendEntry>>();
+			foreach (Legend l in Legends)
+			{
+				entries[l] = Entries(l);
+				foreach (LegendEntry e in entries[l])
+					if (e.Item == null) e.Style = styles.ContainsKey(Series[e.SeriesName]) ? styles[Series[e.SeriesName]] : LegendImageStyle.Rectangle;
+			}
+			return entries;
+		}
+
+		List<LegendEntry> Entries(Legend legend)
+		{
+			List<LegendEntry> entries = new List<LegendEntry>();
+			foreach (Series s in Series)
+			{
+				IChartType type = registry.Find(s.ChartType);
+				if (!s.Enabled || type == null || (Legends.FindByName(s.Legend) ?? Legends[0]) != legend) continue;
 				if (type.DataPointsInLegend)
 					for (int i = 0; i < s.Points.Count; i++)
 					{
 						DataPoint p = s.Points[i];
-						entries[legend].Add(new LegendEntry { Text = p.AxisLabel != "" ? p.AxisLabel : "Point " + (i + 1), Style = style, Look = p, Object = p, SeriesName = s.Name });
+						entries.Add(new LegendEntry { Text = p.AxisLabel != "" ? p.AxisLabel : "Point " + (i + 1), Look = p, Object = p, SeriesName = s.Name });
 					}
-				else entries[legend].Add(new LegendEntry { Text = s.Name, Style = style, Look = s, Object = s, SeriesName = s.Name });
+				else entries.Add(new LegendEntry { Text = s.Name, Look = s, Object = s, SeriesName = s.Name });
 			}
-			foreach (Legend l in Legends)
-				foreach (LegendItem item in l.CustomItems) entries[l].Add(new LegendEntry { Text = item.Name, Style = item.Style, Item = item, Object = item });
+			foreach (LegendItem item in legend.CustomItems) entries.Add(new LegendEntry { Text = item.Name, Style = item.Style, Item = item, Object = item });
 			return entries;
+		}
+
+		// An auto legend sits at the top right, as large as its entries need.
+		internal RectangleF AutoLegendPosition(Legend legend)
+		{
+			float width = 0, height = legend.Font.GetHeight() + 2;
+			List<LegendEntry> entries = Entries(legend);
+			using (Bitmap b = new Bitmap(1, 1))
+			using (Graphics g = Graphics.FromImage(b))
+				foreach (LegendEntry e in entries) width = Math.Max(width, g.MeasureString(e.Text, legend.Font).Width);
+			width = Math.Min(40, (width + height * 1.4f + 12) * 100f / Math.Max(1, Width));
+			height = Math.Min(90, (height * (Math.Max(1, entries.Count) + (string.IsNullOrEmpty(legend.Title) ? 0 : 1)) + 6) * 100f / Math.Max(1, Height));
+			return new RectangleF(97 - width, 3, width, height);
 		}
 
 		// Entries run down in columns; with AutoFitText the font shrinks until they fit.
@@ -255,6 +281,8 @@ namespace Dundas.Charting.WinControl
 			}
 		}
 
+		static readonly Pen hitPen = new Pen(Color.Black, 5);
+
 		// Topmost first: annotations, then what the last paint registered (points, legend entries, axis labels), titles, legends, areas.
 		public HitTestResult HitTest(int x, int y)
 		{
@@ -277,7 +305,7 @@ namespace Dundas.Charting.WinControl
 			for (int i = hotRegions.regions.Count - 1; i >= 0; i--)
 			{
 				HotRegion r = hotRegions.regions[i];
-				if (!r.Path.IsVisible(x, y)) continue;
+				if (!r.Path.IsVisible(x, y) && !r.Path.IsOutlineVisible(x, y, hitPen)) continue;
 				result.Object = r.Object;
 				result.ChartElementType = r.Type;
 				result.Series = r.SeriesName != null ? Series.FindByName(r.SeriesName) : null;

@@ -168,7 +168,7 @@ namespace Dundas.Charting.WinControl
 			if (!point.LabelBorderColor.IsEmpty && point.LabelBorderStyle != ChartDashStyle.NotSet)
 				using (Pen p = Chart.MakePen(point.LabelBorderColor, point.LabelBorderWidth, point.LabelBorderStyle)) g.DrawRectangle(p, r.X, r.Y, r.Width, r.Height);
 			using (Brush b = new SolidBrush(point.FontColor))
-			using (StringFormat f = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+			using (StringFormat f = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, FormatFlags = StringFormatFlags.NoClip })
 				g.DrawString(text, font, b, r, f);
 			g.Restore(state);
 		}
