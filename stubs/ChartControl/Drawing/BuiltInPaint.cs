@@ -17,7 +17,7 @@ namespace Dundas.Charting.WinControl.ChartTypes
 			List<Series> all = common.chart.Series.items.Where(s => area.Holds(s) && ChartTypeRegistry.ToType(s.ChartType) == type).ToList();
 			if (all.Count == 0) return;
 			if (PointColored) { PaintSlices(graph, common, area, all[0]); return; }
-			if (CircularChartArea) { foreach (Series s in all) PaintCircular(graph, common, area, s, all.SelectMany(a => a.Points.items).Select(p => Math.Abs(p.YValues[0])).Max()); return; }
+			if (CircularChartArea) { foreach (Series s in all) PaintCircular(graph, common, area, s, all.SelectMany(a => a.Points.items).Select(p => Math.Abs(p.YValues[0])).DefaultIfEmpty(0).Max()); return; }
 			graph.SetClip(graph.GetAbsoluteRectangle(area.PlotRectangle));
 			if (Is(SeriesChartType.Area, SeriesChartType.SplineArea, SeriesChartType.StackedArea, SeriesChartType.StackedArea100, SeriesChartType.Range, SeriesChartType.SplineRange))
 				PaintAreas(graph, area, all);
