@@ -154,7 +154,7 @@ namespace Dundas.Charting.WinControl
 
 	public partial class Chart
 	{
-		// Auto chart areas share the chart top to bottom.
+		// Auto chart areas share the chart top to bottom, left of the auto legends.
 		internal RectangleF AutoAreaPosition(ChartArea area)
 		{
 			int n = 0, k = 0;
@@ -164,8 +164,9 @@ namespace Dundas.Charting.WinControl
 				if (a == area) k = n;
 				n++;
 			}
-			float h = 94f / Math.Max(1, n);
-			return new RectangleF(3, 3 + k * h, 94, h - 1);
+			float h = 94f / Math.Max(1, n), right = 97;
+			foreach (Legend l in Legends) if (l.Enabled && l.Position.Auto) right = Math.Min(right, l.Position.X - 1);
+			return new RectangleF(3, 3 + k * h, right - 3, h - 1);
 		}
 	}
 

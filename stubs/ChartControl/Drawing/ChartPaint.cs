@@ -156,6 +156,7 @@ namespace Dundas.Charting.WinControl
 			internal LegendItem Item;
 			internal object Object;
 			internal string SeriesName;
+			internal int Index = -1;
 		}
 
 		Dictionary<Legend, List<LegendEntry>> CollectLegendEntries(ChartGraphics graph)
@@ -189,7 +190,7 @@ namespace Dundas.Charting.WinControl
 					for (int i = 0; i < s.Points.Count; i++)
 					{
 						DataPoint p = s.Points[i];
-						entries.Add(new LegendEntry { Text = p.AxisLabel != "" ? p.AxisLabel : "Point " + (i + 1), Look = p, Object = p, SeriesName = s.Name });
+						entries.Add(new LegendEntry { Text = p.AxisLabel != "" ? p.AxisLabel : "Point " + (i + 1), Look = p, Object = p, SeriesName = s.Name, Index = i });
 					}
 				else entries.Add(new LegendEntry { Text = s.Name, Look = s, Object = s, SeriesName = s.Name });
 			}
@@ -245,7 +246,7 @@ namespace Dundas.Charting.WinControl
 					g.DrawString(e.Text, font, Brushes.Black, new RectangleF(cell.X + box + 3, cell.Y, cell.Width - box - 3, cell.Height), f);
 				GraphicsPath path = new GraphicsPath();
 				path.AddRectangle(cell);
-				hotRegions.Add(path, e.Object, ChartElementType.LegendItem, e.SeriesName, -1, "");
+				hotRegions.Add(path, e.Object, ChartElementType.LegendItem, e.SeriesName, e.Index, "");
 			}
 			g.ResetClip();
 			if (font != legend.Font) font.Dispose();
