@@ -348,7 +348,7 @@ namespace Dundas.Extensions.WaferChartType
                         // index advances only when nothing was removed.
                         for (int i = 0; i < chart.Legends[series.Legend].CustomItems.Count; )
                         {
-                            if (chart.Legends[series.Legend].CustomItems[i].Tag.ToString() == series.Name)
+                            if (Convert.ToString(chart.Legends[series.Legend].CustomItems[i].Tag) == series.Name)
                             {
                                 chart.Legends[series.Legend].CustomItems.RemoveAt(i);
                             }
