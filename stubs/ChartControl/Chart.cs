@@ -82,7 +82,7 @@ namespace Dundas.Charting.WinControl
 			}
 		}
 
-		// Gives a palette colour to every series (or, for chart types that colour points, every point) whose colour is unset.
+		// Gives a palette colour to every series (or, for chart types that colour points, every point) whose colour is unset; points of series-coloured types drop palette colours given before.
 		public void ApplyPaletteColors()
 		{
 			Color[] colors = PaletteColors;
@@ -95,8 +95,11 @@ namespace Dundas.Charting.WinControl
 					for (int i = 0; i < s.Points.Count; i++)
 						if (!s.Points[i].values.ContainsKey("Color") || s.Points[i].autoColor) s.Points[i].SetAutoColor(colors[i % colors.Length]);
 				}
-				else if (!s.values.ContainsKey("Color") || s.autoColor)
-					s.SetAutoColor(colors[k % colors.Length]);
+				else
+				{
+					foreach (DataPoint p in s.Points) if (p.autoColor) p.ClearAutoColor();
+					if (!s.values.ContainsKey("Color") || s.autoColor) s.SetAutoColor(colors[k % colors.Length]);
+				}
 				k++;
 			}
 		}
