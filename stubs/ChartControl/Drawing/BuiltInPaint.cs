@@ -159,7 +159,7 @@ namespace Dundas.Charting.WinControl.ChartTypes
 					bool spline = Is(SeriesChartType.SplineArea, SeriesChartType.SplineRange);
 					if (spline) path.AddCurve(top, 0.5f); else path.AddLines(top);
 					Array.Reverse(low);
-					if (spline && !Stacked && Is(SeriesChartType.SplineRange)) path.AddCurve(low, 0.5f); else path.AddLines(low);
+					if (Is(SeriesChartType.SplineRange)) path.AddCurve(low, 0.5f); else path.AddLines(low);
 					path.CloseFigure();
 					using (Brush b = PointPainter.FillBrush(graph, s, path.GetBounds())) graph.FillPath(b, path);
 					PointPainter.DrawBorder(graph, s, path);
@@ -190,12 +190,11 @@ namespace Dundas.Charting.WinControl.ChartTypes
 					if (y.Length >= 4 && !error)
 					{
 						bool box = !Is(SeriesChartType.Stock);
-						int first = Is(SeriesChartType.BoxPlot) ? 2 : 2, second = 3;
-						PointF o = PointPainter.Position(graph, ax, ay, x, y[first]), c = PointPainter.Position(graph, ax, ay, x, y[second]);
+						PointF o = PointPainter.Position(graph, ax, ay, x, y[2]), c = PointPainter.Position(graph, ax, ay, x, y[3]);
 						if (box)
 						{
 							RectangleF body = RectangleF.FromLTRB(o.X - half, Math.Min(o.Y, c.Y), o.X + half, Math.Max(o.Y, c.Y) + 1);
-							using (Brush brush = new SolidBrush(y[second] >= y[first] ? Color.White : p.Color)) graph.FillRectangle(brush, body);
+							using (Brush brush = new SolidBrush(y[3] >= y[2] ? Color.White : p.Color)) graph.FillRectangle(brush, body);
 							graph.DrawRectangle(pen, body.X, body.Y, body.Width, body.Height);
 						}
 						else

@@ -98,7 +98,7 @@ namespace Dundas.Charting.WinControl
 			RectangleF r = graph.GetAbsoluteRectangle(t.Position.ToRectangleF());
 			DrawBackImage(graph.Graphics, t.BackImage, r, ChartImageWrapMode.Scaled);
 			using (StringFormat f = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
-				graph.Graphics.DrawString(t.Text.Replace("\\n", "\n"), t.Font, Brushes.Black, r, f);
+				graph.Graphics.DrawString(t.Text, t.Font, Brushes.Black, r, f);
 		}
 
 		// The chart area: background, grid lines, series, then axes, labels and border on top.
@@ -109,22 +109,23 @@ namespace Dundas.Charting.WinControl
 			DrawBackImage(g, area.BackImage, graph.GetAbsoluteRectangle(area.Position.ToRectangleF()), area.BackImageMode);
 			List<IChartType> types = new List<IChartType>();
 			List<Series> shown = new List<Series>();
-			bool axes = true, secondX = false, secondY = false;
+			bool axes = false, secondX = false, secondY = false;
 			foreach (Series s in Series)
 			{
 				if (!area.Holds(s)) continue;
 				IChartType type = registry.Find(s.ChartType);
 				if (type == null) continue;
-				if (shown.Count == 0) axes = false;
 				shown.Add(s);
 				axes |= type.RequireAxes && !type.CircularChartArea;
 				secondX |= s.XAxisType == AxisType.Secondary;
 				secondY |= s.YAxisType == AxisType.Secondary;
 				if (!types.Contains(type)) types.Add(type);
 			}
+			axes |= shown.Count == 0;
 			if (axes)
 			{
-				foreach (Axis a in new[] { area.AxisX, area.AxisY }) a.DrawGrid(graph, plot);
+				area.AxisX.DrawGrid(graph, plot);
+				area.AxisY.DrawGrid(graph, plot);
 			}
 			foreach (IChartType type in types)
 			{
