@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Dundas.Charting.Utilities;
 using Dundas.Charting.Utilities.SparklineChartType;
 using Dundas.Charting.WinControl;
 using Dundas.Extensions.ContourChartType;
@@ -285,6 +286,19 @@ public class AddinTests
 
 		foreach (DataPoint p in series.Points) Assert.True(Near(b, At(chart, p.XValue, p.YValues[0]), Red, 2));
 		Assert.Equal(Color.White.ToArgb(), b.GetPixel(At(chart, 11, 11).X, At(chart, 11, 11).Y).ToArgb());
+	}
+
+	// Point keywords are replaced only where there is a point; series keywords take a Y index and a format.
+	[Fact]
+	public void HelperReplacesKeywords()
+	{
+		Series series = new Series("Sales");
+		series.Points.AddXY(2.0, 10.0);
+		series.Points.AddXY(3.0, 30.0);
+		series.Points[1].AxisLabel = "March";
+
+		Assert.Equal("Sales: 10 to 30, total 040, #VALY", CustomChartTypeHelper.ReplaceKeywords(series, "#SERIESNAME: #MINY1 to #MAXY, total #TOTAL{000}, #VALY"));
+		Assert.Equal("March 3 30 1 75%", CustomChartTypeHelper.ReplaceKeywords(series.Points[1], "#AXISLABEL #VALX #VALY #INDEX #PERCENT{0%}", true));
 	}
 
 	[Fact]
