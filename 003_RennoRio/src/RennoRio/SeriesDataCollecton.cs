@@ -4,7 +4,7 @@
  * writes its DataPoint directly, so an edited cell changes the point at once.
  */
 using System;
-using System.Collections.Generic;
+using System.ComponentModel;
 using Dundas.Charting.WinControl;
 
 namespace RennoRio
@@ -27,9 +27,13 @@ namespace RennoRio
         }
     }
 
+    /// <summary>
+    /// The rows are a BindingList, so that the grid lets them be edited (Mono's grid keeps the
+    /// cells of a plain list read-only).
+    /// </summary>
     public class DataCollection
     {
-        public List<Data> points = new List<Data>();
+        public BindingList<Data> points = new BindingList<Data>();
 
         public DataCollection(Series series)
         {
