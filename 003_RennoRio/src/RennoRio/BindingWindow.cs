@@ -39,6 +39,8 @@ namespace RennoRio
             }
             foreach (BindingList row in rows)
             {
+                // The area list holds chart areas; each is shown by its name.
+                row.chartArea.DisplayMember = "Name";
                 row.chartArea.DataSource = row.getPossibleChartAreas(row.series);
             }
         }
