@@ -343,7 +343,7 @@ namespace Dundas.Charting.WinControl
 	public partial class LabelStyle
 	{
 		readonly Axis axis;
-		double interval = double.NaN;
+		internal double interval = double.NaN;
 
 		internal LabelStyle(Axis axis)
 		{
