@@ -39,16 +39,21 @@ public class FileJobTests : IDisposable
 		}
 	}
 
-	// Each step answers the next modal form it recognises (it returns false for any other form).
+	// Each step answers the next modal form it recognises (false for any other form); a step may open further
+	// dialogs, which the next steps answer meanwhile.
 	static void Answer(params Func<Form, bool>[] steps)
 	{
-		Queue<Func<Form, bool>> queue = new Queue<Func<Form, bool>>(steps);
+		int next = 0;
 		EventHandler idle = null;
 		idle = (s, e) =>
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-				if (queue.Count > 0 && queue.Peek()(f)) queue.Dequeue();
-			if (queue.Count == 0) Application.Idle -= idle;
+			{
+				if (next >= steps.Length) break;
+				int i = next++;
+				if (!steps[i](f)) next = i;
+			}
+			if (next >= steps.Length) Application.Idle -= idle;
 		};
 		Application.Idle += idle;
 	}
@@ -98,5 +103,204 @@ public class FileJobTests : IDisposable
 		Assert.Equal("500, 300", root.GetAttribute("Size"));
 		XmlElement series = (XmlElement)root.SelectSingleNode("Series/Series[@Name='Series0']");
 		Assert.Equal(new[] { "1", "8", "6", "3", "4" }, series.SelectNodes("Points/DataPoint").Cast<XmlElement>().Select(p => p.GetAttribute("YValues")));
+	}
+
+	[Fact]
+	public void SaveAsAspNetXmlGivesWidthAndHeight()
+	{
+		string path = Path.Combine(dir, "web.xml");
+		Answer(FileName(path));
+		Click("asASPNetXmlToolStripMenuItem_Click");
+
+		XmlElement root = Xml(path).DocumentElement;
+		Assert.False(root.HasAttribute("Size"));
+		Assert.Equal("500", root.GetAttribute("Width"));
+		Assert.Equal("300", root.GetAttribute("Height"));
+		Assert.Equal(5, root.SelectNodes("Series/Series[@Name='Series0']/Points/DataPoint").Count);
+	}
+
+	[Fact]
+	public void SaveAsSharePointXmlBindsTheSeriesToStaticSql()
+	{
+		Chart.Titles.Add("Sales");
+		string path = Path.Combine(dir, "spc.xml");
+		Answer(FileName(path));
+		Click("asSharePointXMLToolStripMenuItem_Click");
+
+		XmlElement root = Xml(path).DocumentElement;
+		Assert.Equal("ChartWebPartTemplate", root.Name);
+		XmlElement chart = (XmlElement)root.SelectSingleNode("ChartTemplate/Chart");
+		Assert.Equal("500", chart.GetAttribute("Width"));
+		Assert.Equal("Sales", ((XmlElement)chart.SelectSingleNode("Titles/Title")).GetAttribute("Text"));
+		string sql = ((XmlElement)root.SelectSingleNode("DataBindingTemplate//DataSource")).GetAttribute("SelectCommand");
+		Assert.Equal(4, sql.Split(new[] { "UNION ALL" }, StringSplitOptions.None).Length - 1);
+		Assert.Contains("8 as [Series0YValue]", sql);
+		XmlElement binding = (XmlElement)root.SelectSingleNode("DataBindingTemplate//SeriesBindings/SeriesBinding");
+		Assert.Equal("Series0", binding.GetAttribute("SeriesName"));
+		Assert.Equal("Series0YValue", binding.GetAttribute("YFields"));
+	}
+
+	[Fact]
+	public void SaveAsReportingServicesRdlHoldsTheChartAndItsQuery()
+	{
+		Chart.Series.Add("Cost %").Points.AddXY(0.0, 2.5);
+		string path = Path.Combine(dir, "report.rdl");
+		Answer(FileName(path));
+		Click("asReportingServicesRDLToolStripMenuItem_Click");
+
+		XmlDocument doc = Xml(path);
+		XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+		ns.AddNamespace("r", "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition");
+		string sql = doc.SelectSingleNode("//r:DataSet/r:Query/r:CommandText", ns).InnerText;
+		Assert.Contains("8 as [Series0YValue]", sql);
+		Assert.Contains("2.5 as [CostYValue]", sql);
+		Assert.Equal(new[] { "Series0", "Cost" }, doc.SelectNodes("//r:DataGrouping//r:CustomProperty[r:Name='ID']/r:Value", ns).Cast<XmlNode>().Select(n => n.InnerText));
+		Assert.Equal(2, Chart.Series.Count);
+	}
+
+	// Own chart XML, SharePoint XML (both as the program saves them) and a Reporting Services chart XML.
+	[Theory]
+	[InlineData("own")]
+	[InlineData("sharepoint")]
+	[InlineData("rs")]
+	public void OpenXmlLoadsTheFilesSeriesAndPoints(string kind)
+	{
+		string path = Path.Combine(dir, kind + ".xml");
+		Series extra = Chart.Series.Add("Extra");
+		extra.ChartType = "Line";
+		extra.Points.AddXY(1.0, 7.5);
+		extra.Points.AddXY(2.0, 9.0);
+		if (kind == "own") Chart.Serializer.Save(path);
+		if (kind == "sharepoint") Call(Activator.CreateInstance(typeof(EditingForm).Assembly.GetType("RennoRio.XmlLoader")), "ExportContent", Chart, path);
+		if (kind == "rs") File.WriteAllText(path, "<Chart><NoDataMessage Text=\"No data\" /><Series><Series Name=\"Series0\"><Points>" +
+			"<DataPoint YValues=\"1\" /><DataPoint XValue=\"1\" YValues=\"8\" /><DataPoint XValue=\"2\" YValues=\"6\" /><DataPoint XValue=\"3\" YValues=\"3\" /><DataPoint XValue=\"4\" YValues=\"4\" /></Points></Series>" +
+			"<Series Name=\"Extra\" ChartType=\"Line\"><Points><DataPoint XValue=\"1\" YValues=\"7.5\" /><DataPoint XValue=\"2\" YValues=\"9\" /></Points></Series></Series></Chart>");
+		Click("blankChartToolStripMenuItem_Click");
+
+		Answer(FileName(path));
+		Click("importXMLToolStripMenuItem_Click");
+
+		Assert.Empty(messages);
+		Assert.Equal(new[] { "Series0", "Extra" }, Chart.Series.Cast<Series>().Select(s => s.Name));
+		Assert.Equal(new[] { 1.0, 8, 6, 3, 4 }, Chart.Series[0].Points.Cast<DataPoint>().Select(p => p.YValues[0]));
+		Assert.Equal("Line", Chart.Series[1].ChartType);
+		Assert.Equal(new[] { 7.5, 9 }, Chart.Series[1].Points.Cast<DataPoint>().Select(p => p.YValues[0]));
+	}
+
+	[Fact]
+	public void DroppingAFileThatIsNoChartXmlEndsInTheErrorDialog()
+	{
+		string path = Path.Combine(dir, "notes.txt");
+		File.WriteAllText(path, "not a chart");
+		Answer(Yes());
+		Call(form, "EditingForm_DragDrop", form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+
+		Assert.Equal(new[] { "This file does not appear to be a proper Dundas Chart Xml File" }, messages);
+		Assert.Equal(5, Chart.Series["Series0"].Points.Count);
+	}
+
+	string Library()
+	{
+		string path = Path.Combine(dir, "xmlDataBase.dat");
+		File.WriteAllText(path, "<templates><category name=\"Line\" /></templates>");
+		return form.databasePath = path;
+	}
+
+	object Database() { return Activator.CreateInstance(typeof(EditingForm).Assembly.GetType("RennoRio.DatabaseHandler"), form.databasePath); }
+
+	[Fact]
+	public void SaveToTemplateLibraryStoresTheChartUnderANewCategory()
+	{
+		Library();
+		Answer(f =>
+		{
+			if (!(f is SaveForm)) return false;
+			((ComboBox)Get(f, "categoryList")).Text = "Mine";
+			Call(f, "button3D1_Click", f, EventArgs.Empty);
+			return true;
+		});
+		Click("saveChartToolStripMenuItem_Click");
+
+		object db = Database();
+		Assert.Equal(new[] { "Line", "Mine" }, (List<string>)Call(db, "getChartCategories"));
+		System.Drawing.Bitmap[] pictures = (System.Drawing.Bitmap[])Call(db, "getImages", "Mine");
+		Chart loaded = new Chart();
+		loaded.Serializer.Load((Stream)Call(db, "loadXmlData", pictures.Single().Tag));
+		Assert.Equal(new[] { 1.0, 8, 6, 3, 4 }, loaded.Series["Series0"].Points.Cast<DataPoint>().Select(p => p.YValues[0]));
+	}
+
+	// Two templates saved; the second is deleted in the dialog, the first loaded with "appearance only".
+	[Fact]
+	public void NewChartFromTemplateLibraryLoadsAppearanceOnlyAfterADeletion()
+	{
+		Library();
+		object db = Database();
+		Chart.Series[0].Color = System.Drawing.Color.Red;
+		Call(db, "saveXmlData", "Line", Chart, true);
+		Chart.Series[0].Color = System.Drawing.Color.Blue;
+		Call(db, "saveXmlData", "Line", Chart, false);
+		Chart.Series[0].Points.AddXY(5.0, 2.0);
+		Answer(f =>
+		{
+			if (!(f is Templates)) return false;
+			Control[] previews = ((Panel)Get(f, "templateViewPanel")).Controls.Cast<Control>().ToArray();
+			Call(f, "ImageViewer_Click", previews[1], EventArgs.Empty);
+			Call(f, "removeTemplateButton_Click", f, EventArgs.Empty);
+			((CheckBox)Get(f, "appearanceCheck")).Checked = true;
+			Call(f, "ImageViewer_Click", previews[0], EventArgs.Empty);
+			Call(f, "acceptButton_Click", f, EventArgs.Empty);
+			return true;
+		}, Yes());
+		Call(form, "LoadTemplateViewer");
+
+		Assert.Single((System.Drawing.Bitmap[])Call(Database(), "getImages", "Line"));
+		Assert.Equal(System.Drawing.Color.Red, Chart.Series[0].Color);
+		Assert.Equal(6, Chart.Series[0].Points.Count);
+		Assert.Equal(SerializationContent.All, Chart.Serializer.Content);
+	}
+
+	[Fact]
+	public void GenerateChartCodeWritesStatementsForTheSeriesAndPointsAndSavesThem()
+	{
+		string saved = Path.Combine(dir, "code.htm");
+		Answer(f =>
+		{
+			if (!(f is CodeGeneratorForm)) return false;
+			((ComboBox)Get(f, "languageSelection")).SelectedItem = "VB.NET";
+			((ComboBox)Get(f, "platformSelection")).SelectedItem = "Windows Forms";
+			((CheckBox)Get(f, "excludeData")).Checked = false;
+			Call(f, "generateCode_Click", f, EventArgs.Empty);
+			return true;
+		}, f =>
+		{
+			if (!(f is CodeGeneratorForm) || !((Button)Get(f, "saveCodeButton")).Enabled) return false;
+			Call(f, "saveCodeButton_Click", f, EventArgs.Empty);
+			Call(f, "closeButton_Click_1", f, EventArgs.Empty);
+			return true;
+		}, FileName(saved));
+		Click("statisticsButton_Click");
+
+		string code = File.ReadAllText(saved);
+		Assert.Contains("series0Series.Name = ", code);
+		Assert.Contains("series0Series.Points.Add(dataPoint2)", code);
+		Assert.Contains("dataPoint2.YValues = ", code);
+		Assert.Contains("() {8}", code);
+	}
+
+	[Fact]
+	public void XmlEditorLoadsTheEditedValueBack()
+	{
+		Answer(Yes(), f =>
+		{
+			if (!(f is viewXmlForm)) return false;
+			RichTextBox text = (RichTextBox)Get(f, "xmlCode");
+			text.Text = text.Text.Replace("YValues=\"8\"", "YValues=\"9.5\"");
+			Call(f, "saveButton_Click", f, EventArgs.Empty);
+			return true;
+		});
+		Click("xMLViewerToolStripMenuItem_Click");
+
+		Assert.Equal(9.5, Chart.Series["Series0"].Points[1].YValues[0]);
+		Assert.Equal(5, Chart.Series["Series0"].Points.Count);
 	}
 }
