@@ -61,7 +61,7 @@ namespace RennoRio
         {
             XmlDocument doc = new XmlDocument();
             backgroundWorker1.ReportProgress(10);
-            // Rewinds the stream because the caller's write or an earlier run leaves it at the
+            // Rewinds the stream because an earlier run leaves it at the
             // end. Loading from there would find no XML and throw.
             MS.Position = 0;
             doc.Load(MS);

@@ -69,11 +69,12 @@ namespace RennoRio
             //back to its original state
             if (mouseDown)
             {
-                // Rewinds the stream, which Save left at its end, and limits loading to chart area
+                // Rewinds the stream, which a load may have read to its end, and limits loading to chart area
                 // content so only the saved area properties come back.
                 savedChartarea.Position = 0;
                 chart1.Serializer.SerializableContent = "ChartArea.*";
                 chart1.Serializer.Load(savedChartarea);
+                chart1.Serializer.SerializableContent = "*.*";
             }
         }
 
@@ -106,6 +107,7 @@ namespace RennoRio
                     // the series' new ChartArea is not part of what this filter loads.
                     chart1.Serializer.SerializableContent = "ChartArea.*";
                     chart1.Serializer.Load(savedChartarea);
+                    chart1.Serializer.SerializableContent = "*.*";
 
                     chart1.Cursor = Cursors.Default;
                 }

@@ -30,8 +30,8 @@ namespace RennoRio
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            // Reading starts at the stream's current position, so a stream that has just been
-            // written must be rewound by the caller, or the text box comes up empty.
+            // Reading starts at the stream's current position, where the serializer leaves the
+            // start of the document it has just written.
             StreamReader sr = new StreamReader(MS);
             this.xmlCode.Text = sr.ReadToEnd();            
             Utility utility = new Utility();
@@ -48,8 +48,8 @@ namespace RennoRio
         
         public MemoryStream getChanges()
         {
-            // The chart is saved into a new stream whose position ends up after the data, so the
-            // caller must rewind it before reading. Before any successful Save, chart1 holds no
+            // The chart is saved into a new stream, left at the start of the data for the caller
+            // to read. Before any successful Save, chart1 holds no
             // loaded XML.
             MemoryStream mStream = new MemoryStream();
             try
