@@ -22,7 +22,7 @@ namespace Dundas.Charting.WinControl
 		// Members that hold no chart settings, or show one that is written under another name.
 		const string hidden = "Chart.Serializer, Chart.UI, Chart.Printing, Chart.DataManipulator, Series.Type";
 		static readonly Regex appearance = new Regex("Color|Font|Style|Image|Border|Back|Gradient|Hatch|Shadow|Marker|Palette|3D|Angle");
-		static readonly Type[] simpleTypes = { typeof(string), typeof(bool), typeof(int), typeof(float), typeof(double), typeof(double[]), typeof(Color), typeof(Color[]), typeof(Font), typeof(Size) };
+		static readonly Type[] simpleTypes = { typeof(string), typeof(bool), typeof(int), typeof(float), typeof(double), typeof(double[]), typeof(Color), typeof(Color[]), typeof(Font), typeof(Size), typeof(Image) };
 		static readonly CultureInfo inv = CultureInfo.InvariantCulture;
 		readonly Chart chart;
 		Regex[] skip, only;
@@ -311,6 +311,12 @@ namespace Dundas.Charting.WinControl
 			if (v is double) return double.IsNaN((double)v) ? "Auto" : ((double)v).ToString("R", inv);
 			if (v is double[]) return string.Join(", ", ((double[])v).Select(d => ToText(d)));
 			if (v is Color[]) return string.Join("; ", ((Color[])v).Select(c => ToText(c)));
+			if (v is Image)
+			{
+				MemoryStream m = new MemoryStream();
+				((Image)v).Save(m, System.Drawing.Imaging.ImageFormat.Png);
+				return Convert.ToBase64String(m.ToArray());
+			}
 			return TypeDescriptor.GetConverter(v.GetType()).ConvertToInvariantString(v);
 		}
 
@@ -319,6 +325,7 @@ namespace Dundas.Charting.WinControl
 			if (t == typeof(double)) return s == "Auto" ? double.NaN : double.Parse(s, NumberStyles.Float, inv);
 			if (t == typeof(double[])) return s.Split(',').Where(x => x.Trim().Length > 0).Select(x => (double)FromText(typeof(double), x.Trim())).ToArray();
 			if (t == typeof(Color[])) return s.Split(';').Where(x => x.Trim().Length > 0).Select(x => (Color)FromText(typeof(Color), x.Trim())).ToArray();
+			if (t == typeof(Image)) return Image.FromStream(new MemoryStream(Convert.FromBase64String(s)));
 			return TypeDescriptor.GetConverter(t).ConvertFromInvariantString(s);
 		}
 	}
