@@ -105,6 +105,24 @@ public class FileJobTests : IDisposable
 		Assert.Equal(new[] { "1", "8", "6", "3", "4" }, series.SelectNodes("Points/DataPoint").Cast<XmlElement>().Select(p => p.GetAttribute("YValues")));
 	}
 
+	// A series dragged onto its area reloads the area's settings alone; later saves still cover the whole chart.
+	[Fact]
+	public void SaveAfterDraggingASeriesStillHoldsTheWholeChart()
+	{
+		Chart chart = Chart;
+		chart.DrawToBitmap(new System.Drawing.Bitmap(chart.Width, chart.Height), new System.Drawing.Rectangle(0, 0, chart.Width, chart.Height));
+		Axis x = chart.ChartAreas[0].AxisX, y = chart.ChartAreas[0].AxisY;
+		object drag = Activator.CreateInstance(typeof(EditingForm).Assembly.GetType("RennoRio.SeriesSelection"), chart);
+		Call(drag, "chart1_MouseDown", chart, new MouseEventArgs(MouseButtons.Left, 1, (int)x.ValueToPixelPosition(1), (int)y.ValueToPixelPosition(4), 0));
+		Call(drag, "chart1_MouseUp", chart, new MouseEventArgs(MouseButtons.Left, 1, (int)x.ValueToPixelPosition(3), (int)y.ValueToPixelPosition(7), 0));
+		Assert.Equal(ChartDashStyle.NotSet, chart.ChartAreas[0].BorderStyle);
+
+		string path = Path.Combine(dir, "chart.xml");
+		Answer(FileName(path));
+		Click("asWindowsFormsXMLToolStripMenuItem_Click");
+		Assert.Equal(5, Xml(path).SelectNodes("Chart/Series/Series/Points/DataPoint").Count);
+	}
+
 	[Fact]
 	public void SaveAsAspNetXmlGivesWidthAndHeight()
 	{
