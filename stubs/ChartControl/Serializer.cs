@@ -24,6 +24,7 @@ namespace Dundas.Charting.WinControl
 		static readonly Regex appearance = new Regex("Color|Font|Style|Image|Border|Back|Gradient|Hatch|Shadow|Marker|Palette|3D|Angle");
 		static readonly Type[] simpleTypes = { typeof(string), typeof(bool), typeof(int), typeof(float), typeof(double), typeof(double[]), typeof(Color), typeof(Color[]), typeof(Font), typeof(Size), typeof(Image) };
 		static readonly CultureInfo inv = CultureInfo.InvariantCulture;
+		static readonly Dictionary<Type, PropertyInfo[]> properties = new Dictionary<Type, PropertyInfo[]>();
 		readonly Chart chart;
 		Regex[] skip, only;
 		Dictionary<string, bool> matched;
@@ -66,7 +67,7 @@ namespace Dundas.Charting.WinControl
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
 			doc.Load(stream);
-			if (doc.DocumentElement.Name != "Chart") throw new InvalidOperationException("The XML is no chart: its root element is '" + doc.DocumentElement.Name + "'.");
+			if (doc.DocumentElement.Name != "Chart") throw new InvalidOperationException("This is no chart XML: the root element is '" + doc.DocumentElement.Name + "', not 'Chart'.");
 			Reset();
 			Apply(doc.DocumentElement, chart);
 			Chart.Touch(chart, true);
@@ -214,10 +215,13 @@ namespace Dundas.Charting.WinControl
 		}
 
 		// The public properties a chart element is saved with; on the chart itself, Size and BackColor of the control too.
-		static IEnumerable<PropertyInfo> Properties(object o)
+		static PropertyInfo[] Properties(object o)
 		{
-			return o.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.GetIndexParameters().Length == 0 &&
-				(p.DeclaringType.Assembly == typeof(Chart).Assembly || (o is Chart && (p.Name == "Size" || p.Name == "BackColor"))));
+			PropertyInfo[] list;
+			if (!properties.TryGetValue(o.GetType(), out list))
+				properties[o.GetType()] = list = o.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.GetIndexParameters().Length == 0 &&
+					(p.DeclaringType.Assembly == typeof(Chart).Assembly || (o is Chart && (p.Name == "Size" || p.Name == "BackColor")))).ToArray();
+			return list;
 		}
 
 		// A chart also takes Width and Height (web chart XML).
