@@ -240,7 +240,7 @@ namespace Dundas.Charting.WinControl
 		static bool IsPart(PropertyInfo p)
 		{
 			Type t = p.PropertyType;
-			return t.IsClass && t.Assembly == typeof(Chart).Assembly && !typeof(Control).IsAssignableFrom(t) && (p.GetSetMethod() == null || !typeof(IChartElement).IsAssignableFrom(t));
+			return t.IsClass && !t.IsArray && t.Assembly == typeof(Chart).Assembly && !typeof(Control).IsAssignableFrom(t) && (p.GetSetMethod() == null || !typeof(IChartElement).IsAssignableFrom(t));
 		}
 
 		static bool IsSimple(PropertyInfo p)
@@ -284,20 +284,27 @@ namespace Dundas.Charting.WinControl
 			return matched[key] = m;
 		}
 
-		// Values that read as inherited from the series, worked out from the data or laid out until they are set.
+		// A point's appearance reads as its series' until set.
 		static bool Inherits(object o, PropertyInfo p)
 		{
 			return o is DataPointAttributes && p.DeclaringType == typeof(DataPointAttributes) && p.Name != "CustomAttributes";
 		}
 
+		// Axis scales and label intervals are worked out from the data until set: their fields hold NaN till then.
 		static bool Raw(object o, PropertyInfo p, out double value)
 		{
 			AxisScale s = o as AxisScale;
 			LabelStyle l = o as LabelStyle;
-			value = s != null && p.Name == "Minimum" ? s.minimum : s != null && p.Name == "Maximum" ? s.maximum : s != null && p.Name == "Interval" ? s.interval : l != null && p.Name == "Interval" ? l.interval : 0;
-			return (s != null && (p.Name == "Minimum" || p.Name == "Maximum" || p.Name == "Interval")) || (l != null && p.Name == "Interval");
+			value = 0;
+			if (s != null && p.Name == "Minimum") value = s.minimum;
+			else if (s != null && p.Name == "Maximum") value = s.maximum;
+			else if (s != null && p.Name == "Interval") value = s.interval;
+			else if (l != null && p.Name == "Interval") value = l.interval;
+			else return false;
+			return true;
 		}
 
+		// Set and unlike a new element's; positions count only when not laid out automatically.
 		static bool IsSet(object o, PropertyInfo p, object def)
 		{
 			DataPointAttributes a = o as DataPointAttributes;
