@@ -348,7 +348,7 @@ namespace Dundas.Extensions.WaferChartType
                         // index advances only when nothing was removed.
                         for (int i = 0; i < chart.Legends[series.Legend].CustomItems.Count; )
                         {
-                            if (chart.Legends[series.Legend].CustomItems[i].Tag.ToString() == series.Name)
+                            if (Convert.ToString(chart.Legends[series.Legend].CustomItems[i].Tag) == series.Name)
                             {
                                 chart.Legends[series.Legend].CustomItems.RemoveAt(i);
                             }
@@ -692,6 +692,8 @@ namespace Dundas.Extensions.WaferChartType
                     }
 
                     int waferRank = GetWaferSeriesRank(waferSeries);
+                    // The spiral walk needs a ring around its start: 3 or 4 points take a 3 by 3 grid.
+                    if (waferRank == 2) waferRank = 3;
                     // The grid is indexed [x, y]. A value of -1 marks a free cell; any other value
                     // is an index into the sorted copy.
                     int[,] arraySpiral = new int[waferRank, waferRank];

@@ -154,7 +154,7 @@ namespace Dundas.Charting.WinControl
 
 	public partial class Chart
 	{
-		// Auto chart areas share the chart top to bottom.
+		// Auto chart areas share the chart top to bottom, left of the auto legends.
 		internal RectangleF AutoAreaPosition(ChartArea area)
 		{
 			int n = 0, k = 0;
@@ -164,8 +164,9 @@ namespace Dundas.Charting.WinControl
 				if (a == area) k = n;
 				n++;
 			}
-			float h = 94f / Math.Max(1, n);
-			return new RectangleF(3, 3 + k * h, 94, h - 1);
+			float h = 94f / Math.Max(1, n), right = 97;
+			foreach (Legend l in Legends) if (l.Enabled && l.Position.Auto) right = Math.Min(right, l.Position.X - 1);
+			return new RectangleF(3, 3 + k * h, right - 3, h - 1);
 		}
 	}
 
@@ -274,7 +275,7 @@ namespace Dundas.Charting.WinControl
 				}
 			for (int i = 0; i < pos.Length; i++) { min = Math.Min(min, neg[i]); max = Math.Max(max, pos[i]); }
 			if (IsX && indexed && count > 0) { min = 1; max = count; }
-			if (hundred) { min = min < 0 ? -100 : 0; max = 100; }
+			if (hundred && !IsX) { min = min < 0 ? -100 : 0; max = 100; }
 			if (min > max) { min = 0; max = 100; }
 			if (!IsX && StartFromZero) { min = Math.Min(min, 0); max = Math.Max(max, 0); }
 			double lo = double.IsNaN(minimum) ? min : minimum, hi = double.IsNaN(maximum) ? max : maximum;
@@ -343,7 +344,7 @@ namespace Dundas.Charting.WinControl
 	public partial class LabelStyle
 	{
 		readonly Axis axis;
-		double interval = double.NaN;
+		internal double interval = double.NaN;
 
 		internal LabelStyle(Axis axis)
 		{

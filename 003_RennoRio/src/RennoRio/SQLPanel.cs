@@ -15,7 +15,7 @@ using System.Windows.Forms;
 using Dundas.Charting;
 using Dundas.Charting.DundadEditor;
 using Dundas.Charting.WinControl;
-using DataInterface;
+using static RennoRio.DataInterface;
 
 namespace RennoRio
 {
@@ -649,7 +649,7 @@ namespace RennoRio
                 conn.ConnectionString = connectionString;
             }
 
-            ConnectionStringDialog connStrDialog = new ConnectionStringDialog(conn.ConnectionString);
+            ConnectionStringBuilderPropertiesGrid connStrDialog = new ConnectionStringBuilderPropertiesGrid(conn.ConnectionString);
             connStrDialog.ShowDialog();
 
             // Whatever the dialog returns replaces connectionString.
