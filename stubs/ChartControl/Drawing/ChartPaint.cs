@@ -15,6 +15,7 @@ namespace Dundas.Charting.WinControl
 	{
 		internal readonly HotRegionsList hotRegions = new HotRegionsList();
 		readonly Dictionary<string, Image> fileImages = new Dictionary<string, Image>();
+		readonly Dictionary<Legend, RectangleF> legendPlaces = new Dictionary<Legend, RectangleF>();
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
@@ -33,6 +34,7 @@ namespace Dundas.Charting.WinControl
 				ChartGraphics graph = new ChartGraphics(g, this, width, height);
 				CommonElements common = new CommonElements(this, graph);
 				hotRegions.Clear();
+				legendPlaces.Clear();
 				graph.Reset();
 				g.Clear(BackColor);
 				DrawBackImage(g, BackImage, new RectangleF(0, 0, width, height), ChartImageWrapMode.Scaled);
@@ -199,9 +201,11 @@ namespace Dundas.Charting.WinControl
 			return entries;
 		}
 
-		// An auto legend sits at the top right, as large as its entries need.
+		// An auto legend sits at the top right, as large as its entries need (worked out once per paint).
 		internal RectangleF AutoLegendPosition(Legend legend)
 		{
+			RectangleF place;
+			if (legendPlaces.TryGetValue(legend, out place)) return place;
 			float width = 0, height = legend.Font.GetHeight() + 2;
 			List<LegendEntry> entries = Entries(legend);
 			using (Bitmap b = new Bitmap(1, 1))
@@ -209,7 +213,7 @@ namespace Dundas.Charting.WinControl
 				foreach (LegendEntry e in entries) width = Math.Max(width, g.MeasureString(e.Text, legend.Font).Width);
 			width = Math.Min(40, (width + height * 1.4f + 12) * 100f / Math.Max(1, Width));
 			height = Math.Min(90, (height * (Math.Max(1, entries.Count) + (string.IsNullOrEmpty(legend.Title) ? 0 : 1)) + 6) * 100f / Math.Max(1, Height));
-			return new RectangleF(97 - width, 3, width, height);
+			return legendPlaces[legend] = new RectangleF(97 - width, 3, width, height);
 		}
 
 		// Entries run down in columns; with AutoFitText the font shrinks until they fit.
