@@ -26,6 +26,8 @@ public class FileJobTests : IDisposable
 		Directory.Delete(dir, true);
 	}
 
+	void Click(string handler) { Call(form, handler, this, EventArgs.Empty); }
+
 
 	// The program's message box, answered yes (or just closed); its text is kept.
 	Func<Form, bool> Yes()
