@@ -55,9 +55,9 @@ namespace Dundas.Charting.WinControl
 		public CommandUI UI { get; private set; }
 		public DataManipulator DataManipulator { get; private set; }
 		public Serializer Serializer { get; private set; }
-		public ChartColorPalette Palette { get; set; }
-		public Color[] PaletteCustomColors { get; set; }
-		public string BackImage { get; set; }
+		[Category("Appearance")] public ChartColorPalette Palette { get; set; }
+		[Category("Appearance")] public Color[] PaletteCustomColors { get; set; }
+		[Category("Appearance")] public string BackImage { get; set; }
 		public bool AlwaysRecreateHotregions { get; set; }
 		public bool SuppressExceptions { get; set; }
 

@@ -44,6 +44,7 @@ namespace Dundas.Charting.WinControl
 		}
 	}
 
+	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public partial class ChartArea3DStyle
 	{
 		public bool Enable3D { get; set; }
@@ -54,7 +55,7 @@ namespace Dundas.Charting.WinControl
 	public partial class ChartArea3D
 	{
 		readonly ChartArea3DStyle area3DStyle = new ChartArea3DStyle();
-		public ChartArea3DStyle Area3DStyle { get { return area3DStyle; } }
+		[Category("3D")] public ChartArea3DStyle Area3DStyle { get { return area3DStyle; } }
 	}
 
 	public partial class ChartArea : ChartArea3D, IChartElement
@@ -86,17 +87,17 @@ namespace Dundas.Charting.WinControl
 		public Axis AxisX2 { get; private set; }
 		public Axis AxisY2 { get; private set; }
 		public Axis[] Axes { get { return new[] { AxisX, AxisY, AxisX2, AxisY2 }; } }
-		public ElementPosition Position { get; private set; }
-		public ElementPosition InnerPlotPosition
+		[Category("Appearance")] public ElementPosition Position { get; private set; }
+		[Category("Appearance")] public ElementPosition InnerPlotPosition
 		{
 			get { return innerPlotPosition; }
 			set { innerPlotPosition = value; value.autoLayout = () => new RectangleF(10, 5, 85, 83); }
 		}
-		public Color BorderColor { get; set; }
-		public ChartDashStyle BorderStyle { get; set; }
-		public int BorderWidth { get; set; }
-		public string BackImage { get; set; }
-		public ChartImageWrapMode BackImageMode { get; set; }
+		[Category("Appearance")] public Color BorderColor { get; set; }
+		[Category("Appearance")] public ChartDashStyle BorderStyle { get; set; }
+		[Category("Appearance")] public int BorderWidth { get; set; }
+		[Category("Appearance")] public string BackImage { get; set; }
+		[Category("Appearance")] public ChartImageWrapMode BackImageMode { get; set; }
 		public string AlignWithChartArea { get; set; }
 
 		public void ReCalc()
@@ -176,10 +177,10 @@ namespace Dundas.Charting.WinControl
 		internal double autoMinimum, autoMaximum = 100, autoInterval = 20;
 		internal int calcVersion = -1;
 
-		public double Minimum { get { Calc(); return double.IsNaN(minimum) ? autoMinimum : minimum; } set { minimum = value; calcVersion = -1; Touched(); } }
-		public double Maximum { get { Calc(); return double.IsNaN(maximum) ? autoMaximum : maximum; } set { maximum = value; calcVersion = -1; Touched(); } }
-		public double Interval { get { Calc(); return double.IsNaN(interval) || interval <= 0 ? autoInterval : interval; } set { interval = value; calcVersion = -1; Touched(); } }
-		public bool Reverse { get; set; }
+		[Category("Scale")] public double Minimum { get { Calc(); return double.IsNaN(minimum) ? autoMinimum : minimum; } set { minimum = value; calcVersion = -1; Touched(); } }
+		[Category("Scale")] public double Maximum { get { Calc(); return double.IsNaN(maximum) ? autoMaximum : maximum; } set { maximum = value; calcVersion = -1; Touched(); } }
+		[Category("Interval")] public double Interval { get { Calc(); return double.IsNaN(interval) || interval <= 0 ? autoInterval : interval; } set { interval = value; calcVersion = -1; Touched(); } }
+		[Category("Scale")] public bool Reverse { get; set; }
 
 		internal virtual void Calc() { }
 		internal virtual void Touched() { }
@@ -218,22 +219,22 @@ namespace Dundas.Charting.WinControl
 			TitleFont = new Font(FontFamily.GenericSansSerif, 8f);
 		}
 
-		public bool StartFromZero { get; set; }
-		public bool Margin { get; set; }
-		public double IntervalOffset { get; set; }
-		public DateTimeIntervalType IntervalType { get; set; }
-		public DateTimeIntervalType IntervalOffsetType { get; set; }
-		public bool LabelsAutoFit { get; set; }
-		public LabelStyle LabelStyle { get; private set; }
-		public Grid MajorGrid { get; private set; }
-		public Grid MinorGrid { get; private set; }
-		public TickMark MajorTickMark { get; private set; }
-		public TickMark MinorTickMark { get; private set; }
-		public StripLinesCollection StripLines { get; private set; }
-		public CustomLabelsCollection CustomLabels { get; private set; }
-		public SubAxisCollection SubAxes { get; private set; }
+		[Category("Scale")] public bool StartFromZero { get; set; }
+		[Category("Scale")] public bool Margin { get; set; }
+		[Category("Interval")] public double IntervalOffset { get; set; }
+		[Category("Interval")] public DateTimeIntervalType IntervalType { get; set; }
+		[Category("Interval")] public DateTimeIntervalType IntervalOffsetType { get; set; }
+		[Category("Labels")] public bool LabelsAutoFit { get; set; }
+		[Category("Labels")] public LabelStyle LabelStyle { get; private set; }
+		[Category("Grid&TickMarks")] public Grid MajorGrid { get; private set; }
+		[Category("Grid&TickMarks")] public Grid MinorGrid { get; private set; }
+		[Category("Grid&TickMarks")] public TickMark MajorTickMark { get; private set; }
+		[Category("Grid&TickMarks")] public TickMark MinorTickMark { get; private set; }
+		[Category("Appearance")] public StripLinesCollection StripLines { get; private set; }
+		[Category("Labels")] public CustomLabelsCollection CustomLabels { get; private set; }
+		[Category("Sub-Axes")] public SubAxisCollection SubAxes { get; private set; }
 		public AxisScaleView View { get; private set; }
-		public Font TitleFont { get; set; }
+		[Category("Title")] public Font TitleFont { get; set; }
 
 		internal bool IsX { get { return axisName == AxisName.X || axisName == AxisName.X2; } }
 		internal bool Horizontal { get { return IsX != (area != null && area.SwitchValueAxes); } }
@@ -341,6 +342,7 @@ namespace Dundas.Charting.WinControl
 		public double GetViewMaximum() { return IsZoomed ? GetViewMinimum() + size : axis.Maximum; }
 	}
 
+	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public partial class LabelStyle
 	{
 		readonly Axis axis;
@@ -360,6 +362,7 @@ namespace Dundas.Charting.WinControl
 		public double Interval { get { return double.IsNaN(interval) || interval <= 0 ? axis.Interval : interval; } set { interval = value; } }
 	}
 
+	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public partial class Grid
 	{
 		public Grid() { LineColor = Color.Black; }
@@ -370,6 +373,7 @@ namespace Dundas.Charting.WinControl
 		public Color LineColor { get; set; }
 	}
 
+	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public partial class TickMark
 	{
 		public double Interval { get; set; }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 
 namespace Dundas.Charting.WinControl
@@ -27,15 +28,15 @@ namespace Dundas.Charting.WinControl
 		public Legend(string name) : this() { this.name = name; }
 
 		public string Name { get { return name; } set { name = value; } }
-		public bool Enabled { get; set; }
-		public bool AutoFitText { get; set; }
-		public Font Font { get; set; }
-		public ElementPosition Position { get; private set; }
-		public string DockToChartArea { get; set; }
-		public bool DockInsideChartArea { get; set; }
-		public string BackImage { get; set; }
-		public string Title { get; set; }
-		public LegendItemsCollection CustomItems { get; private set; }
+		[Category("Appearance")] public bool Enabled { get; set; }
+		[Category("Appearance")] public bool AutoFitText { get; set; }
+		[Category("Appearance")] public Font Font { get; set; }
+		[Category("Appearance")] public ElementPosition Position { get; private set; }
+		[Category("Docking")] public string DockToChartArea { get; set; }
+		[Category("Docking")] public bool DockInsideChartArea { get; set; }
+		[Category("Appearance")] public string BackImage { get; set; }
+		[Category("Appearance")] public string Title { get; set; }
+		[Category("Appearance")] public LegendItemsCollection CustomItems { get; private set; }
 		void IChartElement.SetOwner(object owner) { chart = owner as Chart; }
 	}
 
@@ -71,12 +72,12 @@ namespace Dundas.Charting.WinControl
 		}
 
 		public string Name { get; set; }
-		public string Text { get; set; }
-		public Font Font { get; set; }
-		public ElementPosition Position { get; private set; }
-		public string DockToChartArea { get; set; }
-		public bool DockInsideChartArea { get; set; }
-		public string BackImage { get; set; }
+		[Category("Appearance")] public string Text { get; set; }
+		[Category("Appearance")] public Font Font { get; set; }
+		[Category("Appearance")] public ElementPosition Position { get; private set; }
+		[Category("Docking")] public string DockToChartArea { get; set; }
+		[Category("Docking")] public bool DockInsideChartArea { get; set; }
+		[Category("Appearance")] public string BackImage { get; set; }
 		void IChartElement.SetOwner(object owner) { chart = owner as Chart; }
 	}
 

@@ -81,37 +81,37 @@ namespace Dundas.Charting.WinControl
 			}
 		}
 
-		public Color Color { get { return Get(Color.Empty); } set { autoColor = false; Set(value); } }
-		public Color BorderColor { get { return Get(Color.Empty); } set { Set(value); } }
-		public int BorderWidth { get { return Get(1); } set { Set(value); } }
-		public ChartDashStyle BorderStyle { get { return Get(ChartDashStyle.Solid); } set { Set(value); } }
-		public Color BackGradientEndColor { get { return Get(Color.Empty); } set { Set(value); } }
-		public GradientType BackGradientType { get { return Get(GradientType.None); } set { Set(value); } }
-		public ChartHatchStyle BackHatchStyle { get { return Get(ChartHatchStyle.None); } set { Set(value); } }
-		public string BackImage { get { return Get(""); } set { Set(value); } }
-		public ChartImageAlign BackImageAlign { get { return Get(ChartImageAlign.TopLeft); } set { Set(value); } }
-		public ChartImageWrapMode BackImageMode { get { return Get(ChartImageWrapMode.Tile); } set { Set(value); } }
-		public Font Font { get { return Get(defaultFont); } set { Set(value); } }
-		public Color FontColor { get { return Get(Color.Black); } set { Set(value); } }
-		public int FontAngle { get { return Get(0); } set { Set(value); } }
+		[Category("Appearance")] public Color Color { get { return Get(Color.Empty); } set { autoColor = false; Set(value); } }
+		[Category("Appearance")] public Color BorderColor { get { return Get(Color.Empty); } set { Set(value); } }
+		[Category("Appearance")] public int BorderWidth { get { return Get(1); } set { Set(value); } }
+		[Category("Appearance")] public ChartDashStyle BorderStyle { get { return Get(ChartDashStyle.Solid); } set { Set(value); } }
+		[Category("Appearance")] public Color BackGradientEndColor { get { return Get(Color.Empty); } set { Set(value); } }
+		[Category("Appearance")] public GradientType BackGradientType { get { return Get(GradientType.None); } set { Set(value); } }
+		[Category("Appearance")] public ChartHatchStyle BackHatchStyle { get { return Get(ChartHatchStyle.None); } set { Set(value); } }
+		[Category("Appearance")] public string BackImage { get { return Get(""); } set { Set(value); } }
+		[Category("Appearance")] public ChartImageAlign BackImageAlign { get { return Get(ChartImageAlign.TopLeft); } set { Set(value); } }
+		[Category("Appearance")] public ChartImageWrapMode BackImageMode { get { return Get(ChartImageWrapMode.Tile); } set { Set(value); } }
+		[Category("Label Appearance")] public Font Font { get { return Get(defaultFont); } set { Set(value); } }
+		[Category("Label Appearance")] public Color FontColor { get { return Get(Color.Black); } set { Set(value); } }
+		[Category("Label Appearance")] public int FontAngle { get { return Get(0); } set { Set(value); } }
 		public string Label { get { return Get(""); } set { Set(value); } }
 		public string LabelFormat { get { return Get(""); } set { Set(value); } }
-		public Color LabelBackColor { get { return Get(Color.Empty); } set { Set(value); } }
-		public Color LabelBorderColor { get { return Get(Color.Empty); } set { Set(value); } }
-		public ChartDashStyle LabelBorderStyle { get { return Get(ChartDashStyle.Solid); } set { Set(value); } }
-		public float LabelBorderWidth { get { return Get(1f); } set { Set(value); } }
+		[Category("Label Appearance")] public Color LabelBackColor { get { return Get(Color.Empty); } set { Set(value); } }
+		[Category("Label Appearance")] public Color LabelBorderColor { get { return Get(Color.Empty); } set { Set(value); } }
+		[Category("Label Appearance")] public ChartDashStyle LabelBorderStyle { get { return Get(ChartDashStyle.Solid); } set { Set(value); } }
+		[Category("Label Appearance")] public float LabelBorderWidth { get { return Get(1f); } set { Set(value); } }
 		public bool ShowLabelAsValue { get { return Get(false); } set { Set(value); } }
 		public string ToolTip { get { return Get(""); } set { Set(value); } }
 		public string AxisLabel { get { return Get(""); } set { Set(value); } }
-		public MarkerStyle MarkerStyle { get { return Get(MarkerStyle.None); } set { Set(value); } }
-		public int MarkerSize { get { return Get(5); } set { Set(value); } }
-		public Color MarkerColor { get { return Get(Color.Empty); } set { Set(value); } }
-		public Color MarkerBorderColor { get { return Get(Color.Empty); } set { Set(value); } }
-		public int MarkerBorderWidth { get { return Get(1); } set { Set(value); } }
-		public string MarkerImage { get { return Get(""); } set { Set(value); } }
-		public Color MarkerImageTranspColor { get { return Get(Color.Empty); } set { Set(value); } }
-		public Color ShadowColor { get { return Get(Color.FromArgb(128, 0, 0, 0)); } set { Set(value); } }
-		public int ShadowOffset { get { return Get(0); } set { Set(value); } }
+		[Category("Marker")] public MarkerStyle MarkerStyle { get { return Get(MarkerStyle.None); } set { Set(value); } }
+		[Category("Marker")] public int MarkerSize { get { return Get(5); } set { Set(value); } }
+		[Category("Marker")] public Color MarkerColor { get { return Get(Color.Empty); } set { Set(value); } }
+		[Category("Marker")] public Color MarkerBorderColor { get { return Get(Color.Empty); } set { Set(value); } }
+		[Category("Marker")] public int MarkerBorderWidth { get { return Get(1); } set { Set(value); } }
+		[Category("Marker")] public string MarkerImage { get { return Get(""); } set { Set(value); } }
+		[Category("Marker")] public Color MarkerImageTranspColor { get { return Get(Color.Empty); } set { Set(value); } }
+		[Category("Appearance")] public Color ShadowColor { get { return Get(Color.FromArgb(128, 0, 0, 0)); } set { Set(value); } }
+		[Category("Appearance")] public int ShadowOffset { get { return Get(0); } set { Set(value); } }
 	}
 
 	public partial class Series : DataPointAttributes, IChartElement, IDisposable
@@ -153,8 +153,8 @@ namespace Dundas.Charting.WinControl
 		public string YSubAxisName { get { return ySubAxisName; } set { ySubAxisName = value ?? ""; Changed(true); } }
 		public bool XValueIndexed { get { return xValueIndexed; } set { xValueIndexed = value; Changed(true); } }
 		public int YValuesPerPoint { get { return yValuesPerPoint; } set { yValuesPerPoint = value; Changed(true); } }
-		public int MarkerStep { get; set; }
-		public Color[] PaletteCustomColors { get; set; }
+		[Category("Marker")] public int MarkerStep { get; set; }
+		[Category("Appearance")] public Color[] PaletteCustomColors { get; set; }
 
 		public void Sort(PointsSortOrder order) { Points.Sort(order, "Y"); }
 		public void Sort(PointsSortOrder order, string sortBy) { Points.Sort(order, sortBy); }

@@ -60,6 +60,15 @@ namespace Dundas.Charting.DundadEditor
 			Refill();
 		}
 
+		/// <summary>
+		/// Mono's grid puts each wrapper's owner in place of the wrapper once it reads a value, and its
+		/// Refresh (run also when the grid is enabled again) reloads that array; the targets are wrapped anew.
+		/// </summary>
+		public override void Refresh()
+		{
+			Refill();
+		}
+
 		private void Refill()
 		{
 			object[] wrapped = new object[targets.Length];
