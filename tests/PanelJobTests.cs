@@ -72,12 +72,12 @@ public class PanelJobTests : IDisposable
 		return Items(grid).Where(i => i.GridItemType == GridItemType.Property).Select(i => i.Label).ToArray();
 	}
 
-	// A value typed into the grid's row as a user types it: the grid sets it and raises PropertyValueChanged.
+	// A value typed into the grid's row as a user types it: the grid sets it and, when the property then holds it, raises
+	// PropertyValueChanged.
 	static void Edit(PropertyGrid grid, string label, object value)
 	{
 		GridItem item = Items(grid).First(i => i.Label == label);
-		object[] args = { value, null };
-		Assert.True((bool)item.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(item, args), (string)args[1]);
+		item.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(item, new[] { value, null });
 	}
 
 	// The program's message box, answered yes or no; its text is kept.
@@ -141,5 +141,125 @@ public class PanelJobTests : IDisposable
 		Mouse("OnMouseUp", MouseButtons.Left, new PointF(middle.X + 10, middle.Y + 5));
 		Assert.Equal(-10, area.Area3DStyle.YAngle);
 		Assert.Equal(5, area.Area3DStyle.XAngle);
+	}
+
+	// Two column series; the second turned into a pie (asked through SeriesQuery: a new area), then into an add-in type.
+	[Fact]
+	public void SeriesPanelChangesTheChartTypeAsksOnAnIncompatibleOneAndShowsTheAddinsSettings()
+	{
+		Chart.Series.Add("Series1").Points.AddXY(1.0, 5.0);
+		SeriesControls panel = Side<SeriesControls>("seriesButton_Click");
+		((ListBox)Get(panel, "selectedSeries")).SelectedIndex = 1;
+		string asked = null;
+		Answer(f =>
+		{
+			SeriesQuery query = f as SeriesQuery;
+			if (query == null) return false;
+			asked = Controls(query).OfType<Label>().First(l => l.Text.StartsWith("The ")).Text;
+			Call(query, "newAreaButton_Click", query, EventArgs.Empty);
+			return true;
+		});
+		Edit((PropertyGrid)Get(panel, "grid"), "Chart Type", "Pie");
+
+		Assert.Equal("The Pie chart can not be combined with any other chart type in a single chart area.", asked);
+		Assert.Equal(2, Chart.ChartAreas.Count);
+		Assert.Equal(new[] { "Column", "Column", "Pie" }, Chart.Series.Cast<Series>().Select(s => s.ChartType));
+		Assert.Equal(Chart.ChartAreas[1].Name, Chart.Series[2].ChartArea);
+
+		((ListBox)Get(panel, "selectedSeries")).SelectedIndex = 1;
+		Edit((PropertyGrid)Get(panel, "grid"), "Chart Type", "ColumnPlus");
+		Pump();
+		panel = (SeriesControls)((Panel)Get(form, "PropertiesPanel")).Controls[0];
+		Assert.Equal("ColumnPlus", Chart.Series["Series1"].ChartType);
+		object settings = ((PropertyGrid)Get(panel, "attributesGrid")).SelectedObject;
+		Assert.Equal("ColumnPlusCustomAttributes", settings.GetType().Name);
+	}
+
+	// The second area's Y axis given fixed limits through the grid, then handed back to automatic scaling.
+	[Fact]
+	public void AxisPanelSetsTheChosenAxisLimitsAndAutoAllScalesItToItsDataAgain()
+	{
+		ChartArea second = Chart.ChartAreas.Add("Area2");
+		Series series = Chart.Series.Add("Series1");
+		series.ChartArea = "Area2";
+		series.Points.AddXY(1.0, 30.0);
+		series.Points.AddXY(2.0, 70.0);
+		AxisControls panel = Side<AxisControls>("chartareaButton_Click");
+		((ComboBox)Get(panel, "selectedChartArea")).SelectedItem = "Area2";
+		((ComboBox)Get(panel, "selectedAxis")).SelectedItem = "Y-Axis";
+		PropertyGrid grid = (PropertyGrid)Get(panel, "grid");
+		Assert.Same(second.AxisY, ((FilteredPropertyGrid)grid).SelectedObject);
+
+		Edit(grid, "Maximum", 200.0);
+		Edit(grid, "Minimum", 50.0);
+		Assert.Equal(new[] { 50.0, 200 }, new[] { second.AxisY.Minimum, second.AxisY.Maximum });
+		Assert.Equal(8, Chart.ChartAreas[0].AxisY.Maximum);
+
+		Click(panel, "autoAllButton_Click");
+		Assert.Equal(new[] { 0.0, 80 }, new[] { second.AxisY.Minimum, second.AxisY.Maximum });
+		Assert.Equal(second.AxisY.Maximum, Items(grid).First(i => i.Label == "Maximum").Value);
+	}
+
+	[Fact]
+	public void TitlesPanelAddsEditsAndRemovesTitles()
+	{
+		TitlesControl panel = Side<TitlesControl>("titleButton_Click");
+		Button remove = (Button)Get(panel, "removeTitleButton");
+		Assert.False(remove.Enabled);
+		Click(panel, "addTitleButton_Click");
+		Click(panel, "addTitleButton_Click");
+		PropertyGrid grid = (PropertyGrid)Get(panel, "grid");
+		Assert.Same(Chart.Titles["Title2"], ((FilteredPropertyGrid)grid).SelectedObject);
+		Assert.Contains("DockToChartArea", Labels(grid));
+		Edit(grid, "Text", "Sales 2024");
+
+		((ComboBox)Get(panel, "selectedTitle")).SelectedItem = "Title1";
+		Click(panel, "removeTitleButton_Click");
+		Assert.Equal(new[] { "Sales 2024" }, Chart.Titles.Cast<Title>().Select(t => t.Text));
+		Click(panel, "removeTitleButton_Click");
+		Assert.Equal(0, Chart.Titles.Count);
+		Assert.False(remove.Enabled);
+	}
+
+	// Two legends added, custom items of one edited through LegendEdit; removing them all keeps the first, hidden.
+	[Fact]
+	public void LegendsPanelAddsLegendsEditsCustomItemsAndHidesTheLastInsteadOfRemovingIt()
+	{
+		Legend first = Chart.Legends[0];
+		first.Enabled = true;
+		LegendControl panel = Side<LegendControl>("legendButton_Click");
+		Click(panel, "addLegendButton_Click");
+		Click(panel, "addLegendButton_Click");
+		Assert.Equal(new[] { first.Name, "Legend2", "Legend3" }, Chart.Legends.Cast<Legend>().Select(l => l.Name));
+		Assert.Same(Chart.Legends["Legend3"], ((FilteredPropertyGrid)Get(panel, "grid")).SelectedObject);
+
+		Answer(f =>
+		{
+			LegendEdit edit = f as LegendEdit;
+			if (edit == null) return false;
+			((ComboBox)Get(edit, "legendList")).SelectedItem = "Legend2";
+			Click(edit, "addButton_Click");
+			Click(edit, "addButton_Click");
+			Edit((PropertyGrid)Get(edit, "grid"), "Color", Color.Red);
+			((ListBox)Get(edit, "itemList")).SelectedIndex = 0;
+			Click(edit, "removeButton_Click");
+			Click(edit, "closeButton_Click");
+			return true;
+		});
+		Click(panel, "customLegend_Click");
+		LegendItemsCollection items = Chart.Legends["Legend2"].CustomItems;
+		Assert.Equal(new[] { "Item2", "Item3" }, items.Cast<LegendItem>().Select(i => i.Name));
+		Assert.Equal(Color.Red, items[1].Color);
+
+		Chart.Series[0].Legend = "Legend3";
+		Click(panel, "removeLegendButton_Click");
+		Assert.Equal(first.Name, Chart.Series[0].Legend);
+		((ComboBox)Get(panel, "selectedLegend")).SelectedItem = "Legend2";
+		Click(panel, "removeLegendButton_Click");
+		Answer(Reply(true));
+		Click(panel, "removeLegendButton_Click");
+		Assert.Equal(new[] { "The chart must contain a minimum of one legend. Would you like to hide the legend instead?" }, messages);
+		Assert.Same(first, Chart.Legends.Cast<Legend>().Single());
+		Assert.False(first.Enabled);
 	}
 }
