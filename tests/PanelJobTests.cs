@@ -262,4 +262,181 @@ public class PanelJobTests : IDisposable
 		Assert.Same(first, Chart.Legends.Cast<Legend>().Single());
 		Assert.False(first.Enabled);
 	}
+
+	// One annotation of each kind (the free drawing dragged on the chart), a callout's text edited, an arrow removed.
+	[Fact]
+	public void AnnotationsPanelAddsEachKindEditsAndRemovesOne()
+	{
+		AnnotationControl panel = Side<AnnotationControl>("annotationButton_Click");
+		foreach (string kind in new[] { "arrow", "callout", "ellipse", "line", "arrow" }) Click(panel, kind + "Button_Click");
+		Click(panel, "freedrawButton_Click");
+		Mouse("OnMouseDown", MouseButtons.Left, new PointF(Chart.Width / 4f, Chart.Height / 2f));
+		Mouse("OnMouseMove", MouseButtons.Left, new PointF(Chart.Width / 2f, Chart.Height / 4f));
+		Mouse("OnMouseUp", MouseButtons.Left, new PointF(Chart.Width / 2f, Chart.Height / 4f));
+		Assert.Equal(new[] { "Arrow1", "Callout1", "Ellipse1", "Line1", "Arrow2", "Freedraw1" }, Chart.Annotations.Cast<Annotation>().Select(a => a.Name));
+		PolylineAnnotation drawn = (PolylineAnnotation)Chart.Annotations["Freedraw1"];
+		Assert.Equal(new[] { 25f, 25, 25, 25 }, new[] { drawn.X, drawn.Y, drawn.Width, drawn.Height });
+		Assert.Equal(new[] { new PointF(0, 25), new PointF(25, 0) }, drawn.Points);
+
+		ComboBox selected = (ComboBox)Get(panel, "selectedAnnotation");
+		FilteredPropertyGrid grid = (FilteredPropertyGrid)Get(panel, "grid");
+		Assert.Same(drawn, grid.SelectedObject);
+		selected.SelectedItem = "Callout1";
+		Edit(grid, "Text", "Peak");
+		Assert.Equal("Peak", ((CalloutAnnotation)Chart.Annotations["Callout1"]).Text);
+		selected.SelectedItem = "Arrow1";
+		Click(panel, "removeButton_Click");
+		Assert.Equal(new[] { "Callout1", "Ellipse1", "Line1", "Arrow2", "Freedraw1" }, Chart.Annotations.Cast<Annotation>().Select(a => a.Name));
+		Assert.Equal("Freedraw1", selected.Text);
+	}
+
+	// The data window on the second of two series: a cell edited, Y values generated (random within limits, a refused limit,
+	// a trend), X values as numbers and as dates, axis labels, points added and removed.
+	[Fact]
+	public void DataWindowEditsGeneratesAndAddsAndRemovesPoints()
+	{
+		Series series = Chart.Series.Add("Series1");
+		for (int i = 0; i < 4; i++) series.Points.AddXY(i, 2.0);
+		Func<int, double[]> values = k => series.Points.Cast<DataPoint>().Select(p => k < 0 ? p.XValue : p.YValues[k]).ToArray();
+		Answer(f =>
+		{
+			DataWindow window = f as DataWindow;
+			if (window == null) return false;
+			Func<string, object> get = name => Get(window, name);
+			((ListBox)get("seriesSelection")).SelectedItem = "Series1";
+			DataGridView grid = (DataGridView)get("dataGridView1");
+			grid.CurrentCell = grid.Rows[1].Cells["YValue"];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = "20";
+			grid.EndEdit();
+			Assert.Equal(20, series.Points[1].YValues[0]);
+			Chart.DrawToBitmap(new Bitmap(Chart.Width, Chart.Height), new Rectangle(0, 0, Chart.Width, Chart.Height));
+			Assert.Equal(20, Chart.ChartAreas[0].AxisY.Maximum);
+
+			ComboBox axis = (ComboBox)get("selectedAxis");
+			axis.SelectedItem = "Y-Value";
+			((CheckBox)get("evenValuesCheck")).Checked = true;
+			((CheckBox)get("mincheck")).Checked = ((CheckBox)get("maxCheck")).Checked = true;
+			((TextBox)get("minValue")).Text = "30";
+			((TextBox)get("maxValue")).Text = "40";
+			Click(window, "generateData_Click");
+			Assert.All(values(0), y => Assert.InRange(y, 30, 40));
+			((TextBox)get("maxValue")).Text = "4O";
+			Click(window, "generateData_Click");
+			((TextBox)get("maxValue")).Text = "40";
+			((CheckBox)get("smoothDataCheck")).Checked = true;
+			((TrackBar)get("sensitivityGauge")).Value = 50;
+			Click(window, "generateData_Click");
+			Assert.True(values(0).Distinct().Count() > 1);
+
+			axis.SelectedItem = "X-Value";
+			((RadioButton)get("radioNumeric")).Checked = true;
+			((TrackBar)get("intervalPicker")).Value = 2;
+			Click(window, "generateData_Click");
+			Assert.Equal(new[] { 0.0, 10, 20, 30 }, values(-1));
+			((RadioButton)get("radioDates")).Checked = true;
+			((DateTimePicker)get("dateTimePicker1")).Value = new DateTime(2020, 1, 31, 15, 0, 0);
+			((TrackBar)get("intervalPicker")).Value = 1;
+			Call(window, "intervalPicker_Scroll", window, EventArgs.Empty);
+			Click(window, "generateData_Click");
+			Assert.Equal(new[] { 1, 2, 3, 4 }.Select(m => new DateTime(2020, m, m == 1 ? 31 : 29, 15, 0, 0)), values(-1).Select(DateTime.FromOADate));
+			Assert.Equal(ChartValueTypes.DateTime, series.XValueType);
+
+			axis.SelectedItem = "AxisLabel";
+			Click(window, "generateProducts_Click");
+			Assert.Equal(new[] { "Fish", "Coffee", "Lumber", "Soil" }, series.Points.Cast<DataPoint>().Select(p => p.AxisLabel));
+			Assert.Equal("Coffee", grid.Rows[1].Cells["AxisLabel"].Value);
+
+			Answer(g =>
+			{
+				AddRemovePoints points = g as AddRemovePoints;
+				if (points == null) return false;
+				((TrackBar)Get(points, "pointGauge")).Value = 3;
+				Click(points, "removeButton_Click");
+				return true;
+			}, g =>
+			{
+				AddRemovePoints points = g as AddRemovePoints;
+				if (points == null) return false;
+				((RadioButton)Get(points, "removePoints")).Checked = true;
+				((TrackBar)Get(points, "pointGauge")).Value = 5;
+				Click(points, "removeButton_Click");
+				return true;
+			}, g =>
+			{
+				Click(window, "cancelButton_Click");
+				return true;
+			});
+			Click(window, "addRemovePoints_Click");
+			Assert.Equal(7, series.Points.Count);
+			Assert.Equal(7, grid.Rows.Count);
+			Click(window, "addRemovePoints_Click");
+			return true;
+		}, Reply(true));
+		Call(form, "dataButton_Click", form, EventArgs.Empty);
+
+		Assert.Equal(new[] { "Either the Maximum/Minimum fields contain an incorrect character or do not contain a whole number" }, messages);
+		Assert.Equal(2, series.Points.Count);
+		Assert.Equal(5, Chart.Series[0].Points.Count);
+	}
+
+	PointF Pixel(float x, float y) { return new PointF(x * Chart.Width / 100, y * Chart.Height / 100); }
+
+	void Drop(Control panel, object element, PointF at)
+	{
+		Point screen = Chart.PointToScreen(Point.Round(at));
+		Call(panel, "chart1_DragDrop", Chart, new DragEventArgs(new DataObject(element), 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.Copy));
+	}
+
+	// Two areas laid out, a title's outline dragged (past the left edge), nudged, aligned and deleted; then a new legend,
+	// area and series dragged onto the chart.
+	[Fact]
+	public void LayoutPanelMovesAlignsAndDeletesOutlinesAndAddsDroppedElements()
+	{
+		Title title = Chart.Titles.Add("Sales");
+		ChartArea second = Chart.ChartAreas.Add("Area2");
+		Chart.Series.Add("Series1").ChartArea = "Area2";
+		Chart.Series[1].Points.AddXY(1.0, 3.0);
+		LayoutControls panel = Side<LayoutControls>("layoutButton_Click");
+		Assert.Equal(new[] { "ChartAreaSEL1", "ChartAreaSEL2", "TitleSEL1" }, Chart.Annotations.Cast<Annotation>().Select(a => a.Name));
+
+		((TrackBar)Get(panel, "MarginSlider")).Value = 10;
+		Click(panel, "autoLayoutButton_Click");
+		Assert.Equal(new RectangleF(5, 50, 90, 45), second.Position.ToRectangleF());
+		Assert.Equal(new RectangleF(5, 50, 90, 45), Chart.Annotations.Cast<Annotation>().Where(a => (string)a.Tag == "Area2").Select(a => new RectangleF(a.X, a.Y, a.Width, a.Height)).Single());
+
+		RectangleF from = title.Position.ToRectangleF();
+		PointF grip = Pixel(from.X + from.Width / 2, from.Y + from.Height / 2);
+		Mouse("OnMouseDown", MouseButtons.Left, grip);
+		Mouse("OnMouseMove", MouseButtons.Left, Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
+		Mouse("OnMouseUp", MouseButtons.Left, Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
+		Assert.Equal(new PointF(0, from.Y + 20), title.Position.ToRectangleF().Location);
+
+		Message key = Message.Create(form.Handle, 0x100, (IntPtr)Keys.Right, IntPtr.Zero);
+		Call(form, "ProcessCmdKey", key, Keys.Right);
+		Assert.Equal(1, title.Position.X);
+		Click(panel, "centerVerticallyButton_Click");
+		Assert.Equal(50 - from.Height / 2, title.Position.Y, 3);
+
+		Answer(Reply(true));
+		Call(Chart, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+		Assert.Equal(new[] { "Are you sure that you would like to remove the selected component(s)?" }, messages);
+		Assert.Equal(0, Chart.Titles.Count);
+		Assert.DoesNotContain(Chart.Annotations.Cast<Annotation>(), a => a.Name.StartsWith("TitleSEL"));
+
+		Legend legend = new Legend();
+		Drop(panel, legend, Pixel(50, 30));
+		Assert.Equal(new RectangleF(40, 30, 20, 8), legend.Position.ToRectangleF());
+		Drop(panel, new Series("Dropped"), Pixel(50, 70));
+		Assert.Equal("Area2", Chart.Series["Dropped"].ChartArea);
+		Assert.Equal("Column", Chart.Series["Dropped"].ChartType);
+		Assert.True(Chart.Series["Dropped"].Points.Count > 0);
+		Drop(panel, new ChartArea(), Pixel(15, 60));
+		Assert.Equal(3, Chart.ChartAreas.Count);
+		Assert.Equal(new RectangleF(5, 60, 20, 20), Chart.ChartAreas[2].Position.ToRectangleF());
+		Assert.Equal(Chart.ChartAreas[2].Name, Chart.Series.Cast<Series>().Last().ChartArea);
+		LayoutControls rebuilt = (LayoutControls)((Panel)Get(form, "PropertiesPanel")).Controls[0];
+		Assert.NotSame(panel, rebuilt);
+		Assert.Equal(3, ((ComboBox)Get(rebuilt, "selectedItem")).Items.Count);
+	}
 }

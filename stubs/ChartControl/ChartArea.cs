@@ -12,12 +12,14 @@ namespace Dundas.Charting.WinControl
 	public partial class ElementPosition
 	{
 		float x, y, width, height;
+		bool auto;
 		internal Func<RectangleF> autoLayout;
 
 		public ElementPosition() { Auto = true; }
 		public ElementPosition(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
-		public bool Auto { get; set; }
+		// Turned off, it keeps the place the layout gave.
+		public bool Auto { get { return auto; } set { if (!value) Fix(); auto = value; } }
 		public float X { get { return ToRectangleF().X; } set { Fix(); x = value; } }
 		public float Y { get { return ToRectangleF().Y; } set { Fix(); y = value; } }
 		public float Width { get { return ToRectangleF().Width; } set { Fix(); width = value; } }
@@ -40,7 +42,7 @@ namespace Dundas.Charting.WinControl
 			if (!Auto) return;
 			RectangleF r = ToRectangleF();
 			x = r.X; y = r.Y; width = r.Width; height = r.Height;
-			Auto = false;
+			auto = false;
 		}
 	}
 

@@ -28,6 +28,8 @@ namespace Dundas.Charting.WinControl
 		internal void Draw(Graphics g, int width, int height)
 		{
 			painting = true;
+			// Point values may have been changed in place (YValues[i] = y): each picture works out the scales anew.
+			version++;
 			try
 			{
 				ApplyPaletteColors();
