@@ -388,17 +388,20 @@ public class PanelJobTests : IDisposable
 		Call(panel, "chart1_DragDrop", Chart, new DragEventArgs(new DataObject(element), 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.Copy));
 	}
 
-	// Two areas laid out, a title's outline dragged (past the left edge), nudged, aligned and deleted; then a new legend,
-	// area and series dragged onto the chart.
+	LayoutControls LayoutPanel() { return (LayoutControls)((Panel)Get(form, "PropertiesPanel")).Controls[0]; }
+
+	// Two areas laid out; a title's outline dragged (past the left edge), nudged and aligned; the chosen area's outline
+	// deleted; then a new legend, series and area dragged onto the chart.
 	[Fact]
 	public void LayoutPanelMovesAlignsAndDeletesOutlinesAndAddsDroppedElements()
 	{
 		Title title = Chart.Titles.Add("Sales");
-		ChartArea second = Chart.ChartAreas.Add("Area2");
+		ChartArea first = Chart.ChartAreas[0], second = Chart.ChartAreas.Add("Area2");
 		Chart.Series.Add("Series1").ChartArea = "Area2";
 		Chart.Series[1].Points.AddXY(1.0, 3.0);
 		LayoutControls panel = Side<LayoutControls>("layoutButton_Click");
 		Assert.Equal(new[] { "ChartAreaSEL1", "ChartAreaSEL2", "TitleSEL1" }, Chart.Annotations.Cast<Annotation>().Select(a => a.Name));
+		((ComboBox)Get(panel, "selectedItem")).SelectedItem = "Area2";
 
 		((TrackBar)Get(panel, "MarginSlider")).Value = 10;
 		Click(panel, "autoLayoutButton_Click");
@@ -406,37 +409,36 @@ public class PanelJobTests : IDisposable
 		Assert.Equal(new RectangleF(5, 50, 90, 45), Chart.Annotations.Cast<Annotation>().Where(a => (string)a.Tag == "Area2").Select(a => new RectangleF(a.X, a.Y, a.Width, a.Height)).Single());
 
 		RectangleF from = title.Position.ToRectangleF();
-		PointF grip = Pixel(from.X + from.Width / 2, from.Y + from.Height / 2);
-		Mouse("OnMouseDown", MouseButtons.Left, grip);
+		Mouse("OnMouseDown", MouseButtons.Left, Pixel(from.X + from.Width / 2, from.Y + from.Height / 2));
 		Mouse("OnMouseMove", MouseButtons.Left, Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
 		Mouse("OnMouseUp", MouseButtons.Left, Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
 		Assert.Equal(new PointF(0, from.Y + 20), title.Position.ToRectangleF().Location);
-
-		Message key = Message.Create(form.Handle, 0x100, (IntPtr)Keys.Right, IntPtr.Zero);
-		Call(form, "ProcessCmdKey", key, Keys.Right);
+		Call(form, "ProcessCmdKey", Message.Create(form.Handle, 0x100, (IntPtr)Keys.Right, IntPtr.Zero), Keys.Right);
 		Assert.Equal(1, title.Position.X);
 		Click(panel, "centerVerticallyButton_Click");
 		Assert.Equal(50 - from.Height / 2, title.Position.Y, 3);
 
+		Mouse("OnMouseDown", MouseButtons.Left, Pixel(50, 80));
+		Mouse("OnMouseUp", MouseButtons.Left, Pixel(50, 80));
 		Answer(Reply(true));
 		Call(Chart, "OnKeyDown", new KeyEventArgs(Keys.Delete));
 		Assert.Equal(new[] { "Are you sure that you would like to remove the selected component(s)?" }, messages);
-		Assert.Equal(0, Chart.Titles.Count);
-		Assert.DoesNotContain(Chart.Annotations.Cast<Annotation>(), a => a.Name.StartsWith("TitleSEL"));
+		Assert.Same(first, Chart.ChartAreas.Cast<ChartArea>().Single());
+		Assert.Equal(new[] { "Series0" }, Chart.Series.Cast<Series>().Select(s => s.Name));
+		Assert.Equal(new[] { "ChartAreaSEL1", "TitleSEL1" }, Chart.Annotations.Cast<Annotation>().Select(a => a.Name));
+		panel = LayoutPanel();
+		Assert.Equal("Default", ((ComboBox)Get(panel, "selectedItem")).Text);
 
 		Legend legend = new Legend();
 		Drop(panel, legend, Pixel(50, 30));
 		Assert.Equal(new RectangleF(40, 30, 20, 8), legend.Position.ToRectangleF());
-		Drop(panel, new Series("Dropped"), Pixel(50, 70));
-		Assert.Equal("Area2", Chart.Series["Dropped"].ChartArea);
+		Drop(panel, new Series("Dropped"), Pixel(50, 20));
+		Assert.Equal("Default", Chart.Series["Dropped"].ChartArea);
 		Assert.Equal("Column", Chart.Series["Dropped"].ChartType);
 		Assert.True(Chart.Series["Dropped"].Points.Count > 0);
 		Drop(panel, new ChartArea(), Pixel(15, 60));
-		Assert.Equal(3, Chart.ChartAreas.Count);
-		Assert.Equal(new RectangleF(5, 60, 20, 20), Chart.ChartAreas[2].Position.ToRectangleF());
-		Assert.Equal(Chart.ChartAreas[2].Name, Chart.Series.Cast<Series>().Last().ChartArea);
-		LayoutControls rebuilt = (LayoutControls)((Panel)Get(form, "PropertiesPanel")).Controls[0];
-		Assert.NotSame(panel, rebuilt);
-		Assert.Equal(3, ((ComboBox)Get(rebuilt, "selectedItem")).Items.Count);
+		Assert.Equal(new RectangleF(5, 60, 20, 20), Chart.ChartAreas[1].Position.ToRectangleF());
+		Assert.Equal(Chart.ChartAreas[1].Name, Chart.Series.Cast<Series>().Last().ChartArea);
+		Assert.Equal(2, ((ComboBox)Get(LayoutPanel(), "selectedItem")).Items.Count);
 	}
 }
