@@ -112,7 +112,7 @@ namespace RennoRio
             ChartAreaCollection oldCharts = new ChartAreaCollection();
             foreach (BindingList item in otherSeries)
             {
-                if (!containsSeries(item.chartArea.Name,otherSeries))
+                if (!containsSeries(item.series.ChartArea,otherSeries))
                 {
                     oldCharts.Add(item.series.ChartArea);
                 }
