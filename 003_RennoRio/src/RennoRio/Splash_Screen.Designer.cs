@@ -79,7 +79,7 @@ namespace RennoRio
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.White;
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(132)))), ((int)(((byte)(157)))), ((int)(((byte)(206)))));
             this.BackgroundImage = global::RennoRio.Properties.Resources.splash;
             this.ClientSize = new System.Drawing.Size(400, 245);
             this.Controls.Add(this.title);

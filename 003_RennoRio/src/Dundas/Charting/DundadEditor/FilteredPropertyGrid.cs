@@ -60,6 +60,16 @@ namespace Dundas.Charting.DundadEditor
 			Refill();
 		}
 
+		/// <summary>
+		/// The base grid may put the owners in place of the wrappers it was given, so a refresh
+		/// wraps the objects again.
+		/// </summary>
+		public override void Refresh()
+		{
+			base.Refresh();
+			Refill();
+		}
+
 		private void Refill()
 		{
 			object[] wrapped = new object[targets.Length];
