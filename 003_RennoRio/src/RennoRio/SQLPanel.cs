@@ -652,13 +652,12 @@ namespace RennoRio
             ConnectionStringBuilderPropertiesGrid connStrDialog = new ConnectionStringBuilderPropertiesGrid(conn.ConnectionString);
             connStrDialog.ShowDialog();
 
-            // Whatever the dialog returns replaces connectionString.
-            connectionString = connStrDialog.connectionString;
             SqlConnectionStringBuilder newConn = new SqlConnectionStringBuilder();
-            newConn.ConnectionString = connectionString;
-            // Setting Text raises serverName_TextChanged, which writes Data Source back into
-            // connectionString and sets Integrated Security to true.
+            newConn.ConnectionString = connStrDialog.connectionString;
+            // Setting Text raises serverName_TextChanged, which sets Integrated Security to true;
+            // the dialog's string replaces connectionString after it, so its login stays.
             serverName.Text = newConn.DataSource;
+            connectionString = connStrDialog.connectionString;
         }
 
         /// <summary>
