@@ -61,11 +61,12 @@ namespace Dundas.Charting.DundadEditor
 		}
 
 		/// <summary>
-		/// Mono's grid puts each wrapper's owner in place of the wrapper once it reads a value, and its
-		/// Refresh (run also when the grid is enabled again) reloads that array; the targets are wrapped anew.
+		/// The base grid may put the owners in place of the wrappers it was given, so a refresh
+		/// wraps the objects again.
 		/// </summary>
 		public override void Refresh()
 		{
+			base.Refresh();
 			Refill();
 		}
 
