@@ -2,11 +2,14 @@
 // window; grid edits go through the panel's own property grid, modal dialogs are answered from Application.Idle.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Design;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using Dundas.Charting.DundadEditor;
 using Dundas.Charting.WinControl;
 using RennoRio;
@@ -143,7 +146,26 @@ public class PanelJobTests : IDisposable
 		Assert.Equal(5, area.Area3DStyle.XAngle);
 	}
 
-	// Two column series; the second turned into a pie (asked through SeriesQuery: a new area), then into an add-in type.
+	// The chart type editor's drop-down as the grid shows it; the row named pick is clicked.
+	sealed class DropDown : IServiceProvider, IWindowsFormsEditorService
+	{
+		readonly string pick;
+		public string[] Rows;
+		public DropDown(string pick) { this.pick = pick; }
+		public object GetService(Type type) { return type == typeof(IWindowsFormsEditorService) ? this : null; }
+		public void CloseDropDown() { }
+		public DialogResult ShowDialog(Form dialog) { return DialogResult.None; }
+
+		public void DropDownControl(Control list)
+		{
+			Label[] names = Controls(list).OfType<Label>().ToArray();
+			Rows = names.Select(l => l.Text).ToArray();
+			Call(names.First(l => l.Text == pick), "OnClick", EventArgs.Empty);
+		}
+	}
+
+	// Two column series; the second turned into a pie (asked through SeriesQuery: a new area), then into an add-in type
+	// picked from the chart type list.
 	[Fact]
 	public void SeriesPanelChangesTheChartTypeAsksOnAnIncompatibleOneAndShowsTheAddinsSettings()
 	{
@@ -167,7 +189,13 @@ public class PanelJobTests : IDisposable
 		Assert.Equal(Chart.ChartAreas[1].Name, Chart.Series[2].ChartArea);
 
 		((ListBox)Get(panel, "selectedSeries")).SelectedIndex = 1;
-		Edit((PropertyGrid)Get(panel, "grid"), "Chart Type", "ColumnPlus");
+		PropertyGrid grid = (PropertyGrid)Get(panel, "grid");
+		GridItem row = Items(grid).First(i => i.Label == "Chart Type");
+		DropDown list = new DropDown("ColumnPlus");
+		object picked = ((UITypeEditor)row.PropertyDescriptor.GetEditor(typeof(UITypeEditor))).EditValue((ITypeDescriptorContext)row, list, row.Value);
+		Assert.Contains("Wafer", list.Rows);
+		Assert.Contains("Pie", list.Rows);
+		Edit(grid, "Chart Type", picked);
 		Pump();
 		panel = (SeriesControls)((Panel)Get(form, "PropertiesPanel")).Controls[0];
 		Assert.Equal("ColumnPlus", Chart.Series["Series1"].ChartType);
@@ -391,7 +419,7 @@ public class PanelJobTests : IDisposable
 	LayoutControls LayoutPanel() { return (LayoutControls)((Panel)Get(form, "PropertiesPanel")).Controls[0]; }
 
 	// Two areas laid out; a title's outline dragged (past the left edge), nudged and aligned; the chosen area's outline
-	// deleted; then a new legend, series and area dragged onto the chart.
+	// deleted; then a new legend, title, series and area dragged onto the chart.
 	[Fact]
 	public void LayoutPanelMovesAlignsAndDeletesOutlinesAndAddsDroppedElements()
 	{
@@ -432,6 +460,9 @@ public class PanelJobTests : IDisposable
 		Legend legend = new Legend();
 		Drop(panel, legend, Pixel(50, 30));
 		Assert.Equal(new RectangleF(40, 30, 20, 8), legend.Position.ToRectangleF());
+		Drop(panel, new Title("Dropped Title"), Pixel(5, 90));
+		Assert.Equal(new RectangleF(0, 90, 20, 8), Chart.Titles[1].Position.ToRectangleF());
+		Assert.Equal(new[] { "ChartAreaSEL1", "LegendSEL1", "TitleSEL1", "TitleSEL2" }, Chart.Annotations.Cast<Annotation>().Select(a => a.Name));
 		Drop(panel, new Series("Dropped"), Pixel(50, 20));
 		Assert.Equal("Default", Chart.Series["Dropped"].ChartArea);
 		Assert.Equal("Column", Chart.Series["Dropped"].ChartType);
