@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
@@ -48,8 +47,10 @@ public class PanelJobTests : IDisposable
 	{
 		Call(form, handler, form, EventArgs.Empty);
 		Application.DoEvents();
-		return (T)((Panel)Get(form, "PropertiesPanel")).Controls[0];
+		return Shown<T>();
 	}
+
+	T Shown<T>() where T : Control { return (T)((Panel)Get(form, "PropertiesPanel")).Controls[0]; }
 
 	static void Click(object panel, string handler) { Call(panel, handler, panel, EventArgs.Empty); }
 
@@ -83,23 +84,24 @@ public class PanelJobTests : IDisposable
 		item.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(item, new[] { value, null });
 	}
 
-	// The program's message box, answered yes or no; its text is kept.
-	Func<Form, bool> Reply(bool yes)
+	// The program's message box, answered yes; its text is kept.
+	Func<Form, bool> Yes()
 	{
 		return f =>
 		{
 			DialogBox box = f as DialogBox;
 			if (box == null) return false;
 			messages.Add(box.customErrorText);
-			box.response = yes;
+			box.response = true;
 			box.Close();
 			return true;
 		};
 	}
 
-	void Mouse(string name, MouseButtons button, PointF p)
+	// The left button pressed, moved or released on the chart at a pixel.
+	void Mouse(string name, PointF p)
 	{
-		Call(Chart, name, new MouseEventArgs(button, 1, (int)p.X, (int)p.Y, 0));
+		Call(Chart, name, new MouseEventArgs(MouseButtons.Left, 1, (int)p.X, (int)p.Y, 0));
 	}
 
 	[Fact]
@@ -109,7 +111,7 @@ public class PanelJobTests : IDisposable
 		second.Points.AddXY(1.0, 5.0);
 		Chart.Titles.Add("Sales");
 		// The Appearance panel as the start shows it (EditingForm_Load builds it as appearanceButton_Click does).
-		AppearanceControls panel = (AppearanceControls)((Panel)Get(form, "PropertiesPanel")).Controls[0];
+		AppearanceControls panel = Shown<AppearanceControls>();
 		Func<FilteredPropertyGrid> grid = () => (FilteredPropertyGrid)Get(panel, "grid");
 		ComboBox element = (ComboBox)Get(panel, "selectedItem");
 
@@ -139,9 +141,9 @@ public class PanelJobTests : IDisposable
 		Assert.Same(area, grid().SelectedObject);
 		Assert.Contains("XAngle", Labels(grid()));
 		PointF middle = new PointF((float)area.AxisX.ValueToPixelPosition(2), (float)area.AxisY.ValueToPixelPosition(4));
-		Mouse("OnMouseDown", MouseButtons.Left, middle);
-		Mouse("OnMouseMove", MouseButtons.Left, new PointF(middle.X + 10, middle.Y + 5));
-		Mouse("OnMouseUp", MouseButtons.Left, new PointF(middle.X + 10, middle.Y + 5));
+		Mouse("OnMouseDown", middle);
+		Mouse("OnMouseMove", new PointF(middle.X + 10, middle.Y + 5));
+		Mouse("OnMouseUp", new PointF(middle.X + 10, middle.Y + 5));
 		Assert.Equal(-10, area.Area3DStyle.YAngle);
 		Assert.Equal(5, area.Area3DStyle.XAngle);
 	}
@@ -197,7 +199,7 @@ public class PanelJobTests : IDisposable
 		Assert.Contains("Pie", list.Rows);
 		Edit(grid, "Chart Type", picked);
 		Pump();
-		panel = (SeriesControls)((Panel)Get(form, "PropertiesPanel")).Controls[0];
+		panel = Shown<SeriesControls>();
 		Assert.Equal("ColumnPlus", Chart.Series["Series1"].ChartType);
 		object settings = ((PropertyGrid)Get(panel, "attributesGrid")).SelectedObject;
 		Assert.Equal("ColumnPlusCustomAttributes", settings.GetType().Name);
@@ -284,7 +286,7 @@ public class PanelJobTests : IDisposable
 		Assert.Equal(first.Name, Chart.Series[0].Legend);
 		((ComboBox)Get(panel, "selectedLegend")).SelectedItem = "Legend2";
 		Click(panel, "removeLegendButton_Click");
-		Answer(Reply(true));
+		Answer(Yes());
 		Click(panel, "removeLegendButton_Click");
 		Assert.Equal(new[] { "The chart must contain a minimum of one legend. Would you like to hide the legend instead?" }, messages);
 		Assert.Same(first, Chart.Legends.Cast<Legend>().Single());
@@ -298,9 +300,9 @@ public class PanelJobTests : IDisposable
 		AnnotationControl panel = Side<AnnotationControl>("annotationButton_Click");
 		foreach (string kind in new[] { "arrow", "callout", "ellipse", "line", "arrow" }) Click(panel, kind + "Button_Click");
 		Click(panel, "freedrawButton_Click");
-		Mouse("OnMouseDown", MouseButtons.Left, new PointF(Chart.Width / 4f, Chart.Height / 2f));
-		Mouse("OnMouseMove", MouseButtons.Left, new PointF(Chart.Width / 2f, Chart.Height / 4f));
-		Mouse("OnMouseUp", MouseButtons.Left, new PointF(Chart.Width / 2f, Chart.Height / 4f));
+		Mouse("OnMouseDown", new PointF(Chart.Width / 4f, Chart.Height / 2f));
+		Mouse("OnMouseMove", new PointF(Chart.Width / 2f, Chart.Height / 4f));
+		Mouse("OnMouseUp", new PointF(Chart.Width / 2f, Chart.Height / 4f));
 		Assert.Equal(new[] { "Arrow1", "Callout1", "Ellipse1", "Line1", "Arrow2", "Freedraw1" }, Chart.Annotations.Cast<Annotation>().Select(a => a.Name));
 		PolylineAnnotation drawn = (PolylineAnnotation)Chart.Annotations["Freedraw1"];
 		Assert.Equal(new[] { 25f, 25, 25, 25 }, new[] { drawn.X, drawn.Y, drawn.Width, drawn.Height });
@@ -390,17 +392,14 @@ public class PanelJobTests : IDisposable
 				((TrackBar)Get(points, "pointGauge")).Value = 5;
 				Click(points, "removeButton_Click");
 				return true;
-			}, g =>
-			{
-				Click(window, "cancelButton_Click");
-				return true;
 			});
 			Click(window, "addRemovePoints_Click");
 			Assert.Equal(7, series.Points.Count);
 			Assert.Equal(7, grid.Rows.Count);
 			Click(window, "addRemovePoints_Click");
+			Click(window, "cancelButton_Click");
 			return true;
-		}, Reply(true));
+		}, Yes());
 		Call(form, "dataButton_Click", form, EventArgs.Empty);
 
 		Assert.Equal(new[] { "Either the Maximum/Minimum fields contain an incorrect character or do not contain a whole number" }, messages);
@@ -415,8 +414,6 @@ public class PanelJobTests : IDisposable
 		Point screen = Chart.PointToScreen(Point.Round(at));
 		Call(panel, "chart1_DragDrop", Chart, new DragEventArgs(new DataObject(element), 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.Copy));
 	}
-
-	LayoutControls LayoutPanel() { return (LayoutControls)((Panel)Get(form, "PropertiesPanel")).Controls[0]; }
 
 	// Two areas laid out; a title's outline dragged (past the left edge), nudged and aligned; the chosen area's outline
 	// deleted; then a new legend, title, series and area dragged onto the chart.
@@ -437,24 +434,24 @@ public class PanelJobTests : IDisposable
 		Assert.Equal(new RectangleF(5, 50, 90, 45), Chart.Annotations.Cast<Annotation>().Where(a => (string)a.Tag == "Area2").Select(a => new RectangleF(a.X, a.Y, a.Width, a.Height)).Single());
 
 		RectangleF from = title.Position.ToRectangleF();
-		Mouse("OnMouseDown", MouseButtons.Left, Pixel(from.X + from.Width / 2, from.Y + from.Height / 2));
-		Mouse("OnMouseMove", MouseButtons.Left, Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
-		Mouse("OnMouseUp", MouseButtons.Left, Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
+		Mouse("OnMouseDown", Pixel(from.X + from.Width / 2, from.Y + from.Height / 2));
+		Mouse("OnMouseMove", Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
+		Mouse("OnMouseUp", Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
 		Assert.Equal(new PointF(0, from.Y + 20), title.Position.ToRectangleF().Location);
 		Call(form, "ProcessCmdKey", Message.Create(form.Handle, 0x100, (IntPtr)Keys.Right, IntPtr.Zero), Keys.Right);
 		Assert.Equal(1, title.Position.X);
 		Click(panel, "centerVerticallyButton_Click");
 		Assert.Equal(50 - from.Height / 2, title.Position.Y, 3);
 
-		Mouse("OnMouseDown", MouseButtons.Left, Pixel(50, 80));
-		Mouse("OnMouseUp", MouseButtons.Left, Pixel(50, 80));
-		Answer(Reply(true));
+		Mouse("OnMouseDown", Pixel(50, 80));
+		Mouse("OnMouseUp", Pixel(50, 80));
+		Answer(Yes());
 		Call(Chart, "OnKeyDown", new KeyEventArgs(Keys.Delete));
 		Assert.Equal(new[] { "Are you sure that you would like to remove the selected component(s)?" }, messages);
 		Assert.Same(first, Chart.ChartAreas.Cast<ChartArea>().Single());
 		Assert.Equal(new[] { "Series0" }, Chart.Series.Cast<Series>().Select(s => s.Name));
 		Assert.Equal(new[] { "ChartAreaSEL1", "TitleSEL1" }, Chart.Annotations.Cast<Annotation>().Select(a => a.Name));
-		panel = LayoutPanel();
+		panel = Shown<LayoutControls>();
 		Assert.Equal("Default", ((ComboBox)Get(panel, "selectedItem")).Text);
 
 		Legend legend = new Legend();
@@ -470,6 +467,6 @@ public class PanelJobTests : IDisposable
 		Drop(panel, new ChartArea(), Pixel(15, 60));
 		Assert.Equal(new RectangleF(5, 60, 20, 20), Chart.ChartAreas[1].Position.ToRectangleF());
 		Assert.Equal(Chart.ChartAreas[1].Name, Chart.Series.Cast<Series>().Last().ChartArea);
-		Assert.Equal(2, ((ComboBox)Get(LayoutPanel(), "selectedItem")).Items.Count);
+		Assert.Equal(2, ((ComboBox)Get(Shown<LayoutControls>(), "selectedItem")).Items.Count);
 	}
 }
