@@ -3,6 +3,10 @@
 using System;
 using System.Collections.Specialized;
 using System.Drawing;
+using System.Resources;
+using System.Reflection.Emit;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -46,6 +50,59 @@ public class StartTests
 				Assert.InRange(pixel.G, over(c.G) - 2, over(c.G) + 2);
 				Assert.InRange(pixel.B, over(c.B) - 2, over(c.B) + 2);
 			}
+
+			// Mono raises Activated only under a window manager: raised here, it shows the splash screen; the XML file is chosen.
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+			Chart saved = new Chart();
+			saved.Series.Add("Saved").Points.AddXY(1.0, 7.0);
+			saved.Serializer.Save(path);
+			Ui.Answer(f =>
+			{
+				if (!(f is Splash_Screen)) return false;
+				Ui.Call(f, "xmlButton_Click", f, EventArgs.Empty);
+				return true;
+			}, Ui.FileName(path));
+			Ui.Call(form, "OnActivated", EventArgs.Empty);
+			File.Delete(path);
+			Assert.Equal(new[] { "Saved" }, chart.Series.Cast<Series>().Select(s => s.Name));
 		}
+	}
+
+	// A German translation beside the exe (de/RennoRio.resources.dll) whose main-window picture is no picture stops the start:
+	// Program.Main logs the message to log.txt beside the exe and shows the fatal dialog; the editor it starts next stops on the
+	// same file, outside Main's catch.
+	[Fact]
+	public void CrashAtStartIsLoggedAndTheFatalDialogShown()
+	{
+		string de = Directory.CreateDirectory(Path.Combine(Application.StartupPath, "de")).FullName, log = Path.Combine(Application.StartupPath, "log.txt");
+		AssemblyName name = new AssemblyName("RennoRio.resources") { CultureInfo = new CultureInfo("de"), Version = typeof(EditingForm).Assembly.GetName().Version };
+		AssemblyBuilder satellite = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, de);
+		satellite.DefineDynamicModule("RennoRio.resources.dll", "RennoRio.resources.dll").DefineResource("RennoRio.EditingForm.de.resources", "", ResourceAttributes.Public).AddResource("axisButton.BackgroundImage", "no picture");
+		satellite.Save("RennoRio.resources.dll");
+		File.Delete(log);
+		CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+		Thread.CurrentThread.CurrentUICulture = new CultureInfo("de");
+		DialogBox.DialogType? shown = null;
+		Exception crash;
+		Ui.Answer(f =>
+		{
+			if (f is DialogBox) shown = ((DialogBox)f).type;
+			else if (!(f is EditingForm)) return false;
+			f.Close();
+			return true;
+		});
+		try
+		{
+			crash = Assert.Throws<TargetInvocationException>(() => typeof(EditingForm).Assembly.GetType("RennoRio.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null)).InnerException;
+		}
+		finally
+		{
+			Thread.CurrentThread.CurrentUICulture = culture;
+			Directory.Delete(de, true);
+		}
+		Assert.Equal(DialogBox.DialogType.Fatel, shown);
+		Assert.IsType<InvalidCastException>(crash);
+		Assert.EndsWith(" - " + crash.Message + "\n\r", File.ReadAllText(log));
+		File.Delete(log);
 	}
 }
