@@ -143,7 +143,7 @@ public class MenuJobTests : IDisposable
 	}
 
 	[Fact]
-	public void AdvancedPropertiesShowsEveryChartPropertyAndLeavesLayoutMode()
+	public void AdvancedPropertiesShowsTheChartThenTheAppearancePanel()
 	{
 		Click("layoutButton_Click");
 		object grid = null;
@@ -250,7 +250,7 @@ public class MenuJobTests : IDisposable
 	public void HelpContentsOpensHelpChmAndAboutShowsTheName()
 	{
 		string viewer = Path.Combine(dir, "viewer"), opened = Path.Combine(dir, "opened");
-		File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+		File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" > " + opened + ".part && mv " + opened + ".part " + opened + "\n");
 		System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
 		Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
 		try { Click("helpToolStripMenuItem2_Click"); }
