@@ -110,12 +110,19 @@ public class PanelJobTests : IDisposable
 		Series second = Chart.Series.Add("Series1");
 		second.Points.AddXY(1.0, 5.0);
 		Chart.Titles.Add("Sales");
-		// The Appearance panel as the start shows it (EditingForm_Load builds it as appearanceButton_Click does).
-		AppearanceControls panel = Shown<AppearanceControls>();
+		AppearanceControls panel = Side<AppearanceControls>("appearanceButton_Click");
 		Func<FilteredPropertyGrid> grid = () => (FilteredPropertyGrid)Get(panel, "grid");
 		ComboBox element = (ComboBox)Get(panel, "selectedItem");
 
-		// The start's warning dialog disabled the window a moment: the background grid still shows the chart's appearance alone.
+		// A dialog opened and closed (the data window) disabled the window a while: the background grid still shows the
+		// chart's appearance alone.
+		Answer(f =>
+		{
+			if (!(f is DataWindow)) return false;
+			f.Close();
+			return true;
+		});
+		Call(form, "dataButton_Click", form, EventArgs.Empty);
 		Assert.Same(Chart, grid().SelectedObject);
 		Assert.Contains("Palette", Labels(grid()));
 		Assert.DoesNotContain("AccessibleName", Labels(grid()));
