@@ -169,7 +169,7 @@ namespace Dundas.Charting.WinControl
 	{
 		internal TitleCollection(Chart chart) : base(chart) { }
 		internal override string NamePrefix { get { return "Title"; } }
-		public Title Add(string text) { Title t = new Title(text); Add(t); return t; }
+		public Title Add(string name) { Title t = new Title(name) { Name = name }; Add(t); return t; }
 	}
 
 	public partial class AnnotationCollection : ChartCollection<Annotation>
