@@ -112,6 +112,9 @@ namespace RennoRio
         /// </summary>
         private void chart1_MouseUp(object sender, MouseEventArgs e)
         {
+            // A release whose press was not on the chart draws nothing yet.
+            if (drawn == null)
+                return;
             chart1.MouseDown -= new MouseEventHandler(chart1_MouseDown);
             chart1.MouseMove -= new MouseEventHandler(chart1_MouseMove);
             chart1.MouseUp -= new MouseEventHandler(chart1_MouseUp);
