@@ -1,6 +1,5 @@
 // Part of the stand-in for the chart control library: the chart type interface and the chart's registry of types.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
@@ -11,26 +10,15 @@ namespace Dundas.Charting.WinControl.ChartTypes
 	{
 		string Name { get; }
 		bool Stacked { get; }
-		bool SupportStackedGroups { get; }
-		bool StackSign { get; }
 		bool RequireAxes { get; }
-		bool SecondYScale { get; }
 		bool CircularChartArea { get; }
-		bool SupportLogarithmicAxes { get; }
 		bool SwitchValueAxes { get; }
-		bool SideBySideSeries { get; }
 		bool DataPointsInLegend { get; }
-		bool ZeroCrossing { get; }
 		bool ApplyPaletteColorsToPoints { get; }
-		bool ExtraYValuesConnectedToYAxis { get; }
 		bool HundredPercent { get; }
-		bool HundredPercentSupportNegative { get; }
-		int YValuesPerPoint { get; }
 		Image GetImage(ChartTypeRegistry registry);
 		LegendImageStyle GetLegendImageStyle(Series series);
-		double GetYValue(CommonElements common, ChartArea area, Series series, DataPoint point, int pointIndex, int yValueIndex);
 		void Paint(ChartGraphics graph, CommonElements common, ChartArea area, Series seriesToDraw);
-		void AddSmartLabelMarkerPositions(CommonElements common, ChartArea area, Series series, ArrayList list);
 	}
 
 	// Built-in names are the SeriesChartType names, except that the 100% types are called "100%Stacked…".
@@ -113,32 +101,13 @@ namespace Dundas.Charting.WinControl.ChartTypes
 
 		public string Name { get { return name; } }
 		public bool Stacked { get { return name.StartsWith("Stacked") || name.StartsWith("100%"); } }
-		public bool SupportStackedGroups { get { return Stacked; } }
-		public bool StackSign { get { return Stacked; } }
 		public bool RequireAxes { get { return !PointColored; } }
-		public bool SecondYScale { get { return false; } }
 		public bool CircularChartArea { get { return Is(SeriesChartType.Radar, SeriesChartType.Polar, SeriesChartType.Rose, SeriesChartType.StackedRose); } }
-		public bool SupportLogarithmicAxes { get { return RequireAxes; } }
 		public bool SwitchValueAxes { get { return Is(SeriesChartType.Bar, SeriesChartType.StackedBar, SeriesChartType.StackedBar100, SeriesChartType.Gantt); } }
 		public bool SideBySideSeries { get { return Is(SeriesChartType.Column, SeriesChartType.Bar, SeriesChartType.RangeColumn, SeriesChartType.Gantt, SeriesChartType.BoxPlot); } }
 		public bool DataPointsInLegend { get { return PointColored; } }
-		public bool ZeroCrossing { get { return Is(SeriesChartType.Column, SeriesChartType.Bar, SeriesChartType.Area, SeriesChartType.SplineArea) || Stacked; } }
 		public bool ApplyPaletteColorsToPoints { get { return PointColored; } }
-		public bool ExtraYValuesConnectedToYAxis { get { return YValuesPerPoint > 1 && !Is(SeriesChartType.Bubble); } }
 		public bool HundredPercent { get { return name.StartsWith("100%"); } }
-		public bool HundredPercentSupportNegative { get { return HundredPercent; } }
-
-		public int YValuesPerPoint
-		{
-			get
-			{
-				if (Is(SeriesChartType.Stock, SeriesChartType.CandleStick)) return 4;
-				if (Is(SeriesChartType.BoxPlot)) return 6;
-				if (Is(SeriesChartType.ErrorBar)) return 3;
-				if (Is(SeriesChartType.Bubble, SeriesChartType.Range, SeriesChartType.SplineRange, SeriesChartType.RangeColumn, SeriesChartType.Gantt, SeriesChartType.PointAndFigure)) return 2;
-				return 1;
-			}
-		}
 
 		public Image GetImage(ChartTypeRegistry registry) { return null; }
 
@@ -149,15 +118,8 @@ namespace Dundas.Charting.WinControl.ChartTypes
 			return LegendImageStyle.Rectangle;
 		}
 
-		public double GetYValue(CommonElements common, ChartArea area, Series series, DataPoint point, int pointIndex, int yValueIndex)
-		{
-			return point.YValues[yValueIndex < 0 ? 0 : yValueIndex];
-		}
-
 		public void Paint(ChartGraphics graph, CommonElements common, ChartArea area, Series seriesToDraw) { PaintSeries(graph, common, area, seriesToDraw); }
 
 		partial void PaintSeries(ChartGraphics graph, CommonElements common, ChartArea area, Series seriesToDraw);
-
-		public void AddSmartLabelMarkerPositions(CommonElements common, ChartArea area, Series series, ArrayList list) { }
 	}
 }
