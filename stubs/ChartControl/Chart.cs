@@ -37,7 +37,7 @@ namespace Dundas.Charting.WinControl
 			Titles = new TitleCollection(this);
 			Annotations = new AnnotationCollection(this);
 			Images = new NamedImagesCollection(this);
-			UI = new CommandUI(this);
+			UI = new CommandUI();
 			DataManipulator = new DataManipulator(this);
 			Serializer = new Serializer(this);
 			PaletteCustomColors = new Color[0];
@@ -130,7 +130,6 @@ namespace Dundas.Charting.WinControl
 		internal void OnAnnotationPositionChanged(Annotation a) { if (AnnotationPositionChanged != null) AnnotationPositionChanged(a, EventArgs.Empty); }
 		internal void OnAnnotationSelectionChanged(Annotation a) { if (AnnotationSelectionChanged != null) AnnotationSelectionChanged(a, EventArgs.Empty); }
 		internal void OnAnnotationTextChanged(Annotation a) { if (AnnotationTextChanged != null) AnnotationTextChanged(a, EventArgs.Empty); }
-		internal void OnCommandFiring(Command command) { if (CommandFiring != null) CommandFiring(this, new CommandFiringArgs(command)); }
 
 		internal static Chart Of(object o)
 		{

@@ -386,7 +386,6 @@ namespace Dundas.Charting.WinControl
 
 	public partial class CustomLabel : IChartElement
 	{
-		internal Axis axis;
 		public CustomLabel() { Text = ""; ToolTip = ""; Image = ""; TextColor = Color.Black; }
 		public double From { get; set; }
 		public double To { get; set; }
@@ -396,7 +395,7 @@ namespace Dundas.Charting.WinControl
 		public string Name { get; set; }
 		public string ToolTip { get; set; }
 		public string Image { get; set; }
-		void IChartElement.SetOwner(object owner) { axis = owner as Axis; }
+		void IChartElement.SetOwner(object owner) { }
 	}
 
 	public partial class StripLine

@@ -1,6 +1,5 @@
 // Part of the stand-in for the chart control library: legends, titles, images, annotations and UI commands.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -150,15 +149,12 @@ namespace Dundas.Charting.WinControl
 		public CommandCollection SubCommands { get; private set; }
 	}
 
-	public partial class CommandCollection : IEnumerable
+	public partial class CommandCollection
 	{
 		readonly List<Command> commands = new List<Command>();
 
-		public int Count { get { return commands.Count; } }
-		public Command this[int index] { get { return commands[index]; } }
 		public void Add(Command command) { commands.Add(command); }
 		public void Remove(Command command) { commands.Remove(command); }
-		public IEnumerator GetEnumerator() { return commands.GetEnumerator(); }
 
 		// Searches sub-commands too.
 		public Command FindCommand(int commandID) { return Find(c => c.CommandID == commandID); }
@@ -176,19 +172,15 @@ namespace Dundas.Charting.WinControl
 		}
 	}
 
+	// The commands are kept; the stand-in has no command bar that runs them, so CommandFiring is never raised.
 	public partial class CommandUI
 	{
-		readonly Chart chart;
-		internal CommandUI(Chart chart) { this.chart = chart; Commands = new CommandCollection(); }
+		internal CommandUI() { Commands = new CommandCollection(); }
 		public CommandCollection Commands { get; private set; }
-
-		// Runs a command: the chart's CommandFiring handlers get it.
-		internal void Fire(Command command) { chart.OnCommandFiring(command); }
 	}
 
 	public partial class CommandFiringArgs : EventArgs
 	{
-		public CommandFiringArgs(Command command) { Command = command; }
 		public Command Command { get; private set; }
 	}
 }

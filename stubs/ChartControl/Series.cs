@@ -157,7 +157,6 @@ namespace Dundas.Charting.WinControl
 		[Category("Appearance")] public Color[] PaletteCustomColors { get; set; }
 
 		public void Sort(PointsSortOrder order) { Points.Sort(order, "Y"); }
-		public void Sort(PointsSortOrder order, string sortBy) { Points.Sort(order, sortBy); }
 		public void Dispose() { }
 
 		// Width in chart-relative units of `width` times one `interval` on the axis.
@@ -220,13 +219,6 @@ namespace Dundas.Charting.WinControl
 		}
 
 		public int AddY(double yValue) { return AddXY(0.0, yValue); }
-
-		public int AddY(params object[] yValue)
-		{
-			DataPoint p = new DataPoint();
-			p.YValues = Array.ConvertAll(yValue, y => ToDouble(y));
-			return Add(p);
-		}
 
 		public void DataBindY(IEnumerable yValue, string yFields)
 		{
