@@ -19,7 +19,7 @@ namespace Dundas.Charting.Utilities
 			GraphicsPath pixels = (GraphicsPath)path.Clone();
 			if (relativePath)
 				using (Matrix m = new Matrix()) { m.Scale(graph.GetAbsoluteSize(new SizeF(1, 1)).Width, graph.GetAbsoluteSize(new SizeF(1, 1)).Height); pixels.Transform(m); }
-			list.Add(pixels, point, ChartElementType.DataPoint, seriesName, pointIndex, point != null ? point.ToolTip : "");
+			list.Add(pixels, point, ChartElementType.DataPoint, seriesName);
 		}
 
 		// rectangle is in percent; selectedObject is what HitTest reports.
@@ -27,7 +27,7 @@ namespace Dundas.Charting.Utilities
 		{
 			GraphicsPath path = new GraphicsPath();
 			path.AddRectangle(graph.GetAbsoluteRectangle(rectangle));
-			list.Add(path, selectedObject, type, seriesName, -1, toolTip);
+			list.Add(path, selectedObject, type, seriesName);
 		}
 
 		// Draws the point's label around position (percent), on the side its "LabelStyle" attribute names (Top when unset).

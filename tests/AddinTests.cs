@@ -58,7 +58,7 @@ public class AddinTests
 			for (int y = 0; y < chart.Height; y += 4)
 			{
 				HitTestResult hit = chart.HitTest(x, y);
-				if (hit.Series == series && hit.ChartElementType == ChartElementType.DataPoint) hits[hit.PointIndex]++;
+				if (hit.Series == series && hit.ChartElementType == ChartElementType.DataPoint) hits[series.Points.IndexOf((DataPoint)hit.Object)]++;
 			}
 		return hits;
 	}
@@ -175,7 +175,7 @@ public class AddinTests
 		for (int i = 0; i < 3; i++)
 		{
 			Point inside = At(chart, i + 1, chart.Series[0].Points[i].YValues[0] / 2), above = At(chart, i + 1, chart.Series[0].Points[i].YValues[0] + 0.5);
-			Assert.Equal(i, chart.HitTest(inside.X, inside.Y).PointIndex);
+			Assert.Same(chart.Series[0].Points[i], chart.HitTest(inside.X, inside.Y).Object);
 			Assert.NotEqual(ChartElementType.DataPoint, chart.HitTest(above.X, above.Y).ChartElementType);
 			Assert.NotEqual(Color.White.ToArgb(), b.GetPixel(inside.X, inside.Y).ToArgb());
 		}
@@ -266,7 +266,8 @@ public class AddinTests
 			for (int y = 0; y < chart.Height; y += 4)
 			{
 				HitTestResult hit = chart.HitTest(chart.Width / 4 + k * chart.Width / 2, y);
-				if (hit.Series == series && (rows.Count == 0 || rows[rows.Count - 1] != hit.PointIndex)) rows.Add(hit.PointIndex);
+				int row = hit.Series == series ? series.Points.IndexOf(hit.Object as DataPoint) : -1;
+				if (row >= 0 && (rows.Count == 0 || rows[rows.Count - 1] != row)) rows.Add(row);
 			}
 			Assert.Equal(new[] { 0, 1, 2 }, rows);
 			Assert.Equal(series.Color.ToArgb(), b.GetPixel(chart.Width / 4 + k * chart.Width / 2 - 30, chart.Height / 2).ToArgb());

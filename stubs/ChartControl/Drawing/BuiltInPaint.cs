@@ -34,7 +34,7 @@ namespace Dundas.Charting.WinControl.ChartTypes
 
 		static void AddRegion(CommonElements common, GraphicsPath path, Series s, int i)
 		{
-			common.HotRegionsList.Add(path, s.Points[i], ChartElementType.DataPoint, s.Name, i, s.Points[i].ToolTip);
+			common.HotRegionsList.Add(path, s.Points[i], ChartElementType.DataPoint, s.Name);
 		}
 
 		static double Baseline(Axis axis)

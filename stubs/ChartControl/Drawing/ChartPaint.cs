@@ -161,7 +161,6 @@ namespace Dundas.Charting.WinControl
 			internal LegendItem Item;
 			internal object Object;
 			internal string SeriesName;
-			internal int Index = -1;
 		}
 
 		Dictionary<Legend, List<LegendEntry>> CollectLegendEntries(ChartGraphics graph)
@@ -195,7 +194,7 @@ namespace Dundas.Charting.WinControl
 					for (int i = 0; i < s.Points.Count; i++)
 					{
 						DataPoint p = s.Points[i];
-						entries.Add(new LegendEntry { Text = p.AxisLabel != "" ? p.AxisLabel : "Point " + (i + 1), Look = p, Object = p, SeriesName = s.Name, Index = i });
+						entries.Add(new LegendEntry { Text = p.AxisLabel != "" ? p.AxisLabel : "Point " + (i + 1), Look = p, Object = p, SeriesName = s.Name });
 					}
 				else entries.Add(new LegendEntry { Text = s.Name, Look = s, Object = s, SeriesName = s.Name });
 			}
@@ -253,7 +252,7 @@ namespace Dundas.Charting.WinControl
 					g.DrawString(e.Text, font, Brushes.Black, new RectangleF(cell.X + box + 3, cell.Y, cell.Width - box - 3, cell.Height), f);
 				GraphicsPath path = new GraphicsPath();
 				path.AddRectangle(cell);
-				hotRegions.Add(path, e.Object, ChartElementType.LegendItem, e.SeriesName, e.Index, "");
+				hotRegions.Add(path, e.Object, ChartElementType.LegendItem, e.SeriesName);
 			}
 			g.ResetClip();
 			if (font != legend.Font) font.Dispose();
@@ -317,7 +316,6 @@ namespace Dundas.Charting.WinControl
 				result.Object = r.Object;
 				result.ChartElementType = r.Type;
 				result.Series = r.SeriesName != null ? Series.FindByName(r.SeriesName) : null;
-				result.PointIndex = r.PointIndex;
 				if (result.Series != null && ChartAreas.GetIndex(result.Series.ChartArea) >= 0) result.ChartArea = ChartAreas[result.Series.ChartArea];
 				return result;
 			}
@@ -421,7 +419,7 @@ namespace Dundas.Charting.WinControl
 			graph.Graphics.DrawString(text, font, brush, r.Location);
 			GraphicsPath path = new GraphicsPath();
 			path.AddRectangle(r);
-			area.chart.hotRegions.Add(path, label ?? (object)this, ChartElementType.AxisLabels, null, -1, label != null ? label.ToolTip : "");
+			area.chart.hotRegions.Add(path, label ?? (object)this, ChartElementType.AxisLabels, null);
 		}
 
 		// Axis labels of the points plotted on this X axis, at their X positions.

@@ -27,17 +27,15 @@ namespace Dundas.Charting.WinControl
 		internal object Object;
 		internal ChartElementType Type;
 		internal string SeriesName;
-		internal int PointIndex;
-		internal string ToolTip;
 	}
 
 	public partial class HotRegionsList
 	{
 		internal readonly List<HotRegion> regions = new List<HotRegion>();
 
-		internal void Add(GraphicsPath pixelPath, object obj, ChartElementType type, string seriesName, int pointIndex, string toolTip)
+		internal void Add(GraphicsPath pixelPath, object obj, ChartElementType type, string seriesName)
 		{
-			regions.Add(new HotRegion { Path = pixelPath, Object = obj, Type = type, SeriesName = seriesName, PointIndex = pointIndex, ToolTip = toolTip });
+			regions.Add(new HotRegion { Path = pixelPath, Object = obj, Type = type, SeriesName = seriesName });
 		}
 
 		// rect is in percent of the chart picture.
@@ -45,7 +43,7 @@ namespace Dundas.Charting.WinControl
 		{
 			GraphicsPath path = new GraphicsPath();
 			path.AddRectangle(graph.GetAbsoluteRectangle(rect));
-			Add(path, point, ChartElementType.DataPoint, seriesName, pointIndex, point != null ? point.ToolTip : "");
+			Add(path, point, ChartElementType.DataPoint, seriesName);
 		}
 
 		internal void Clear() { regions.Clear(); }
@@ -53,11 +51,10 @@ namespace Dundas.Charting.WinControl
 
 	public partial class HitTestResult
 	{
-		public HitTestResult() { ChartElementType = ChartElementType.Nothing; PointIndex = -1; }
+		public HitTestResult() { ChartElementType = ChartElementType.Nothing; }
 		public ChartArea ChartArea { get; internal set; }
 		public Series Series { get; internal set; }
 		public ChartElementType ChartElementType { get; internal set; }
 		public object Object { get; internal set; }
-		public int PointIndex { get; internal set; }
 	}
 }
