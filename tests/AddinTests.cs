@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using Dundas.Charting.Utilities;
@@ -38,10 +37,9 @@ public class AddinTests
 
 	static Bitmap Draw(Chart chart)
 	{
-		MemoryStream png = new MemoryStream();
-		chart.SaveAsImage(png, ChartImageFormat.Png);
-		png.Position = 0;
-		return new Bitmap(png);
+		Bitmap b = new Bitmap(chart.Width, chart.Height);
+		chart.DrawToBitmap(b, new Rectangle(0, 0, chart.Width, chart.Height));
+		return b;
 	}
 
 	static Point At(Chart chart, double x, double y)
@@ -235,9 +233,7 @@ public class AddinTests
 		Series series = chart.Series.Add("Series0");
 		series.YValuesPerPoint = 2;
 		series.ChartType = "HeatMap";
-		series.Points.AddXY(0.0, 3.0, 10.0);
-		series.Points.AddXY(0.0, 1.0, 20.0);
-		series.Points.AddXY(0.0, 2.0, 30.0);
+		foreach (double[] y in new[] { new[] { 3.0, 10 }, new[] { 1.0, 20 }, new[] { 2.0, 30 } }) series.Points.Add(new DataPoint { YValues = y });
 		Draw(chart);
 
 		int[] hits = Hits(chart, series);
@@ -255,7 +251,7 @@ public class AddinTests
 			series.YValuesPerPoint = 2;
 			series.ChartType = "Scorecard";
 			series.Color = color;
-			for (int i = 0; i < 3; i++) series.Points.AddXY(0.0, i + 1.0, 0.0);
+			for (int i = 0; i < 3; i++) series.Points.Add(new DataPoint { YValues = new[] { i + 1.0, 0 } });
 		}
 		Bitmap b = Draw(chart);
 

@@ -210,14 +210,6 @@ namespace Dundas.Charting.WinControl
 
 		public int AddXY(double xValue, double yValue) { return Add(new DataPoint(xValue, yValue)); }
 
-		public int AddXY(object xValue, params object[] yValue)
-		{
-			DataPoint p = new DataPoint();
-			SetX(p, xValue);
-			p.YValues = Array.ConvertAll(yValue, y => ToDouble(y));
-			return Add(p);
-		}
-
 		public int AddY(double yValue) { return AddXY(0.0, yValue); }
 
 		public void DataBindY(IEnumerable yValue, string yFields)

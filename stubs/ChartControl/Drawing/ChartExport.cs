@@ -26,11 +26,7 @@ namespace Dundas.Charting.WinControl
 
 		public void SaveAsImage(string imageFileName, ChartImageFormat format)
 		{
-			using (Stream stream = File.Create(imageFileName)) SaveAsImage(stream, format);
-		}
-
-		public void SaveAsImage(Stream imageStream, ChartImageFormat format)
-		{
+			using (Stream imageStream = File.Create(imageFileName))
 			using (Bitmap bitmap = ToBitmap())
 			{
 				switch (format)
