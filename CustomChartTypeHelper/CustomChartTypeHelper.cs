@@ -35,7 +35,7 @@ namespace Dundas.Charting.Utilities
 		{
 			PointF at = graph.GetAbsolutePoint(position);
 			at = new PointF(at.X + labelOffsetX, at.Y + labelOffsetY);
-			PointPainter.DrawLabel(graph, series, point, at, markerSize, "Top", PointPainter.LabelText(series, point));
+			PointPainter.DrawLabel(graph, point, at, markerSize, "Top", PointPainter.LabelText(series, point));
 		}
 
 		public static void DrawPointMarkerRel(ChartGraphics graph, Series series, DataPoint point, PointF position)

@@ -250,8 +250,7 @@ namespace Dundas.Charting.WinControl
 			int v = chart != null ? chart.version : -2;
 			if (v == calcVersion && v >= 0) return;
 			calcVersion = v;
-			bool secondary = axisName == AxisName.X2 || axisName == AxisName.Y2;
-			AxisType wanted = secondary ? AxisType.Secondary : AxisType.Primary;
+			AxisType wanted = Secondary ? AxisType.Secondary : AxisType.Primary;
 			double min = double.MaxValue, max = double.MinValue;
 			int count = 0;
 			bool indexed = true, hundred = false;
@@ -332,16 +331,16 @@ namespace Dundas.Charting.WinControl
 		}
 	}
 
+	// Nothing zooms an axis here: the view is the whole scale.
 	public partial class AxisScaleView
 	{
 		readonly Axis axis;
-		internal double position = double.NaN, size = double.NaN;
 
 		internal AxisScaleView(Axis axis) { this.axis = axis; }
 
-		public bool IsZoomed { get { return !double.IsNaN(size); } }
-		public double GetViewMinimum() { return IsZoomed && !double.IsNaN(position) ? position : axis.Minimum; }
-		public double GetViewMaximum() { return IsZoomed ? GetViewMinimum() + size : axis.Maximum; }
+		public bool IsZoomed { get { return false; } }
+		public double GetViewMinimum() { return axis.Minimum; }
+		public double GetViewMaximum() { return axis.Maximum; }
 	}
 
 	[TypeConverter(typeof(ExpandableObjectConverter))]

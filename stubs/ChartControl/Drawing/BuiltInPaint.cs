@@ -83,7 +83,7 @@ namespace Dundas.Charting.WinControl.ChartTypes
 			{
 				Series s = all[k];
 				Axis ax = PointPainter.AxisOf(area, s, true), ay = PointPainter.AxisOf(area, s, false);
-				double step = Indexed(s) ? 1 : MinStep(s), width = step * PointWidth(s);
+				double width = PointWidth(s);
 				int slots = SideBySideSeries ? all.Count : 1, slot = SideBySideSeries ? k : 0;
 				for (int i = 0; i < s.Points.Count; i++)
 				{
@@ -100,25 +100,21 @@ namespace Dundas.Charting.WinControl.ChartTypes
 					bool below = tops[k][i] < bottom;
 					PointF end = SwitchValueAxes ? new PointF(below ? r.Left : r.Right, r.Y + r.Height / 2) : new PointF(r.X + r.Width / 2, below ? r.Bottom : r.Top);
 					if (i % Math.Max(1, s.MarkerStep) == 0) PointPainter.DrawPointMarker(graph, p, end, false);
-					PointPainter.DrawLabel(graph, s, p, Stacked ? new PointF(r.X + r.Width / 2, r.Y + r.Height / 2) : end, 0, Stacked ? "Center" : SwitchValueAxes ? (below ? "Left" : "Right") : (below ? "Bottom" : "Top"), PointPainter.LabelText(s, p));
+					PointPainter.DrawLabel(graph, p, Stacked ? new PointF(r.X + r.Width / 2, r.Y + r.Height / 2) : end, 0, Stacked ? "Center" : SwitchValueAxes ? (below ? "Left" : "Right") : (below ? "Bottom" : "Top"), PointPainter.LabelText(s, p));
 				}
 			}
 		}
 
-		static bool Indexed(Series s) { return PointPainter.Indexed(s); }
-
-		static double MinStep(Series s)
-		{
-			double[] xs = s.Points.items.Select(p => p.XValue).Distinct().OrderBy(v => v).ToArray();
-			double step = double.MaxValue;
-			for (int i = 1; i < xs.Length; i++) step = Math.Min(step, xs[i] - xs[i - 1]);
-			return step == double.MaxValue ? 1 : step;
-		}
-
+		// The "PointWidth" attribute (0.8 when unset) times the least distance between two X values (1 when indexed).
 		static double PointWidth(Series s)
 		{
 			double w;
-			return double.TryParse(s["PointWidth"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out w) ? w : 0.8;
+			if (!double.TryParse(s["PointWidth"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out w)) w = 0.8;
+			if (PointPainter.Indexed(s)) return w;
+			double[] xs = s.Points.items.Select(p => p.XValue).Distinct().OrderBy(v => v).ToArray();
+			double step = double.MaxValue;
+			for (int i = 1; i < xs.Length; i++) step = Math.Min(step, xs[i] - xs[i - 1]);
+			return w * (step == double.MaxValue ? 1 : step);
 		}
 
 		PointF[] Pixels(ChartGraphics graph, Axis ax, Axis ay, Series s, double[] ys)
@@ -171,7 +167,7 @@ namespace Dundas.Charting.WinControl.ChartTypes
 		void PaintHighLow(ChartGraphics graph, CommonElements common, ChartArea area, Series s)
 		{
 			Axis ax = PointPainter.AxisOf(area, s, true), ay = PointPainter.AxisOf(area, s, false);
-			double width = (Indexed(s) ? 1 : MinStep(s)) * PointWidth(s);
+			double width = PointWidth(s);
 			for (int i = 0; i < s.Points.Count; i++)
 			{
 				DataPoint p = s.Points[i];
@@ -236,7 +232,7 @@ namespace Dundas.Charting.WinControl.ChartTypes
 				float h = Math.Max(size, 6) / 2f;
 				path.AddEllipse(at.X - h, at.Y - h, h * 2, h * 2);
 				AddRegion(common, path, s, i);
-				PointPainter.DrawLabel(graph, s, p, at, size, "Top", PointPainter.LabelText(s, p));
+				PointPainter.DrawLabel(graph, p, at, size, "Top", PointPainter.LabelText(s, p));
 			}
 		}
 
@@ -285,7 +281,7 @@ namespace Dundas.Charting.WinControl.ChartTypes
 				using (Brush b = PointPainter.FillBrush(graph, p, path.GetBounds())) graph.FillPath(b, path);
 				PointPainter.DrawBorder(graph, p, path);
 				AddRegion(common, path, s, i);
-				PointPainter.DrawLabel(graph, s, p, middle, 0, "Center", PointPainter.LabelText(s, p));
+				PointPainter.DrawLabel(graph, p, middle, 0, "Center", PointPainter.LabelText(s, p));
 				start += share;
 			}
 		}

@@ -34,7 +34,7 @@ namespace Dundas.Charting.WinControl
 			{
 				ApplyPaletteColors();
 				ChartGraphics graph = new ChartGraphics(g, this, width, height);
-				CommonElements common = new CommonElements(this, graph);
+				CommonElements common = new CommonElements(this);
 				hotRegions.Clear();
 				legendPlaces.Clear();
 				graph.Reset();

@@ -8,12 +8,10 @@ namespace Dundas.Charting.WinControl
 	public partial class CommonElements
 	{
 		internal readonly Chart chart;
-		internal readonly ChartGraphics graph;
 
-		internal CommonElements(Chart chart, ChartGraphics graph)
+		internal CommonElements(Chart chart)
 		{
 			this.chart = chart;
-			this.graph = graph;
 			HotRegionsList = chart.hotRegions;
 		}
 

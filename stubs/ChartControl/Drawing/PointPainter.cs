@@ -46,7 +46,7 @@ namespace Dundas.Charting.WinControl
 		// point is in pixels; an image marker is drawn at its own size, with its transparent colour left out.
 		internal static void DrawMarker(ChartGraphics graph, PointF point, MarkerStyle style, int size, Color color, Color borderColor, int borderWidth, string image, Color transparent, int shadowOffset, Color shadowColor)
 		{
-			Image picture = graph.chart != null ? graph.chart.GetImage(image) : null;
+			Image picture = graph.chart.GetImage(image);
 			if (picture != null)
 			{
 				using (System.Drawing.Imaging.ImageAttributes attributes = new System.Drawing.Imaging.ImageAttributes())
@@ -147,7 +147,7 @@ namespace Dundas.Charting.WinControl
 
 		// Draws the label around a pixel point: the point's "LabelStyle" attribute (Auto = Top, Bottom, Left, Right, TopLeft, TopRight,
 		// BottomLeft, BottomRight, Center) puts it on that side, beyond half the marker size; Font, FontColor, FontAngle and the label colours apply.
-		internal static void DrawLabel(ChartGraphics graph, Series series, DataPoint point, PointF at, float markerSize, string defaultStyle, string text)
+		internal static void DrawLabel(ChartGraphics graph, DataPoint point, PointF at, float markerSize, string defaultStyle, string text)
 		{
 			if (string.IsNullOrEmpty(text)) return;
 			Font font = point.Font;
