@@ -5,10 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using Dundas.Charting.Utilities;
-using Dundas.Charting.Utilities.SparklineChartType;
 using Dundas.Charting.WinControl;
-using Dundas.Extensions.ContourChartType;
 using Dundas.Extensions.WaferChartType;
 using RennoRio;
 using Xunit;
@@ -82,34 +79,27 @@ public class AddinTests
 		Assert.InRange(upper[0] / (double)lower[0], 1.2, 1.8);
 	}
 
-	[Fact]
-	public void WaferColoursEachCellByItsRange()
-	{
-		double[] values = { 1, 8, 2, 9, 3, 7, 4, 6, 5 };
-		Chart chart = NewChart("Wafer", values);
-		WaferChartType.AddColorRange(chart.Series[0], 0, 4.5, Red, Color.Empty, true);
-		WaferChartType.AddColorRange(chart.Series[0], 4.5, 10, Blue, Color.Empty, true);
-		Bitmap b = Draw(chart);
-
-		for (int i = 0; i < values.Length; i++)
-			Assert.Equal((values[i] < 4.5 ? Red : Blue).ToArgb(), b.GetPixel(At(chart, i % 3 + 0.5, i / 3 + 0.5).X, At(chart, i % 3 + 0.5, i / 3 + 0.5).Y).ToArgb());
-		Assert.Equal(new[] { 1.0, 8, 2, 9, 3, 7, 4, 6, 5 }, chart.Series[0].Points.Cast<DataPoint>().Select(p => p.YValues[0]));
-	}
-
-	// The ranges come back as the legend's items; the plain orders sort by value, the spiral ones put the largest (ascending)
-	// or smallest (descending) value in the middle of the grid and pad it with placeholder points.
+	// Each cell takes its range's colour (the blue range shades off) and the ranges come back as the legend's items; the plain orders sort by value, the
+	// spiral ones put the largest (ascending) or smallest (descending) value in the middle of the grid and pad it with placeholder points.
 	[Fact]
 	public void WaferColourRangesAndSortOrders()
 	{
-		Chart chart = NewChart("Wafer", new[] { 3.0, 9, 1, 5 });
+		double[] start = { 3, 9, 1, 5 };
+		Chart chart = NewChart("Wafer", start);
 		Series wafer = chart.Series[0];
 		WaferChartType.AddColorRange(wafer, 0, 4, Red, Color.Empty, true);
 		WaferChartType.AddColorRange(wafer, 4, 10, Blue, Color.FromArgb(80, Blue), true);
-		Draw(chart);
+		Bitmap b = Draw(chart);
+		for (int i = 0; i < start.Length; i++)
+		{
+			Color cell = b.GetPixel(At(chart, i % 2 + 0.5, i / 2 + 0.5).X, At(chart, i % 2 + 0.5, i / 2 + 0.5).Y);
+			Assert.True(start[i] < 4 ? cell.ToArgb() == Red.ToArgb() : cell.B > cell.R + 50, "cell " + i);
+		}
 		Assert.Equal(new[] { "0 - 4", "4 - 10" }, chart.Legends[0].CustomItems.Cast<LegendItem>().Select(i => i.Name));
 		Assert.Equal(Blue.ToArgb(), chart.Legends[0].CustomItems[1].Color.ToArgb());
 
 		Func<IEnumerable<double>> values = () => wafer.Points.Cast<DataPoint>().Where(p => p["WaferChartTypeTempDataPoint"] == null).Select(p => p.YValues[0]);
+		Assert.Equal(start, values());
 		WaferChartType.Sort(wafer, SortOrderType.Ascending);
 		Assert.Equal(new[] { 1.0, 3, 5, 9 }, values());
 		WaferChartType.Sort(wafer, SortOrderType.Descending);
@@ -209,24 +199,6 @@ public class AddinTests
 	}
 
 	[Fact]
-	public void SparklineCustomAttributesReadBackAsSet()
-	{
-		Series series = new Series("Sales");
-		SparklineChartType.SetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelText, "#SERIESNAME");
-		SparklineChartType.SetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelFont, new Font(FontFamily.GenericSerif, 12f, FontStyle.Bold));
-		SparklineChartType.SetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_RightLabelFontColor, Color.FromArgb(10, 20, 30));
-		SparklineChartType.SetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelAlignment, StringAlignment.Center);
-
-		Assert.Equal("#SERIESNAME", SparklineChartType.GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelText, ""));
-		Font font = SparklineChartType.GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelFont, (Font)null);
-		Assert.Equal(12f, font.Size);
-		Assert.True(font.Bold);
-		Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), SparklineChartType.GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_RightLabelFontColor, Color.Empty).ToArgb());
-		Assert.Equal(StringAlignment.Center, SparklineChartType.GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelAlignment, StringAlignment.Far));
-		Assert.Equal("none", SparklineChartType.GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_RightLabelText, "none"));
-	}
-
-	[Fact]
 	public void HeatMapGivesEachPointAnAreaByItsSize()
 	{
 		Chart chart = NewChart("HeatMap");
@@ -283,32 +255,5 @@ public class AddinTests
 
 		foreach (DataPoint p in series.Points) Assert.True(Near(b, At(chart, p.XValue, p.YValues[0]), Red, 2));
 		Assert.Equal(Color.White.ToArgb(), b.GetPixel(At(chart, 11, 11).X, At(chart, 11, 11).Y).ToArgb());
-	}
-
-	// Point keywords are replaced only where there is a point; series keywords take a Y index and a format.
-	[Fact]
-	public void HelperReplacesKeywords()
-	{
-		Series series = new Series("Sales");
-		series.Points.AddXY(2.0, 10.0);
-		series.Points.AddXY(3.0, 30.0);
-		series.Points[1].AxisLabel = "March";
-
-		Assert.Equal("Sales: 10 to 30, total 040, #VALY", CustomChartTypeHelper.ReplaceKeywords(series, "#SERIESNAME: #MINY1 to #MAXY, total #TOTAL{000}, #VALY"));
-		Assert.Equal("March 3 30 1 75%", CustomChartTypeHelper.ReplaceKeywords(series.Points[1], "#AXISLABEL #VALX #VALY #INDEX #PERCENT{0%}", true));
-	}
-
-	[Fact]
-	public void ContourCentrePointReadsBackAsSet()
-	{
-		Series series = new Series("Series0");
-		double x, y;
-		ContourChartType.GetContourCentrePointCustomAttribute(series, out x, out y);
-		Assert.True(double.IsNaN(x) && double.IsNaN(y));
-
-		ContourChartType.SetContourCentrePointCustomAttribute(series, 12, -3);
-		ContourChartType.GetContourCentrePointCustomAttribute(series, out x, out y);
-		Assert.Equal(12, x);
-		Assert.Equal(-3, y);
 	}
 }

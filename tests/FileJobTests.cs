@@ -28,7 +28,6 @@ public class FileJobTests : IDisposable
 
 	void Click(string handler) { Call(form, handler, this, EventArgs.Empty); }
 
-
 	// The program's message box, answered yes (or just closed); its text is kept.
 	Func<Form, bool> Yes()
 	{
@@ -50,23 +49,9 @@ public class FileJobTests : IDisposable
 		return doc;
 	}
 
+	// First a series is dragged onto its area, which reloads the area's settings alone: the save still covers the whole chart.
 	[Fact]
 	public void SaveAsWindowsFormsXmlWritesTheChart()
-	{
-		string path = Path.Combine(dir, "chart.xml");
-		Answer(FileName(path));
-		Click("asWindowsFormsXMLToolStripMenuItem_Click");
-
-		XmlElement root = Xml(path).DocumentElement;
-		Assert.Equal("Chart", root.Name);
-		Assert.Equal("500, 300", root.GetAttribute("Size"));
-		XmlElement series = (XmlElement)root.SelectSingleNode("Series/Series[@Name='Series0']");
-		Assert.Equal(new[] { "1", "8", "6", "3", "4" }, series.SelectNodes("Points/DataPoint").Cast<XmlElement>().Select(p => p.GetAttribute("YValues")));
-	}
-
-	// A series dragged onto its area reloads the area's settings alone; later saves still cover the whole chart.
-	[Fact]
-	public void SaveAfterDraggingASeriesStillHoldsTheWholeChart()
 	{
 		Chart chart = Chart;
 		chart.DrawToBitmap(new System.Drawing.Bitmap(chart.Width, chart.Height), new System.Drawing.Rectangle(0, 0, chart.Width, chart.Height));
@@ -79,7 +64,12 @@ public class FileJobTests : IDisposable
 		string path = Path.Combine(dir, "chart.xml");
 		Answer(FileName(path));
 		Click("asWindowsFormsXMLToolStripMenuItem_Click");
-		Assert.Equal(5, Xml(path).SelectNodes("Chart/Series/Series/Points/DataPoint").Count);
+
+		XmlElement root = Xml(path).DocumentElement;
+		Assert.Equal("Chart", root.Name);
+		Assert.Equal("500, 300", root.GetAttribute("Size"));
+		XmlElement series = (XmlElement)root.SelectSingleNode("Series/Series[@Name='Series0']");
+		Assert.Equal(new[] { "1", "8", "6", "3", "4" }, series.SelectNodes("Points/DataPoint").Cast<XmlElement>().Select(p => p.GetAttribute("YValues")));
 	}
 
 	[Fact]
