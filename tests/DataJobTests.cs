@@ -1,7 +1,6 @@
 // The data jobs of the main window (JOBS.md 14, 20) against the SQL Server stand-in, which the fixture starts on a free
 // loopback port with a fresh data folder (the sample database Sample).
 using System;
-using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
@@ -41,32 +40,11 @@ public class SqlServerStandIn : IDisposable
 	}
 }
 
-public class DataJobTests : IDisposable, IClassFixture<SqlServerStandIn>
+public class DataJobTests : JobTests, IClassFixture<SqlServerStandIn>
 {
-	readonly EditingForm form = new EditingForm();
 	readonly SqlServerStandIn sql;
-	readonly List<string> messages = new List<string>();
 
 	public DataJobTests(SqlServerStandIn sql) { this.sql = sql; }
-
-	Chart Chart { get { return (Chart)Get(form, "chart1"); } }
-
-	public void Dispose() { form.Dispose(); }
-
-	void Click(string handler) { Call(form, handler, this, EventArgs.Empty); }
-
-	// The program's message box, closed; its text is kept.
-	Func<Form, bool> Message()
-	{
-		return f =>
-		{
-			DialogBox box = f as DialogBox;
-			if (box == null) return false;
-			messages.Add(box.customErrorText);
-			box.Close();
-			return true;
-		};
-	}
 
 	// "Edit Connection String": the fields typed into the grid, then Ok.
 	Func<Form, bool> ConnectionString(string password)
@@ -201,7 +179,7 @@ public class DataJobTests : IDisposable, IClassFixture<SqlServerStandIn>
 			Assert.Null(panel.databaseList.DataSource);
 			Call(panel, "cancelButton_Click", panel, EventArgs.Empty);
 			return true;
-		}, ConnectionString("wrong"), Message());
+		}, ConnectionString("wrong"), Reply(false));
 		Click("connectToDataToolStripMenuItem_Click");
 
 		Assert.StartsWith("Login failed for user 'sa'.", Assert.Single(messages));

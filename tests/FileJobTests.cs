@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Dundas.Charting.WinControl;
@@ -12,41 +11,14 @@ using RennoRio;
 using Xunit;
 using static Ui;
 
-public class FileJobTests : IDisposable
+public class FileJobTests : JobTests
 {
 	readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "filejobs-" + Guid.NewGuid().ToString("N"))).FullName;
-	readonly EditingForm form = new EditingForm();
-	readonly List<string> messages = new List<string>();
 
-	Chart Chart { get { return (Chart)Get(form, "chart1"); } }
-
-	public void Dispose()
+	public override void Dispose()
 	{
-		form.Dispose();
+		base.Dispose();
 		Directory.Delete(dir, true);
-	}
-
-	void Click(string handler) { Call(form, handler, this, EventArgs.Empty); }
-
-	// The program's message box, answered yes (or just closed); its text is kept.
-	Func<Form, bool> Yes()
-	{
-		return f =>
-		{
-			DialogBox box = f as DialogBox;
-			if (box == null) return false;
-			messages.Add(box.customErrorText);
-			box.response = true;
-			box.Close();
-			return true;
-		};
-	}
-
-	static XmlDocument Xml(string path)
-	{
-		XmlDocument doc = new XmlDocument();
-		doc.Load(path);
-		return doc;
 	}
 
 	// First a series is dragged onto its area, which reloads the area's settings alone: the save still covers the whole chart.
@@ -159,7 +131,7 @@ public class FileJobTests : IDisposable
 	{
 		string path = Path.Combine(dir, "notes.txt");
 		File.WriteAllText(path, "not a chart");
-		Answer(Yes());
+		Answer(Reply(true));
 		Call(form, "EditingForm_DragDrop", form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
 
 		Assert.Equal(new[] { "This file does not appear to be a proper Dundas Chart Xml File" }, messages);
@@ -217,7 +189,7 @@ public class FileJobTests : IDisposable
 			Call(f, "ImageViewer_Click", previews[0], EventArgs.Empty);
 			Call(f, "acceptButton_Click", f, EventArgs.Empty);
 			return true;
-		}, Yes());
+		}, Reply(true));
 		Call(form, "LoadTemplateViewer");
 
 		Assert.Single((System.Drawing.Bitmap[])Call(Database(), "getImages", "Line"));
@@ -257,7 +229,7 @@ public class FileJobTests : IDisposable
 	[Fact]
 	public void XmlEditorLoadsTheEditedValueBack()
 	{
-		Answer(Yes(), f =>
+		Answer(Reply(true), f =>
 		{
 			if (!(f is viewXmlForm)) return false;
 			RichTextBox text = (RichTextBox)Get(f, "xmlCode");

@@ -12,34 +12,14 @@ using RennoRio;
 using Xunit;
 using static Ui;
 
-public class MenuJobTests : IDisposable
+public class MenuJobTests : JobTests
 {
 	readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "menujobs-" + Guid.NewGuid().ToString("N"))).FullName;
-	readonly EditingForm form = new EditingForm();
-	readonly List<string> messages = new List<string>();
 
-	Chart Chart { get { return (Chart)Get(form, "chart1"); } }
-
-	public void Dispose()
+	public override void Dispose()
 	{
-		form.Dispose();
+		base.Dispose();
 		Directory.Delete(dir, true);
-	}
-
-	void Click(string handler) { Call(form, handler, this, EventArgs.Empty); }
-
-	// The program's message box, answered yes or no; its text is kept.
-	Func<Form, bool> Reply(bool yes)
-	{
-		return f =>
-		{
-			DialogBox box = f as DialogBox;
-			if (box == null) return false;
-			messages.Add(box.customErrorText);
-			box.response = yes;
-			box.Close();
-			return true;
-		};
 	}
 
 	static double[] Ys(Series s) { return s.Points.Cast<DataPoint>().Select(p => p.YValues[0]).ToArray(); }
@@ -105,13 +85,6 @@ public class MenuJobTests : IDisposable
 			using (Bitmap b = new Bitmap(new MemoryStream(Convert.FromBase64String(picture.InnerText)))) Assert.Equal(Chart.Size, b.Size);
 		}
 		Assert.False(File.Exists(Path.Combine(Application.StartupPath, "exportFile.del")));
-	}
-
-	static XmlDocument Xml(string path)
-	{
-		XmlDocument doc = new XmlDocument();
-		doc.Load(path);
-		return doc;
 	}
 
 	// The preview's page holds the chart picture at the page margins.

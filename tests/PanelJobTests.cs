@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Dundas.Charting.DundadEditor;
@@ -15,32 +14,9 @@ using RennoRio;
 using Xunit;
 using static Ui;
 
-public class PanelJobTests : IDisposable
+public class PanelJobTests : JobTests
 {
-	readonly EditingForm form = new EditingForm();
-	readonly List<string> messages = new List<string>();
-
-	// The main window shown as a user starts it; the start's own dialogs (missing help file, splash screen) closed.
-	public PanelJobTests()
-	{
-		EventHandler idle = (s, e) =>
-		{
-			foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList()) f.Close();
-		};
-		Application.Idle += idle;
-		form.Show();
-		Pump();
-		Application.Idle -= idle;
-	}
-
-	public void Dispose() { form.Dispose(); }
-
-	Chart Chart { get { return (Chart)Get(form, "chart1"); } }
-
-	static void Pump()
-	{
-		for (int i = 0; i < 50; i++) { Application.DoEvents(); Thread.Sleep(10); }
-	}
+	public PanelJobTests() { Start(form); }
 
 	// A side button clicked; the panel it puts in the properties panel, loaded.
 	T Side<T>(string handler) where T : Control
@@ -82,20 +58,6 @@ public class PanelJobTests : IDisposable
 	{
 		GridItem item = Items(grid).First(i => i.Label == label);
 		item.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(item, new[] { value, null });
-	}
-
-	// The program's message box, answered yes; its text is kept.
-	Func<Form, bool> Yes()
-	{
-		return f =>
-		{
-			DialogBox box = f as DialogBox;
-			if (box == null) return false;
-			messages.Add(box.customErrorText);
-			box.response = true;
-			box.Close();
-			return true;
-		};
 	}
 
 	// The left button pressed, moved or released on the chart at a pixel.
@@ -293,7 +255,7 @@ public class PanelJobTests : IDisposable
 		Assert.Equal(first.Name, Chart.Series[0].Legend);
 		((ComboBox)Get(panel, "selectedLegend")).SelectedItem = "Legend2";
 		Click(panel, "removeLegendButton_Click");
-		Answer(Yes());
+		Answer(Reply(true));
 		Click(panel, "removeLegendButton_Click");
 		Assert.Equal(new[] { "The chart must contain a minimum of one legend. Would you like to hide the legend instead?" }, messages);
 		Assert.Same(first, Chart.Legends.Cast<Legend>().Single());
@@ -406,7 +368,7 @@ public class PanelJobTests : IDisposable
 			Click(window, "addRemovePoints_Click");
 			Click(window, "cancelButton_Click");
 			return true;
-		}, Yes());
+		}, Reply(true));
 		Call(form, "dataButton_Click", form, EventArgs.Empty);
 
 		Assert.Equal(new[] { "Either the Maximum/Minimum fields contain an incorrect character or do not contain a whole number" }, messages);
@@ -452,7 +414,7 @@ public class PanelJobTests : IDisposable
 
 		Mouse("OnMouseDown", Pixel(50, 80));
 		Mouse("OnMouseUp", Pixel(50, 80));
-		Answer(Yes());
+		Answer(Reply(true));
 		Call(Chart, "OnKeyDown", new KeyEventArgs(Keys.Delete));
 		Assert.Equal(new[] { "Are you sure that you would like to remove the selected component(s)?" }, messages);
 		Assert.Same(first, Chart.ChartAreas.Cast<ChartArea>().Single());

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Specialized;
 using System.Drawing;
-using System.Resources;
 using System.Reflection.Emit;
 using System.Globalization;
 using System.IO;
@@ -23,16 +22,9 @@ public class StartTests
 	{
 		using (EditingForm form = new EditingForm())
 		{
-			EventHandler idle = (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList()) f.Close();
-			};
-			Application.Idle += idle;
-			form.Show();
-			for (int i = 0; i < 100; i++) { Application.DoEvents(); Thread.Sleep(10); }
-			Application.Idle -= idle;
+			Ui.Start(form);
 
-			Chart chart = (Chart)typeof(EditingForm).GetField("chart1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+			Chart chart = (Chart)Ui.Get(form, "chart1");
 			ChartTypeRegistry registry = (ChartTypeRegistry)chart.GetService(typeof(ChartTypeRegistry));
 			StringCollection names = (StringCollection)typeof(ChartTypeRegistry).GetMethod("GetRegisteredChartTypes", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(registry, null);
 			Assert.All(new[] { "StackedX100Column", "Wafer", "WaterFall", "Timeline", "ColumnPlus", "PiePlus", "Sparkline", "HeatMap", "Scorecard", "Contour" }, n => Assert.Contains(n, names.Cast<string>()));

@@ -4,7 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
+using Dundas.Charting.WinControl;
+using RennoRio;
 
 static class Ui
 {
@@ -20,6 +24,24 @@ static class Ui
 			yield return k;
 			foreach (Control d in Controls(k)) yield return d;
 		}
+	}
+
+	// The main window shown as a user starts it; the start's own dialogs (missing help file, splash screen) closed.
+	public static void Start(Form form)
+	{
+		EventHandler idle = (s, e) =>
+		{
+			foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList()) f.Close();
+		};
+		Application.Idle += idle;
+		form.Show();
+		Pump();
+		Application.Idle -= idle;
+	}
+
+	public static void Pump()
+	{
+		for (int i = 0; i < 50; i++) { Application.DoEvents(); Thread.Sleep(10); }
 	}
 
 	// Each step answers the next modal form it recognises (false for any other form); a step may open further
@@ -51,5 +73,39 @@ static class Ui
 			Controls(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
 			return true;
 		};
+	}
+}
+
+// A main window for the job tests: its chart, its menu handlers, and the program's message box.
+public abstract class JobTests : IDisposable
+{
+	protected readonly EditingForm form = new EditingForm();
+	protected readonly List<string> messages = new List<string>();
+
+	protected Chart Chart { get { return (Chart)Ui.Get(form, "chart1"); } }
+
+	public virtual void Dispose() { form.Dispose(); }
+
+	protected void Click(string handler) { Ui.Call(form, handler, this, EventArgs.Empty); }
+
+	// The program's message box, answered yes or no (or just closed); its text is kept.
+	protected Func<Form, bool> Reply(bool yes)
+	{
+		return f =>
+		{
+			DialogBox box = f as DialogBox;
+			if (box == null) return false;
+			messages.Add(box.customErrorText);
+			box.response = yes;
+			box.Close();
+			return true;
+		};
+	}
+
+	protected static XmlDocument Xml(string path)
+	{
+		XmlDocument doc = new XmlDocument();
+		doc.Load(path);
+		return doc;
 	}
 }
