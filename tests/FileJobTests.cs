@@ -21,6 +21,15 @@ public class FileJobTests : JobTests
 		Directory.Delete(dir, true);
 	}
 
+	// The menu item's handler run, the file dialog given the name; the file written is read back.
+	XmlDocument Save(string handler, string file)
+	{
+		string path = Path.Combine(dir, file);
+		Answer(FileName(path));
+		Click(handler);
+		return Xml(path);
+	}
+
 	// First a series is dragged onto its area, which reloads the area's settings alone: the save still covers the whole chart.
 	[Fact]
 	public void SaveAsWindowsFormsXmlWritesTheChart()
@@ -33,11 +42,7 @@ public class FileJobTests : JobTests
 		Call(drag, "chart1_MouseUp", chart, new MouseEventArgs(MouseButtons.Left, 1, (int)x.ValueToPixelPosition(3), (int)y.ValueToPixelPosition(7), 0));
 		Assert.Equal(ChartDashStyle.NotSet, chart.ChartAreas[0].BorderStyle);
 
-		string path = Path.Combine(dir, "chart.xml");
-		Answer(FileName(path));
-		Click("asWindowsFormsXMLToolStripMenuItem_Click");
-
-		XmlElement root = Xml(path).DocumentElement;
+		XmlElement root = Save("asWindowsFormsXMLToolStripMenuItem_Click", "chart.xml").DocumentElement;
 		Assert.Equal("Chart", root.Name);
 		Assert.Equal("500, 300", root.GetAttribute("Size"));
 		XmlElement series = (XmlElement)root.SelectSingleNode("Series/Series[@Name='Series0']");
@@ -47,11 +52,7 @@ public class FileJobTests : JobTests
 	[Fact]
 	public void SaveAsAspNetXmlGivesWidthAndHeight()
 	{
-		string path = Path.Combine(dir, "web.xml");
-		Answer(FileName(path));
-		Click("asASPNetXmlToolStripMenuItem_Click");
-
-		XmlElement root = Xml(path).DocumentElement;
+		XmlElement root = Save("asASPNetXmlToolStripMenuItem_Click", "web.xml").DocumentElement;
 		Assert.False(root.HasAttribute("Size"));
 		Assert.Equal("500", root.GetAttribute("Width"));
 		Assert.Equal("300", root.GetAttribute("Height"));
@@ -62,11 +63,7 @@ public class FileJobTests : JobTests
 	public void SaveAsSharePointXmlBindsTheSeriesToStaticSql()
 	{
 		Chart.Titles.Add("Sales");
-		string path = Path.Combine(dir, "spc.xml");
-		Answer(FileName(path));
-		Click("asSharePointXMLToolStripMenuItem_Click");
-
-		XmlElement root = Xml(path).DocumentElement;
+		XmlElement root = Save("asSharePointXMLToolStripMenuItem_Click", "spc.xml").DocumentElement;
 		Assert.Equal("ChartWebPartTemplate", root.Name);
 		XmlElement chart = (XmlElement)root.SelectSingleNode("ChartTemplate/Chart");
 		Assert.Equal("500", chart.GetAttribute("Width"));
@@ -83,11 +80,7 @@ public class FileJobTests : JobTests
 	public void SaveAsReportingServicesRdlHoldsTheChartAndItsQuery()
 	{
 		Chart.Series.Add("Cost %").Points.AddXY(0.0, 2.5);
-		string path = Path.Combine(dir, "report.rdl");
-		Answer(FileName(path));
-		Click("asReportingServicesRDLToolStripMenuItem_Click");
-
-		XmlDocument doc = Xml(path);
+		XmlDocument doc = Save("asReportingServicesRDLToolStripMenuItem_Click", "report.rdl");
 		XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
 		ns.AddNamespace("r", "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition");
 		string sql = doc.SelectSingleNode("//r:DataSet/r:Query/r:CommandText", ns).InnerText;
