@@ -135,13 +135,9 @@ namespace Dundas.Charting.WinControl
 		{
 			if (o is Chart) return (Chart)o;
 			if (o is Series) return ((Series)o).chart;
-			if (o is DataPoint) return Of(((DataPoint)o).series);
 			if (o is ChartArea) return ((ChartArea)o).chart;
 			if (o is Axis) return Of(((Axis)o).area);
 			if (o is Legend) return ((Legend)o).chart;
-			if (o is Title) return ((Title)o).chart;
-			if (o is Annotation) return ((Annotation)o).chart;
-			if (o is LegendItem) return Of(((LegendItem)o).legend);
 			return null;
 		}
 

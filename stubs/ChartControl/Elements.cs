@@ -41,7 +41,6 @@ namespace Dundas.Charting.WinControl
 
 	public partial class LegendItem : IChartElement
 	{
-		internal Legend legend;
 		public LegendItem() { Name = ""; Image = ""; }
 		public string Name { get; set; }
 		public Color Color { get; set; }
@@ -50,7 +49,7 @@ namespace Dundas.Charting.WinControl
 		public LegendImageStyle Style { get; set; }
 		public string Image { get; set; }
 		public object Tag { get; set; }
-		void IChartElement.SetOwner(object owner) { legend = owner as Legend; }
+		void IChartElement.SetOwner(object owner) { }
 	}
 
 	public partial class Title : IChartElement

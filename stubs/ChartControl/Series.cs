@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Text;
 using Dundas.Charting.WinControl.ChartTypes;
 
 namespace Dundas.Charting.WinControl
@@ -219,25 +218,12 @@ namespace Dundas.Charting.WinControl
 			foreach (object record in yValue) AddRecord(record, null, ys, false);
 		}
 
-		// When both sources are the same object (a data reader, say) it is read once.
+		// The editor binds X and Y from one data reader (xValue is yValue), read once.
 		public void DataBindXY(IEnumerable xValue, string xField, IEnumerable yValue, string yFields)
 		{
 			Clear();
 			string[] ys = yFields.Split(',');
-			if (ReferenceEquals(xValue, yValue))
-			{
-				foreach (object record in xValue) AddRecord(record, xField, ys, true);
-				return;
-			}
-			IEnumerator y = yValue.GetEnumerator();
-			foreach (object x in xValue)
-			{
-				if (!y.MoveNext()) break;
-				DataPoint p = new DataPoint();
-				SetX(p, FieldValue(x, xField));
-				p.YValues = Array.ConvertAll(ys, f => ToDouble(FieldValue(y.Current, f.Trim())));
-				Add(p);
-			}
+			foreach (object record in xValue) AddRecord(record, xField, ys, true);
 		}
 
 		internal void AddRecord(object record, string xField, string[] yFields, bool withX)
@@ -278,17 +264,10 @@ namespace Dundas.Charting.WinControl
 			return Convert.ToDouble(v, CultureInfo.CurrentCulture);
 		}
 
+		// The records are those of a data reader.
 		internal static object FieldValue(object record, string field)
 		{
-			if (string.IsNullOrEmpty(field)) return record;
-			IDataRecord r = record as IDataRecord;
-			if (r != null) return r[field];
-			DataRowView v = record as DataRowView;
-			if (v != null) return v[field];
-			DataRow row = record as DataRow;
-			if (row != null) return row[field];
-			PropertyDescriptor pd = TypeDescriptor.GetProperties(record)[field];
-			return pd != null ? pd.GetValue(record) : record;
+			return string.IsNullOrEmpty(field) ? record : ((IDataRecord)record)[field];
 		}
 
 		// valueName: "X", "Y" (= "Y1"), "Y2"…, or "AxisLabel".

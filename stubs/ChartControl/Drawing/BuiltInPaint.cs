@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using Dundas.Charting.WinControl.ChartTypes;
 
 namespace Dundas.Charting.WinControl.ChartTypes
 {
