@@ -64,7 +64,6 @@ namespace SqlServerStandIn
 		readonly BinaryWriter w;
 		SqliteConnection db;
 		string dbName = "", loginDb;
-		bool fmtOnly;
 
 		public Session(TcpClient client)
 		{
@@ -82,12 +81,8 @@ namespace SqlServerStandIn
 				while ((m = Read(out type, out status)) != null)
 				{
 					// A pooled connection taken again asks for a reset: back to the login database.
-					if ((status & 0x18) != 0 && db != null)
-					{
-						fmtOnly = false;
-						if (dbName != loginDb)
-							Use(loginDb, false);
-					}
+					if ((status & 0x18) != 0 && db != null && dbName != loginDb)
+						Use(loginDb, false);
 					bool goOn = true;
 					if (type == 0x12)
 						PreLogin();
@@ -236,9 +231,7 @@ namespace SqlServerStandIn
 			using (var cmd = new SqliteCommand(
 				"ATTACH ':memory:' AS INFORMATION_SCHEMA; ATTACH ':memory:' AS master;" +
 				"CREATE TABLE master.sysdatabases (name NVARCHAR(128), dbid INT, crdate DATETIME);" +
-				"CREATE TABLE INFORMATION_SCHEMA.TABLES (TABLE_CATALOG NVARCHAR(128), TABLE_SCHEMA NVARCHAR(128), TABLE_NAME NVARCHAR(128), TABLE_TYPE NVARCHAR(10));" +
-				"CREATE TABLE INFORMATION_SCHEMA.COLUMNS (TABLE_CATALOG NVARCHAR(128), TABLE_SCHEMA NVARCHAR(128), TABLE_NAME NVARCHAR(128), COLUMN_NAME NVARCHAR(128)," +
-				" ORDINAL_POSITION INT, COLUMN_DEFAULT NVARCHAR(4000), IS_NULLABLE NVARCHAR(3), DATA_TYPE NVARCHAR(128))", db))
+				"CREATE TABLE INFORMATION_SCHEMA.TABLES (TABLE_CATALOG NVARCHAR(128), TABLE_SCHEMA NVARCHAR(128), TABLE_NAME NVARCHAR(128), TABLE_TYPE NVARCHAR(10))", db))
 				cmd.ExecuteNonQuery();
 			if (tell)
 				Token(0xE3, () =>
@@ -254,12 +247,9 @@ namespace SqlServerStandIn
 		void RefreshCatalogue()
 		{
 			using (var cmd = new SqliteCommand(
-				"DELETE FROM master.sysdatabases; DELETE FROM INFORMATION_SCHEMA.TABLES; DELETE FROM INFORMATION_SCHEMA.COLUMNS;" +
+				"DELETE FROM master.sysdatabases; DELETE FROM INFORMATION_SCHEMA.TABLES;" +
 				"INSERT INTO INFORMATION_SCHEMA.TABLES SELECT @cat, 'dbo', name, CASE type WHEN 'view' THEN 'VIEW' ELSE 'BASE TABLE' END" +
-				" FROM main.sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite%';" +
-				"INSERT INTO INFORMATION_SCHEMA.COLUMNS SELECT @cat, 'dbo', m.name, p.name, p.cid + 1, p.dflt_value, CASE p.\"notnull\" WHEN 0 THEN 'YES' ELSE 'NO' END," +
-				" lower(CASE WHEN instr(p.type, '(') > 0 THEN substr(p.type, 1, instr(p.type, '(') - 1) ELSE p.type END)" +
-				" FROM main.sqlite_master m, pragma_table_info(m.name) p WHERE m.type IN ('table', 'view') AND m.name NOT LIKE 'sqlite%'", db))
+				" FROM main.sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite%'", db))
 			{
 				cmd.Parameters.AddWithValue("@cat", dbName);
 				cmd.ExecuteNonQuery();
@@ -315,80 +305,18 @@ namespace SqlServerStandIn
 			Done((ushort)(ok ? 0 : 0x0002), 0, 0xFE);
 		}
 
-		/// <summary>Reads one RPC parameter value (type info, then data) as a value SQLite can bind.</summary>
+		/// <summary>Reads one RPC parameter value (type info, then data): the client's schema queries send NVARCHAR alone.</summary>
 		static object Value(byte[] m, ref int p)
 		{
-			byte type = m[p++];
-			if (type == 0xE7 || type == 0xEF || type == 0xA7 || type == 0xAF || type == 0xA5 || type == 0xAD)
-			{
-				bool plp = BitConverter.ToUInt16(m, p) == 0xFFFF;
-				p += type == 0xA5 || type == 0xAD ? 2 : 7;
-				var data = new MemoryStream();
-				if (plp)
-				{
-					if (BitConverter.ToUInt64(m, p) == ulong.MaxValue)
-					{
-						p += 8;
-						return DBNull.Value;
-					}
-					for (p += 8; BitConverter.ToUInt32(m, p) != 0; p += 4 + BitConverter.ToInt32(m, p))
-						data.Write(m, p + 4, BitConverter.ToInt32(m, p));
-					p += 4;
-				}
-				else
-				{
-					int length = BitConverter.ToUInt16(m, p);
-					p += 2;
-					if (length == 0xFFFF)
-						return DBNull.Value;
-					data.Write(m, p, length);
-					p += length;
-				}
-				byte[] bytes = data.ToArray();
-				if (type == 0xA5 || type == 0xAD)
-					return bytes;
-				return (type == 0xE7 || type == 0xEF ? Encoding.Unicode : Encoding.GetEncoding(28591)).GetString(bytes);
-			}
-			if (type != 0x26 && type != 0x68 && type != 0x6D && type != 0x6F && type != 0x6A && type != 0x6C && type != 0x6E)
-				throw new NotSupportedException("Parameters of TDS type 0x" + type.ToString("X2") + " are not supported.");
-			p++;
-			byte scale = 0;
-			if (type == 0x6A || type == 0x6C)
-			{
-				scale = m[p + 1];
-				p += 2;
-			}
-			int n = m[p], at = p + 1;
-			p += 1 + n;
-			if (n == 0)
+			if (m[p] != 0xE7 || BitConverter.ToUInt16(m, p + 1) == 0xFFFF)
+				throw new NotSupportedException("Parameters of TDS type 0x" + m[p].ToString("X2") + " are not supported.");
+			int length = BitConverter.ToUInt16(m, p + 8);
+			p += 10;
+			if (length == 0xFFFF)
 				return DBNull.Value;
-			switch (type)
-			{
-				case 0x26:
-					return n == 1 ? m[at] : n == 2 ? BitConverter.ToInt16(m, at) : n == 4 ? BitConverter.ToInt32(m, at) : BitConverter.ToInt64(m, at);
-				case 0x68:
-					return m[at] != 0;
-				case 0x6D:
-					return n == 4 ? BitConverter.ToSingle(m, at) : BitConverter.ToDouble(m, at);
-				case 0x6E:
-					return n == 4 ? BitConverter.ToInt32(m, at) / 10000m : ((long)BitConverter.ToInt32(m, at) << 32 | BitConverter.ToUInt32(m, at + 4)) / 10000m;
-				case 0x6F:
-					DateTime d = n == 4 ? Epoch.AddDays(BitConverter.ToUInt16(m, at)).AddMinutes(BitConverter.ToUInt16(m, at + 2))
-						: Epoch.AddDays(BitConverter.ToInt32(m, at)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(m, at + 4) / 0.3));
-					return d.ToString(d.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-				default:
-					int[] bits = new int[4];
-					Buffer.BlockCopy(m, at + 1, bits, 0, Math.Min(n - 1, 12));
-					return (double)new decimal(bits[0], bits[1], bits[2], m[at] == 0, scale);
-			}
+			p += length;
+			return Encoding.Unicode.GetString(m, p - length, length);
 		}
-
-		static readonly Dictionary<string, string> Procedures = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
-		{
-			// GetSchema("Columns"): catalog, owner, table and column restrictions, each null for all
-			{ "sp_columns_managed", "SELECT * FROM INFORMATION_SCHEMA.COLUMNS WHERE (TABLE_CATALOG = @p1 OR @p1 IS NULL) AND (TABLE_SCHEMA = @p2 OR @p2 IS NULL)" +
-				" AND (TABLE_NAME = @p3 OR @p3 IS NULL) AND (COLUMN_NAME = @p4 OR @p4 IS NULL) ORDER BY TABLE_NAME, ORDINAL_POSITION" }
-		};
 
 		void Batch(string text)
 		{
@@ -417,10 +345,8 @@ namespace SqlServerStandIn
 					Error(911, 16, "Database '" + m.Groups[1].Value + "' does not exist. Make sure that the name is entered correctly.");
 				return name != null;
 			}
-			if ((m = Regex.Match(statement, @"^SET\s+FMTONLY\s+(ON|OFF)$", RegexOptions.IgnoreCase)).Success)
-				fmtOnly = m.Groups[1].Value.ToUpperInvariant() == "ON";
 			if (Regex.IsMatch(statement, @"^SET\s", RegexOptions.IgnoreCase))
-				return true; // other SET options have no SQLite counterpart
+				return true; // SET options have no SQLite counterpart
 			if ((m = Regex.Match(statement, @"^IF\s+OBJECT_ID\s*\(\s*N?'([^']+)'\s*\)\s+IS\s+(NOT\s+)?NULL\s+(.+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline)).Success)
 			{
 				string rest = m.Groups[3].Value;
@@ -467,15 +393,12 @@ namespace SqlServerStandIn
 			return Execute(Translate(statement), parameters, done);
 		}
 
-		/// <summary>sp_executesql (statement, declarations, then its parameters) or a catalogue procedure.</summary>
+		/// <summary>sp_executesql: the statement, its declarations, then its parameters.</summary>
 		bool Call(string proc, List<KeyValuePair<string, object>> args, byte done)
 		{
-			string sql;
 			proc = proc.Substring(proc.LastIndexOf('.') + 1).Trim('[', ']');
 			if (string.Equals(proc, "sp_executesql", StringComparison.OrdinalIgnoreCase) && args.Count > 0)
 				return Statements(args[0].Value.ToString(), args.Skip(2).ToList(), done);
-			if (Procedures.TryGetValue(proc, out sql))
-				return Execute(Translate(sql), args.Select((a, i) => new KeyValuePair<string, object>("@p" + (i + 1), a.Value)).ToList(), done);
 			Error(2812, 16, "Could not find stored procedure '" + proc + "'.");
 			return false;
 		}
@@ -485,8 +408,6 @@ namespace SqlServerStandIn
 		{
 			if (sql.IndexOf("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) >= 0 || sql.IndexOf("sysdatabases", StringComparison.OrdinalIgnoreCase) >= 0)
 				RefreshCatalogue();
-			if (fmtOnly && !Regex.IsMatch(sql, @"^\(*\s*(SELECT|WITH|VALUES|PRAGMA)\b", RegexOptions.IgnoreCase))
-				return true;
 			long mark = buffer.Position;
 			try
 			{
@@ -503,7 +424,7 @@ namespace SqlServerStandIn
 							return true;
 						}
 						var rows = new List<object[]>();
-						while (r.Read() && !fmtOnly)
+						while (r.Read())
 						{
 							var row = new object[r.FieldCount];
 							r.GetValues(row);
@@ -615,13 +536,13 @@ namespace SqlServerStandIn
 					yield return i;
 		}
 
-		static readonly Regex SetOption = new Regex(@"\GSET\s+\w+\s+(ON|OFF)\b", RegexOptions.IgnoreCase), ElseWord = new Regex(@"\GELSE\s", RegexOptions.IgnoreCase);
+		static readonly Regex ElseWord = new Regex(@"\GELSE\s", RegexOptions.IgnoreCase);
 
-		/// <summary>Splits a batch at semicolons and before SET options (which the client appends without one).</summary>
+		/// <summary>Splits a batch at semicolons.</summary>
 		static IEnumerable<string> Split(string text)
 		{
 			int start = 0;
-			foreach (int end in Outside(text).Where(i => text[i] == ';' || i > 0 && char.IsWhiteSpace(text[i - 1]) && SetOption.IsMatch(text, i)).Concat(new[] { text.Length }))
+			foreach (int end in Outside(text).Where(i => text[i] == ';').Concat(new[] { text.Length }))
 			{
 				string statement = text.Substring(start, end - start).Trim();
 				if (statement != "")
