@@ -13,18 +13,10 @@ using static Ui;
 
 public class FileJobTests : JobTests
 {
-	readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "filejobs-" + Guid.NewGuid().ToString("N"))).FullName;
-
-	public override void Dispose()
-	{
-		base.Dispose();
-		Directory.Delete(dir, true);
-	}
-
 	// The menu item's handler run, the file dialog given the name; the file written is read back.
 	XmlDocument Save(string handler, string file)
 	{
-		string path = Path.Combine(dir, file);
+		string path = Path.Combine(Dir, file);
 		Answer(FileName(path));
 		Click(handler);
 		return Xml(path);
@@ -97,7 +89,7 @@ public class FileJobTests : JobTests
 	[InlineData("rs")]
 	public void OpenXmlLoadsTheFilesSeriesAndPoints(string kind)
 	{
-		string path = Path.Combine(dir, kind + ".xml");
+		string path = Path.Combine(Dir, kind + ".xml");
 		Series extra = Chart.Series.Add("Extra");
 		extra.ChartType = "Line";
 		extra.Points.AddXY(1.0, 7.5);
@@ -122,7 +114,7 @@ public class FileJobTests : JobTests
 	[Fact]
 	public void DroppingAFileThatIsNoChartXmlEndsInTheErrorDialog()
 	{
-		string path = Path.Combine(dir, "notes.txt");
+		string path = Path.Combine(Dir, "notes.txt");
 		File.WriteAllText(path, "not a chart");
 		Answer(Reply(true));
 		Call(form, "EditingForm_DragDrop", form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
@@ -133,7 +125,7 @@ public class FileJobTests : JobTests
 
 	string Library()
 	{
-		string path = Path.Combine(dir, "xmlDataBase.dat");
+		string path = Path.Combine(Dir, "xmlDataBase.dat");
 		File.WriteAllText(path, "<templates><category name=\"Line\" /></templates>");
 		return form.databasePath = path;
 	}
@@ -194,7 +186,7 @@ public class FileJobTests : JobTests
 	[Fact]
 	public void GenerateChartCodeWritesStatementsForTheSeriesAndPointsAndSavesThem()
 	{
-		string saved = Path.Combine(dir, "code.htm");
+		string saved = Path.Combine(Dir, "code.htm");
 		Answer(f =>
 		{
 			if (!(f is CodeGeneratorForm)) return false;

@@ -14,14 +14,6 @@ using static Ui;
 
 public class MenuJobTests : JobTests
 {
-	readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "menujobs-" + Guid.NewGuid().ToString("N"))).FullName;
-
-	public override void Dispose()
-	{
-		base.Dispose();
-		Directory.Delete(dir, true);
-	}
-
 	static double[] Ys(Series s) { return s.Points.Cast<DataPoint>().Select(p => p.YValues[0]).ToArray(); }
 
 	[Fact]
@@ -47,7 +39,7 @@ public class MenuJobTests : JobTests
 	{
 		foreach (string ending in new[] { "bmp", "jpg", "emf", "png", "svg", "gif", "tif", "txt" })
 		{
-			string path = Path.Combine(dir, "chart." + ending);
+			string path = Path.Combine(Dir, "chart." + ending);
 			Answer(FileName(path));
 			Click("asImageToolStripMenuItem_Click");
 
@@ -59,20 +51,20 @@ public class MenuJobTests : JobTests
 				if (ending == "txt") Assert.Equal(System.Drawing.Imaging.ImageFormat.Bmp, b.RawFormat);
 			}
 		}
-		Assert.StartsWith("<svg", File.ReadAllText(Path.Combine(dir, "chart.svg")));
+		Assert.StartsWith("<svg", File.ReadAllText(Path.Combine(Dir, "chart.svg")));
 	}
 
 	// The second export opens the presentation and appends a slide; a name without ".ppt" is refused.
 	[Fact]
 	public void SaveAsPowerPointAddsACentredChartSlideEachTime()
 	{
-		string path = Path.Combine(dir, "deck.ppt");
+		string path = Path.Combine(Dir, "deck.ppt");
 		for (int i = 0; i < 2; i++)
 		{
 			Answer(FileName(path));
 			Click("asPowerPointSlideToolStripMenuItem_Click");
 		}
-		Answer(FileName(Path.Combine(dir, "deck.txt")), Reply(true));
+		Answer(FileName(Path.Combine(Dir, "deck.txt")), Reply(true));
 		Click("asPowerPointSlideToolStripMenuItem_Click");
 
 		Assert.Equal(new[] { "An error occured when attempting to export to power point." }, messages);
@@ -222,7 +214,7 @@ public class MenuJobTests : JobTests
 	[Fact]
 	public void HelpContentsOpensHelpChmAndAboutShowsTheName()
 	{
-		string viewer = Path.Combine(dir, "viewer"), opened = Path.Combine(dir, "opened");
+		string viewer = Path.Combine(Dir, "viewer"), opened = Path.Combine(Dir, "opened");
 		File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" > " + opened + ".part && mv " + opened + ".part " + opened + "\n");
 		System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
 		Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);

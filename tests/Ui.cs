@@ -2,6 +2,7 @@
 // handlers open, as a user would answer them.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -81,10 +82,18 @@ public abstract class JobTests : IDisposable
 {
 	protected readonly EditingForm form = new EditingForm();
 	protected readonly List<string> messages = new List<string>();
+	string dir;
 
 	protected Chart Chart { get { return (Chart)Ui.Get(form, "chart1"); } }
 
-	public virtual void Dispose() { form.Dispose(); }
+	// A temporary folder for the files a test writes, made when first asked for.
+	protected string Dir { get { return dir ?? (dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "jobs-" + Guid.NewGuid().ToString("N"))).FullName); } }
+
+	public void Dispose()
+	{
+		form.Dispose();
+		if (dir != null) Directory.Delete(dir, true);
+	}
 
 	protected void Click(string handler) { Ui.Call(form, handler, this, EventArgs.Empty); }
 

@@ -93,7 +93,7 @@ namespace RennoRio
             template.SetAttribute("id", Guid.NewGuid().ToString());
             template.SetAttribute("category", category);
             template.SetAttribute("image", Convert.ToBase64String(picture.ToArray()));
-            template.InnerText = new StreamReader(new MemoryStream(chartXml.ToArray())).ReadToEnd();
+            template.InnerText = Encoding.UTF8.GetString(chartXml.ToArray());
             db.DocumentElement.AppendChild(template);
             db.Save(dbFile);
         }
