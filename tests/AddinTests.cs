@@ -5,6 +5,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Dundas.Charting.WinControl;
+using Dundas.Charting.WinControl.ChartTypes;
+using Dundas.Charting.Utilities.SparklineChartType;
+using Dundas.Extensions.ContourChartType;
 using Dundas.Extensions.WaferChartType;
 using RennoRio;
 using Xunit;
@@ -254,5 +257,42 @@ public class AddinTests
 
 		foreach (DataPoint p in series.Points) Assert.True(Near(b, At(chart, p.XValue, p.YValues[0]), Red, 2));
 		Assert.Equal(Color.White.ToArgb(), b.GetPixel(At(chart, 11, 11).X, At(chart, 11, 11).Y).ToArgb());
+	}
+
+	// Sparkline's settings helpers keep each kind of value in the series' attributes; registering puts the type on a chart.
+	[Fact]
+	public void SparklineSettingsAndRegistration()
+	{
+		Series series = new Series("Sales");
+		SparklineChartType.SetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelText, "#SERIESNAME");
+		SparklineChartType.SetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelFont, new Font(FontFamily.GenericSerif, 12f, FontStyle.Bold));
+		SparklineChartType.SetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_RightLabelFontColor, Color.FromArgb(10, 20, 30));
+		SparklineChartType.SetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelAlignment, StringAlignment.Center);
+
+		Assert.Equal("#SERIESNAME", SparklineChartType.GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelText, ""));
+		Font font = SparklineChartType.GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelFont, (Font)null);
+		Assert.Equal(12f, font.Size);
+		Assert.True(font.Bold);
+		Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), SparklineChartType.GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_RightLabelFontColor, Color.Empty).ToArgb());
+		Assert.Equal(StringAlignment.Center, SparklineChartType.GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelAlignment, StringAlignment.Far));
+		Assert.Equal("none", SparklineChartType.GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_RightLabelText, "none"));
+
+		Chart chart = new Chart();
+		new SparklineChartType().RegisterCustomChartType(chart);
+		Assert.NotNull(((ChartTypeRegistry)chart.GetService(typeof(ChartTypeRegistry))).GetChartType("Sparkline"));
+	}
+
+	[Fact]
+	public void ContourCentrePointReadsBackAsSet()
+	{
+		Series series = new Series("Series0");
+		double x, y;
+		ContourChartType.GetContourCentrePointCustomAttribute(series, out x, out y);
+		Assert.True(double.IsNaN(x) && double.IsNaN(y));
+
+		ContourChartType.SetContourCentrePointCustomAttribute(series, 12, -3);
+		ContourChartType.GetContourCentrePointCustomAttribute(series, out x, out y);
+		Assert.Equal(12, x);
+		Assert.Equal(-3, y);
 	}
 }
