@@ -50,6 +50,11 @@ public class MenuJobTests : IDisposable
 		Chart.ChartAreas.Add("Second");
 		Chart.Series.Add("Extra").Points.AddXY(1.0, 2.0);
 		Chart.Titles.Add("Old");
+		// A hover shows the button's tip: its timer must not fail.
+		Control button = (Control)Get(form, "newChartButton");
+		Call(button, "OnMouseEnter", EventArgs.Empty);
+		Call(button, "OnMouseEnter", EventArgs.Empty);
+		for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
 		Call(form, "newChartButton_MouseDown", Get(form, "newChartButton"), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
 
 		Assert.Equal(new[] { "Default" }, Chart.ChartAreas.Cast<ChartArea>().Select(a => a.Name));

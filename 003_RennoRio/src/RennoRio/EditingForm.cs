@@ -1226,7 +1226,6 @@ namespace RennoRio
         {
             newChartButton.Image = Properties.Resources.iconNewChartOver;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1257,7 +1256,6 @@ namespace RennoRio
         {
             loadFromFileButton.Image = Properties.Resources.iconOpenOver;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1287,7 +1285,6 @@ namespace RennoRio
         {
             loadFromLibraryButton.Image = Properties.Resources.iconLibraryOver;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1314,7 +1311,6 @@ namespace RennoRio
         {
             connectToDataButton.Image = Properties.Resources.iconConnectOver;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1341,7 +1337,6 @@ namespace RennoRio
         {
             statisticsButton.Image = Properties.Resources.iconStarsOver;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1395,7 +1390,6 @@ namespace RennoRio
         {
             appearanceButton.BackgroundImage = Properties.Resources.icon_appearanceHover;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1420,7 +1414,6 @@ namespace RennoRio
         {
             seriesButton.BackgroundImage = Properties.Resources.icon_seriesHover;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1441,7 +1434,6 @@ namespace RennoRio
         {
             axisButton.BackgroundImage = Properties.Resources.icon_AxisHover;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1465,7 +1457,6 @@ namespace RennoRio
         {
             layoutButton.BackgroundImage = Properties.Resources.icon_layoutHover;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1486,7 +1477,6 @@ namespace RennoRio
         {
             titleButton.BackgroundImage = Properties.Resources.icon_titlesHover;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1507,7 +1497,6 @@ namespace RennoRio
         {
             legendButton.BackgroundImage = Properties.Resources.icon_legendsHover;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1528,7 +1517,6 @@ namespace RennoRio
         {
             annotationButton.BackgroundImage = Properties.Resources.icon_AnnotationsHover;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;
@@ -1549,7 +1537,6 @@ namespace RennoRio
         {
             dataButton.BackgroundImage = Properties.Resources.icon_dataHover;
             ToolTip toolTip1 = new ToolTip();
-            toolTip1.AutoPopDelay = 0;
             toolTip1.InitialDelay = 0;
             toolTip1.ReshowDelay = 0;
             toolTip1.ShowAlways = true;

@@ -425,7 +425,6 @@ namespace RennoRio
 			// Zero delays with ShowAlways make the tips appear at once, even while the form is
 			// inactive.
 			ToolTip toolTip = new ToolTip();
-			toolTip.AutoPopDelay	= 0;
 			toolTip.InitialDelay	= 0;
 			toolTip.ReshowDelay		= 0;
 			toolTip.ShowAlways		= true;
