@@ -234,6 +234,11 @@ public class FileJobTests : IDisposable
 		Assert.Equal(System.Drawing.Color.Red, Chart.Series[0].Color);
 		Assert.Equal(6, Chart.Series[0].Points.Count);
 		Assert.Equal(SerializationContent.All, Chart.Serializer.Content);
+		// Closed without a choice: the main window stays usable.
+		form.Show();
+		Answer(f => f is Templates && Call(f, "cancelButton_Click_1", f, EventArgs.Empty) == null);
+		Call(form, "LoadTemplateViewer");
+		Assert.True(form.CanFocus);
 	}
 
 	[Fact]

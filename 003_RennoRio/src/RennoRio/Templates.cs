@@ -436,14 +436,14 @@ namespace RennoRio
 
         private void closeButton_Click(object sender, EventArgs e)
         {
-            // Disposes the form without loading a template, so SerializedTemplate keeps its
+            // Closes the form without loading a template, so SerializedTemplate keeps its
             // previous contents.
-            this.Dispose();
+            this.Close();
         }
 
         private void cancelButton_Click_1(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void acceptButton_Click(object sender, EventArgs e)
