@@ -115,6 +115,9 @@ public class FileJobTests : IDisposable
 		XmlElement binding = (XmlElement)root.SelectSingleNode("DataBindingTemplate//SeriesBindings/SeriesBinding");
 		Assert.Equal("Series0", binding.GetAttribute("SeriesName"));
 		Assert.Equal("Series0YValue", binding.GetAttribute("YFields"));
+		// The series' colour went into the custom palette: the series still draws in it.
+		Chart.ApplyPaletteColors();
+		Assert.Equal(Chart.PaletteCustomColors[0], Chart.Series[0].Color);
 	}
 
 	[Fact]

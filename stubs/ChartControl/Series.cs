@@ -81,7 +81,8 @@ namespace Dundas.Charting.WinControl
 			}
 		}
 
-		[Category("Appearance")] public Color Color { get { return Get(Color.Empty); } set { autoColor = false; Set(value); } }
+		// Empty sets no colour of its own: the palette (for a point, its series) gives one.
+		[Category("Appearance")] public Color Color { get { return Get(Color.Empty); } set { autoColor = false; Set(value); if (value.IsEmpty) values.Remove("Color"); } }
 		[Category("Appearance")] public Color BorderColor { get { return Get(Color.Empty); } set { Set(value); } }
 		[Category("Appearance")] public int BorderWidth { get { return Get(1); } set { Set(value); } }
 		[Category("Appearance")] public ChartDashStyle BorderStyle { get { return Get(ChartDashStyle.Solid); } set { Set(value); } }
