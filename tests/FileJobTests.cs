@@ -248,6 +248,7 @@ public class FileJobTests : IDisposable
 	public void GenerateChartCodeWritesStatementsForTheSeriesAndPointsAndSavesThem()
 	{
 		string saved = Path.Combine(dir, "code.htm");
+		form.Show();
 		Answer(f =>
 		{
 			if (!(f is CodeGeneratorForm)) return false;
@@ -270,6 +271,7 @@ public class FileJobTests : IDisposable
 		Assert.Contains("series0Series.Points.Add(dataPoint2)", code);
 		Assert.Contains("dataPoint2.YValues = ", code);
 		Assert.Contains("() {8}", code);
+		Assert.True(form.CanFocus);
 	}
 
 	[Fact]

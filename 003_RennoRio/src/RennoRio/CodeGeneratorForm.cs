@@ -147,7 +147,7 @@ namespace RennoRio
 
         /// <summary>
         /// Used by both the Close button and the small close button. If a run is active, it
-        /// requests cancellation and deletes the output file before the form is disposed.
+        /// requests cancellation and deletes the output file before the form closes.
         /// </summary>
         private void close()
         {
@@ -160,7 +160,7 @@ namespace RennoRio
                 }
                 backgroundWorker1.Dispose();
             }
-            this.Dispose();
+            this.Close();
         }
 
         private void cancelButton_Click(object sender, EventArgs e)
