@@ -204,6 +204,9 @@ public class MenuJobTests : IDisposable
 		Assert.Equal("Line", bars["ErrorBarSeries"]);
 		Assert.Equal("Percentage(25)", bars["ErrorBarType"]);
 		Assert.Equal(line.ChartArea, bars.ChartArea);
+		// Painted, the bars take the line's point: 5 with 25% below and above.
+		Chart.DrawToBitmap(new Bitmap(Chart.Width, Chart.Height), new Rectangle(0, 0, Chart.Width, Chart.Height));
+		Assert.Equal(new[] { 5, 3.75, 6.25 }, bars.Points.Cast<DataPoint>().Single().YValues);
 	}
 
 	// The series has x-values: the dialog asks to clear them (yes), then sorts.

@@ -33,6 +33,7 @@ namespace Dundas.Charting.WinControl
 			try
 			{
 				ApplyPaletteColors();
+				LinkErrorBars();
 				ChartGraphics graph = new ChartGraphics(g, this, width, height);
 				CommonElements common = new CommonElements(this, graph);
 				hotRegions.Clear();
@@ -54,6 +55,30 @@ namespace Dundas.Charting.WinControl
 			finally
 			{
 				painting = false;
+			}
+		}
+
+		// An error-bar series linked to another ("ErrorBarSeries") takes its points from it: the value, then the lower and
+		// upper ends by ErrorBarType (FixedValue(v), Percentage(p), StandardDeviation(k), StandardError(k)) and ErrorBarStyle.
+		void LinkErrorBars()
+		{
+			foreach (Series s in Series)
+			{
+				Series source = s.Type == SeriesChartType.ErrorBar && s["ErrorBarSeries"] != null ? Series.FindByName(s["ErrorBarSeries"]) : null;
+				if (source == null) continue;
+				string type = s["ErrorBarType"] ?? "StandardError", style = s["ErrorBarStyle"] ?? "Both";
+				int n = source.Points.Count, open = type.IndexOf('(');
+				double k = open > 0 ? double.Parse(type.Substring(open + 1).TrimEnd(')'), CultureInfo.InvariantCulture) : 1, sum = 0, squares = 0;
+				foreach (DataPoint p in source.Points) sum += p.YValues[0];
+				foreach (DataPoint p in source.Points) squares += (p.YValues[0] - sum / n) * (p.YValues[0] - sum / n);
+				double deviation = n > 1 ? Math.Sqrt(squares / (n - 1)) : 0;
+				s.Points.Clear();
+				foreach (DataPoint p in source.Points)
+				{
+					double y = p.YValues[0], e = type.StartsWith("FixedValue") ? k : type.StartsWith("Percentage") ? Math.Abs(y) * k / 100
+						: type.StartsWith("StandardDeviation") ? deviation * k : deviation / Math.Sqrt(n) * k;
+					s.Points.AddXY(p.XValue, y, style == "UpperError" ? y : y - e, style == "LowerError" ? y : y + e);
+				}
 			}
 		}
 
