@@ -66,6 +66,9 @@ public class FileJobTests : JobTests
 		XmlElement binding = (XmlElement)root.SelectSingleNode("DataBindingTemplate//SeriesBindings/SeriesBinding");
 		Assert.Equal("Series0", binding.GetAttribute("SeriesName"));
 		Assert.Equal("Series0YValue", binding.GetAttribute("YFields"));
+		// The series' colour went into the custom palette: the series still draws in it.
+		Chart.ApplyPaletteColors();
+		Assert.Equal(Chart.PaletteCustomColors[0], Chart.Series[0].Color);
 	}
 
 	[Fact]
@@ -181,12 +184,18 @@ public class FileJobTests : JobTests
 		Assert.Equal(System.Drawing.Color.Red, Chart.Series[0].Color);
 		Assert.Equal(6, Chart.Series[0].Points.Count);
 		Assert.Equal(SerializationContent.All, Chart.Serializer.Content);
+		// Closed without a choice: the main window stays usable.
+		form.Show();
+		Answer(f => f is Templates && Call(f, "cancelButton_Click_1", f, EventArgs.Empty) == null);
+		Call(form, "LoadTemplateViewer");
+		Assert.True(form.CanFocus);
 	}
 
 	[Fact]
 	public void GenerateChartCodeWritesStatementsForTheSeriesAndPointsAndSavesThem()
 	{
 		string saved = Path.Combine(Dir, "code.htm");
+		form.Show();
 		Answer(f =>
 		{
 			if (!(f is CodeGeneratorForm)) return false;
@@ -209,6 +218,7 @@ public class FileJobTests : JobTests
 		Assert.Contains("series0Series.Points.Add(dataPoint2)", code);
 		Assert.Contains("dataPoint2.YValues = ", code);
 		Assert.Contains("() {8}", code);
+		Assert.True(form.CanFocus);
 	}
 
 	[Fact]

@@ -22,6 +22,11 @@ public class MenuJobTests : JobTests
 		Chart.ChartAreas.Add("Second");
 		Chart.Series.Add("Extra").Points.AddXY(1.0, 2.0);
 		Chart.Titles.Add("Old");
+		// A hover shows the button's tip: its timer must not fail.
+		Control button = (Control)Get(form, "newChartButton");
+		Call(button, "OnMouseEnter", EventArgs.Empty);
+		Call(button, "OnMouseEnter", EventArgs.Empty);
+		for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
 		Call(form, "newChartButton_MouseDown", Get(form, "newChartButton"), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
 
 		Assert.Equal(new[] { "Default" }, Chart.ChartAreas.Cast<ChartArea>().Select(a => a.Name));
@@ -164,6 +169,9 @@ public class MenuJobTests : JobTests
 		Assert.Equal("Line", bars["ErrorBarSeries"]);
 		Assert.Equal("Percentage(25)", bars["ErrorBarType"]);
 		Assert.Equal(line.ChartArea, bars.ChartArea);
+		// Painted, the bars take the line's point: 5 with 25% below and above.
+		Chart.DrawToBitmap(new Bitmap(Chart.Width, Chart.Height), new Rectangle(0, 0, Chart.Width, Chart.Height));
+		Assert.Equal(new[] { 5, 3.75, 6.25 }, bars.Points.Cast<DataPoint>().Single().YValues);
 	}
 
 	// The series has x-values: the dialog asks to clear them (yes), then sorts.
