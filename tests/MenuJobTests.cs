@@ -215,6 +215,7 @@ public class MenuJobTests : IDisposable
 	{
 		Series other = Chart.Series.Add("Other");
 		foreach (double y in new[] { 2.0, 7, 5 }) other.Points.AddXY(y, y);
+		form.Show();
 		Answer(f =>
 		{
 			if (!(f is SortSeries)) return false;
@@ -230,6 +231,7 @@ public class MenuJobTests : IDisposable
 		Assert.Equal(new[] { 7.0, 5, 2 }, Ys(other));
 		Assert.All(other.Points.Cast<DataPoint>(), p => Assert.Equal(0, p.XValue));
 		Assert.Equal(new[] { 1.0, 8, 6, 3, 4 }, Ys(Chart.Series["Series0"]));
+		Assert.True(form.CanFocus);
 	}
 
 	// Answered no first (nothing changes), then yes: colours go back to their defaults, series and points stay.

@@ -68,8 +68,8 @@ namespace RennoRio
 
         private void button3D2_Click(object sender, EventArgs e)
         {
-                // Disposing the form also closes it; the Close button is wired to this handler.
-                base.Dispose();
+                // The Close button is wired to this handler.
+                Close();
         }
 
         private void button3D1_Click(object sender, EventArgs e)
