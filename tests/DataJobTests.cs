@@ -247,6 +247,7 @@ public class DataJobTests : IDisposable, IClassFixture<SqlServerStandIn>
 	public void CreateStaticTableFromGeneratedRowsGeneratesTheQuery()
 	{
 		string query = null;
+		form.Show();
 		Answer(f =>
 		{
 			if (!(f is StaticSqlScreen)) return false;
@@ -272,5 +273,6 @@ public class DataJobTests : IDisposable, IClassFixture<SqlServerStandIn>
 		string[] rows = query.Split(new[] { "\r\nUNION ALL \r\n" }, StringSplitOptions.None);
 		Assert.Equal(new[] { "Fish", "Coffee", "Lumber" }, rows.Select(r => r.Split('\'')[1]));
 		Assert.All(rows, r => Assert.Matches("^Select '[A-Za-z]+' as \\[Field1\\], '[0-9]+' as \\[Field2\\]$", r));
+		Assert.True(form.CanFocus);
 	}
 }

@@ -413,11 +413,11 @@ namespace RennoRio
         }
 
         /// <summary>
-        /// Disposing the form closes it and releases its components.
+        /// Closes the form.
         /// </summary>
         private void closeButton_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void closeButton_MouseDown(object sender, MouseEventArgs e)
