@@ -222,6 +222,13 @@ public class PanelJobTests : IDisposable
 		series.Points.AddXY(1.0, 30.0);
 		series.Points.AddXY(2.0, 70.0);
 		AxisControls panel = Side<AxisControls>("chartareaButton_Click");
+		Func<string> look = () =>
+		{
+			Bitmap b = new Bitmap(Chart.Width, Chart.Height);
+			Chart.DrawToBitmap(b, new Rectangle(0, 0, b.Width, b.Height));
+			return string.Concat(Enumerable.Range(0, b.Width * b.Height).Select(i => b.GetPixel(i % b.Width, i / b.Width).ToArgb()));
+		};
+		string automatic = look();
 		((ComboBox)Get(panel, "selectedChartArea")).SelectedItem = "Area2";
 		((ComboBox)Get(panel, "selectedAxis")).SelectedItem = "Y-Axis";
 		PropertyGrid grid = (PropertyGrid)Get(panel, "grid");
@@ -235,6 +242,8 @@ public class PanelJobTests : IDisposable
 		Click(panel, "autoAllButton_Click");
 		Assert.Equal(new[] { 0.0, 80 }, new[] { second.AxisY.Minimum, second.AxisY.Maximum });
 		Assert.Equal(second.AxisY.Maximum, Items(grid).First(i => i.Label == "Maximum").Value);
+		// The chart looks as it did before the limits, grid lines and labels included.
+		Assert.True(automatic == look());
 	}
 
 	[Fact]

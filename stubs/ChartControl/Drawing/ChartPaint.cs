@@ -358,12 +358,13 @@ namespace Dundas.Charting.WinControl
 	{
 		internal bool Secondary { get { return axisName == AxisName.X2 || axisName == AxisName.Y2; } }
 
-		// The values from the axis minimum (or view minimum) to its maximum, every interval from offset.
+		// The values from the axis minimum (or view minimum) to its maximum, every interval from offset (an automatic, NaN offset is 0).
 		internal List<double> Steps(double step, double offset)
 		{
 			List<double> values = new List<double>();
 			double min = View.GetViewMinimum(), max = View.GetViewMaximum();
 			if (step <= 0 || double.IsNaN(step) || (max - min) / step > 500) return values;
+			if (double.IsNaN(offset)) offset = 0;
 			double eps = step * 1e-9;
 			for (double v = Math.Ceiling((min - offset) / step - 1e-9) * step + offset; v <= max + eps; v += step) values.Add(Math.Abs(v) < eps ? 0 : v);
 			return values;
@@ -381,7 +382,7 @@ namespace Dundas.Charting.WinControl
 			Graphics g = graph.Graphics;
 			foreach (Grid grid in new[] { MinorGrid, MajorGrid })
 			{
-				if (grid == MinorGrid && grid.Interval <= 0) continue;
+				if (grid == MinorGrid && !(grid.Interval > 0)) continue;
 				using (Pen p = new Pen(grid.LineColor.IsEmpty ? Color.Gray : grid.LineColor))
 					foreach (double v in Steps(grid.Interval > 0 ? grid.Interval : Interval, grid.IntervalOffset != 0 ? grid.IntervalOffset : IntervalOffset))
 					{
@@ -403,7 +404,7 @@ namespace Dundas.Charting.WinControl
 			else g.DrawLine(Pens.Black, edge, plot.Top, edge, plot.Bottom);
 			foreach (TickMark tick in new[] { MinorTickMark, MajorTickMark })
 			{
-				if (tick == MinorTickMark && tick.Interval <= 0) continue;
+				if (tick == MinorTickMark && !(tick.Interval > 0)) continue;
 				float len = tick == MajorTickMark ? 4 : 2;
 				foreach (double v in Steps(tick.Interval > 0 ? tick.Interval : Interval, tick.IntervalOffset != 0 ? tick.IntervalOffset : IntervalOffset))
 				{
