@@ -454,8 +454,11 @@ public class PanelJobTests : IDisposable
 		Mouse("OnMouseMove", Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
 		Mouse("OnMouseUp", Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
 		Assert.Equal(new PointF(0, from.Y + 20), title.Position.ToRectangleF().Location);
+		bool repainted = false;
+		Chart.Invalidated += (s, e) => repainted = true;
 		Call(form, "ProcessCmdKey", Message.Create(form.Handle, 0x100, (IntPtr)Keys.Right, IntPtr.Zero), Keys.Right);
 		Assert.Equal(1, title.Position.X);
+		Assert.True(repainted);
 		Click(panel, "centerVerticallyButton_Click");
 		Assert.Equal(50 - from.Height / 2, title.Position.Y, 3);
 

@@ -14,12 +14,13 @@ namespace Dundas.Charting.WinControl
 		float x, y, width, height;
 		bool auto;
 		internal Func<RectangleF> autoLayout;
+		internal object owner;
 
 		public ElementPosition() { Auto = true; }
 		public ElementPosition(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
 		// Turned off, it keeps the place the layout gave.
-		public bool Auto { get { return auto; } set { if (!value) Fix(); auto = value; } }
+		public bool Auto { get { return auto; } set { Fix(); auto = value; } }
 		public float X { get { return ToRectangleF().X; } set { Fix(); x = value; } }
 		public float Y { get { return ToRectangleF().Y; } set { Fix(); y = value; } }
 		public float Width { get { return ToRectangleF().Width; } set { Fix(); width = value; } }
@@ -36,9 +37,10 @@ namespace Dundas.Charting.WinControl
 			return Auto ? "Auto" : string.Format(CultureInfo.CurrentCulture, "{0}, {1}, {2}, {3}", x, y, width, height);
 		}
 
-		// Setting one coordinate of an auto position keeps the others where the layout had them.
+		// Setting one coordinate of an auto position keeps the others where the layout had them; any change repaints the owner's chart.
 		void Fix()
 		{
+			Chart.Touch(owner, false);
 			if (!Auto) return;
 			RectangleF r = ToRectangleF();
 			x = r.X; y = r.Y; width = r.Width; height = r.Height;
@@ -76,6 +78,7 @@ namespace Dundas.Charting.WinControl
 			AxisY2 = new Axis(this, AxisName.Y2);
 			Position = new ElementPosition();
 			Position.autoLayout = () => chart != null ? chart.AutoAreaPosition(this) : new RectangleF(0, 0, 100, 100);
+			Position.owner = this;
 			InnerPlotPosition = new ElementPosition();
 			BorderWidth = 1;
 			BorderStyle = ChartDashStyle.NotSet;
@@ -93,7 +96,7 @@ namespace Dundas.Charting.WinControl
 		[Category("Appearance")] public ElementPosition InnerPlotPosition
 		{
 			get { return innerPlotPosition; }
-			set { innerPlotPosition = value; value.autoLayout = () => new RectangleF(10, 5, 85, 83); }
+			set { innerPlotPosition = value; value.autoLayout = () => new RectangleF(10, 5, 85, 83); value.owner = this; }
 		}
 		[Category("Appearance")] public Color BorderColor { get; set; }
 		[Category("Appearance")] public ChartDashStyle BorderStyle { get; set; }

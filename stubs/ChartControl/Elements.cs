@@ -19,6 +19,7 @@ namespace Dundas.Charting.WinControl
 			Font = new Font(FontFamily.GenericSansSerif, 8f);
 			Position = new ElementPosition();
 			Position.autoLayout = () => chart != null ? chart.AutoLegendPosition(this) : new RectangleF(80, 3, 17, 8);
+			Position.owner = this;
 			CustomItems = new LegendItemsCollection(this);
 			DockToChartArea = "NotSet";
 			BackImage = "";
@@ -67,6 +68,7 @@ namespace Dundas.Charting.WinControl
 			Font = new Font(FontFamily.GenericSansSerif, 8f);
 			Position = new ElementPosition();
 			Position.autoLayout = () => new RectangleF(3, 1 + (chart != null ? chart.Titles.IndexOf(this) : 0) * 6, 94, 5);
+			Position.owner = this;
 			DockToChartArea = "NotSet";
 			BackImage = "";
 		}
