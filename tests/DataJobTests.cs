@@ -225,6 +225,7 @@ public class DataJobTests : JobTests, IClassFixture<SqlServerStandIn>
 	public void CreateStaticTableFromGeneratedRowsGeneratesTheQuery()
 	{
 		string query = null;
+		form.Show();
 		Answer(f =>
 		{
 			if (!(f is StaticSqlScreen)) return false;
@@ -250,5 +251,6 @@ public class DataJobTests : JobTests, IClassFixture<SqlServerStandIn>
 		string[] rows = query.Split(new[] { "\r\nUNION ALL \r\n" }, StringSplitOptions.None);
 		Assert.Equal(new[] { "Fish", "Coffee", "Lumber" }, rows.Select(r => r.Split('\'')[1]));
 		Assert.All(rows, r => Assert.Matches("^Select '[A-Za-z]+' as \\[Field1\\], '[0-9]+' as \\[Field2\\]$", r));
+		Assert.True(form.CanFocus);
 	}
 }

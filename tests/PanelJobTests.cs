@@ -184,6 +184,13 @@ public class PanelJobTests : JobTests
 		series.Points.AddXY(1.0, 30.0);
 		series.Points.AddXY(2.0, 70.0);
 		AxisControls panel = Side<AxisControls>("chartareaButton_Click");
+		Func<string> look = () =>
+		{
+			Bitmap b = new Bitmap(Chart.Width, Chart.Height);
+			Chart.DrawToBitmap(b, new Rectangle(0, 0, b.Width, b.Height));
+			return string.Concat(Enumerable.Range(0, b.Width * b.Height).Select(i => b.GetPixel(i % b.Width, i / b.Width).ToArgb()));
+		};
+		string automatic = look();
 		((ComboBox)Get(panel, "selectedChartArea")).SelectedItem = "Area2";
 		((ComboBox)Get(panel, "selectedAxis")).SelectedItem = "Y-Axis";
 		PropertyGrid grid = (PropertyGrid)Get(panel, "grid");
@@ -197,6 +204,8 @@ public class PanelJobTests : JobTests
 		Click(panel, "autoAllButton_Click");
 		Assert.Equal(new[] { 0.0, 80 }, new[] { second.AxisY.Minimum, second.AxisY.Maximum });
 		Assert.Equal(second.AxisY.Maximum, Items(grid).First(i => i.Label == "Maximum").Value);
+		// The chart looks as it did before the limits, grid lines and labels included.
+		Assert.True(automatic == look());
 	}
 
 	[Fact]
@@ -407,8 +416,11 @@ public class PanelJobTests : JobTests
 		Mouse("OnMouseMove", Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
 		Mouse("OnMouseUp", Pixel(from.X + from.Width / 2 - 10, from.Y + from.Height / 2 + 20));
 		Assert.Equal(new PointF(0, from.Y + 20), title.Position.ToRectangleF().Location);
+		bool repainted = false;
+		Chart.Invalidated += (s, e) => repainted = true;
 		Call(form, "ProcessCmdKey", Message.Create(form.Handle, 0x100, (IntPtr)Keys.Right, IntPtr.Zero), Keys.Right);
 		Assert.Equal(1, title.Position.X);
+		Assert.True(repainted);
 		Click(panel, "centerVerticallyButton_Click");
 		Assert.Equal(50 - from.Height / 2, title.Position.Y, 3);
 
