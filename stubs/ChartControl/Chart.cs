@@ -138,6 +138,7 @@ namespace Dundas.Charting.WinControl
 			if (o is ChartArea) return ((ChartArea)o).chart;
 			if (o is Axis) return Of(((Axis)o).area);
 			if (o is Legend) return ((Legend)o).chart;
+			if (o is Title) return ((Title)o).chart;
 			return null;
 		}
 
