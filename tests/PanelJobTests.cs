@@ -257,7 +257,10 @@ public class PanelJobTests : IDisposable
 		PropertyGrid grid = (PropertyGrid)Get(panel, "grid");
 		Assert.Same(Chart.Titles["Title2"], ((FilteredPropertyGrid)grid).SelectedObject);
 		Assert.Contains("DockToChartArea", Labels(grid));
+		bool repainted = false;
+		Chart.Invalidated += (s, e) => repainted = true;
 		Edit(grid, "Text", "Sales 2024");
+		Assert.True(repainted);
 
 		((ComboBox)Get(panel, "selectedTitle")).SelectedItem = "Title1";
 		Click(panel, "removeTitleButton_Click");

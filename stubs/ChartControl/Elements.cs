@@ -58,6 +58,9 @@ namespace Dundas.Charting.WinControl
 	public partial class Title : IChartElement
 	{
 		internal Chart chart;
+		string text, dockToChartArea;
+		Font font;
+		bool dockInside;
 
 		public Title() : this("") { }
 
@@ -74,11 +77,12 @@ namespace Dundas.Charting.WinControl
 		}
 
 		public string Name { get; set; }
-		[Category("Appearance")] public string Text { get; set; }
-		[Category("Appearance")] public Font Font { get; set; }
+		// A change of what the Titles panel edits repaints the chart.
+		[Category("Appearance")] public string Text { get { return text; } set { text = value; Chart.Touch(this, false); } }
+		[Category("Appearance")] public Font Font { get { return font; } set { font = value; Chart.Touch(this, false); } }
 		[Category("Appearance")] public ElementPosition Position { get; private set; }
-		[Category("Docking")] public string DockToChartArea { get; set; }
-		[Category("Docking")] public bool DockInsideChartArea { get; set; }
+		[Category("Docking")] public string DockToChartArea { get { return dockToChartArea; } set { dockToChartArea = value; Chart.Touch(this, false); } }
+		[Category("Docking")] public bool DockInsideChartArea { get { return dockInside; } set { dockInside = value; Chart.Touch(this, false); } }
 		[Category("Appearance")] public string BackImage { get; set; }
 		void IChartElement.SetOwner(object owner) { chart = owner as Chart; }
 	}
