@@ -79,6 +79,12 @@ public class AddinTests
 		Assert.InRange(lower[1] / (double)lower[0], 2.5, 3.5);
 		Assert.InRange(upper[1] / (double)upper[0], 2.5, 3.5);
 		Assert.InRange(upper[0] / (double)lower[0], 1.2, 1.8);
+
+		// Its own labels replace the axis labels, which it hides; they are added while the chart paints.
+		chart.Series[0]["CustomLabeling"] = "True";
+		Draw(chart);
+		Draw(chart);
+		Assert.Contains(Enumerable.Range(0, 100 * 75).Select(i => chart.HitTest(i % 100 * 4, i / 100 * 4).Object), o => o is CustomLabel);
 	}
 
 	// Each cell takes its range's colour (the blue range shades off) and the ranges come back as the legend's items; the plain orders sort by value, the
@@ -182,12 +188,20 @@ public class AddinTests
 		Assert.NotEqual(chart.Series[0].Points[0].Color, chart.Series[0].Points[1].Color);
 		Point middle = At(chart, (chart.ChartAreas[0].AxisX.Minimum + chart.ChartAreas[0].AxisX.Maximum) / 2, (chart.ChartAreas[0].AxisY.Minimum + chart.ChartAreas[0].AxisY.Maximum) / 2);
 		Assert.True(Near(b, new Point(middle.X - 20, middle.Y), chart.Series[0].Points[1].Color, 1));
+
+		// A slice with only an axis label shows it as it would show the same text as its label.
+		Func<Bitmap, int> ink = p => Enumerable.Range(0, p.Width * p.Height).Count(i => p.GetPixel(i % p.Width, i / p.Width).GetBrightness() < 0.3f);
+		foreach (DataPoint p in chart.Series[0].Points) { p["PieLabelStyle"] = "Outside"; p.AxisLabel = "North"; }
+		int axisLabelled = ink(Draw(chart));
+		foreach (DataPoint p in chart.Series[0].Points) p.Label = "North";
+		Assert.Equal(ink(Draw(chart)), axisLabelled);
 	}
 
 	[Fact]
 	public void SparklineDrawsEachSeriesInItsOwnRow()
 	{
 		Chart chart = NewChart("Sparkline", new[] { 1.0, 5, 2, 8 }, new[] { 4.0, 4, 6, 1 });
+		SparklineChartType.SetSparklineCustomAttribute(chart.Series[0], SparklineCustomAttributes.Sparkline_RightLabelText, "Max");
 		chart.Series[0].Color = Red;
 		chart.Series[1].Color = Blue;
 		foreach (Series s in chart.Series) s.BorderWidth = 3;
@@ -198,6 +212,8 @@ public class AddinTests
 		Assert.False(inRows(Red, 150, 300));
 		Assert.True(inRows(Blue, 150, 300));
 		Assert.False(inRows(Blue, 0, 150));
+		// Only the series with a right-hand text has a label on the right.
+		Assert.Single(Enumerable.Range(0, 50 * 75).Select(i => chart.HitTest(200 + i % 50 * 4, i / 50 * 4)).Where(h => h.ChartElementType == ChartElementType.AxisLabels).Select(h => h.Object).Distinct());
 	}
 
 	[Fact]

@@ -55,10 +55,13 @@ public class FileJobTests : JobTests
 	public void SaveAsSharePointXmlBindsTheSeriesToStaticSql()
 	{
 		Chart.Titles.Add("Sales");
+		// As after an Open XML: the serializer's exclusion list is the one loadXmlFile leaves.
+		Call(form, "loadXmlFile", "");
 		XmlElement root = Save("asSharePointXMLToolStripMenuItem_Click", "spc.xml").DocumentElement;
 		Assert.Equal("ChartWebPartTemplate", root.Name);
 		XmlElement chart = (XmlElement)root.SelectSingleNode("ChartTemplate/Chart");
 		Assert.Equal("500", chart.GetAttribute("Width"));
+		Assert.False(chart.HasAttribute("Size"));
 		Assert.Equal("Sales", ((XmlElement)chart.SelectSingleNode("Titles/Title")).GetAttribute("Text"));
 		string sql = ((XmlElement)root.SelectSingleNode("DataBindingTemplate//DataSource")).GetAttribute("SelectCommand");
 		Assert.Equal(4, sql.Split(new[] { "UNION ALL" }, StringSplitOptions.None).Length - 1);
@@ -112,6 +115,17 @@ public class FileJobTests : JobTests
 		Assert.Equal(new[] { 1.0, 8, 6, 3, 4 }, Chart.Series[0].Points.Cast<DataPoint>().Select(p => p.YValues[0]));
 		Assert.Equal("Line", Chart.Series[1].ChartType);
 		Assert.Equal(new[] { 7.5, 9 }, Chart.Series[1].Points.Cast<DataPoint>().Select(p => p.YValues[0]));
+
+		// Opened again and cancelled: the new chart stays.
+		Click("blankChartToolStripMenuItem_Click");
+		Answer(f =>
+		{
+			if (!f.GetType().FullName.Contains("CommonDialog")) return false;
+			Controls(f).OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
+			return true;
+		});
+		Click("importXMLToolStripMenuItem_Click");
+		Assert.Equal(new[] { "Series0" }, Chart.Series.Cast<Series>().Select(s => s.Name));
 	}
 
 	[Fact]

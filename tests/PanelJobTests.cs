@@ -227,6 +227,9 @@ public class PanelJobTests : JobTests
 		((ComboBox)Get(panel, "selectedTitle")).SelectedItem = "Title1";
 		Click(panel, "removeTitleButton_Click");
 		Assert.Equal(new[] { "Sales 2024" }, Chart.Titles.Cast<Title>().Select(t => t.Text));
+		Click(panel, "addTitleButton_Click");
+		Assert.Equal(new[] { "Title2", "Title3" }, Chart.Titles.Cast<Title>().Select(t => t.Name));
+		Click(panel, "removeTitleButton_Click");
 		Click(panel, "removeTitleButton_Click");
 		Assert.Equal(0, Chart.Titles.Count);
 		Assert.False(remove.Enabled);
@@ -262,10 +265,17 @@ public class PanelJobTests : JobTests
 		Assert.Equal(new[] { "Item2", "Item3" }, items.Cast<LegendItem>().Select(i => i.Name));
 		Assert.Equal(Color.Red, items[1].Color);
 
-		Chart.Series[0].Legend = "Legend3";
+		Chart.Series[0].Legend = "Legend2";
+		((ComboBox)Get(panel, "selectedLegend")).SelectedItem = "Legend2";
 		Click(panel, "removeLegendButton_Click");
 		Assert.Equal(first.Name, Chart.Series[0].Legend);
-		((ComboBox)Get(panel, "selectedLegend")).SelectedItem = "Legend2";
+		Click(panel, "addLegendButton_Click");
+		Assert.Equal(new[] { first.Name, "Legend3", "Legend4" }, Chart.Legends.Cast<Legend>().Select(l => l.Name));
+		bool repainted = false;
+		Chart.Invalidated += (s, e) => repainted = true;
+		Edit((PropertyGrid)Get(panel, "grid"), "Title", "Regions");
+		Assert.True(repainted);
+		Click(panel, "removeLegendButton_Click");
 		Click(panel, "removeLegendButton_Click");
 		Answer(Reply(true));
 		Click(panel, "removeLegendButton_Click");
@@ -342,9 +352,10 @@ public class PanelJobTests : JobTests
 
 			axis.SelectedItem = "X-Value";
 			((RadioButton)get("radioNumeric")).Checked = true;
-			((TrackBar)get("intervalPicker")).Value = 2;
+			((TrackBar)get("intervalPicker")).Value = 7;
 			Click(window, "generateData_Click");
-			Assert.Equal(new[] { 0.0, 10, 20, 30 }, values(-1));
+			Assert.Equal(new[] { 0.0, 1e6, 2e6, 3e6 }, values(-1));
+			Assert.Equal(DateTime.MinValue, grid.Rows[3].Cells["XDateTime"].Value);
 			((RadioButton)get("radioDates")).Checked = true;
 			((DateTimePicker)get("dateTimePicker1")).Value = new DateTime(2020, 1, 31, 15, 0, 0);
 			((TrackBar)get("intervalPicker")).Value = 1;
@@ -370,7 +381,8 @@ public class PanelJobTests : JobTests
 				AddRemovePoints points = g as AddRemovePoints;
 				if (points == null) return false;
 				((RadioButton)Get(points, "removePoints")).Checked = true;
-				((TrackBar)Get(points, "pointGauge")).Value = 5;
+				((CheckBox)Get(points, "allSeriesCheck")).Checked = true;
+				((TrackBar)Get(points, "pointGauge")).Value = 3;
 				Click(points, "removeButton_Click");
 				return true;
 			});
@@ -384,16 +396,17 @@ public class PanelJobTests : JobTests
 		Call(form, "dataButton_Click", form, EventArgs.Empty);
 
 		Assert.Equal(new[] { "Either the Maximum/Minimum fields contain an incorrect character or do not contain a whole number" }, messages);
-		Assert.Equal(2, series.Points.Count);
-		Assert.Equal(5, Chart.Series[0].Points.Count);
+		Assert.Equal(4, series.Points.Count);
+		Assert.Equal(new[] { 1.0, 8 }, Chart.Series[0].Points.Cast<DataPoint>().Select(p => p.YValues[0]));
 	}
 
 	PointF Pixel(float x, float y) { return new PointF(x * Chart.Width / 100, y * Chart.Height / 100); }
 
-	void Drop(Control panel, object element, PointF at)
+	// Dropped on the chart: every drop handler attached to it runs.
+	void Drop(object element, PointF at)
 	{
 		Point screen = Chart.PointToScreen(Point.Round(at));
-		Call(panel, "chart1_DragDrop", Chart, new DragEventArgs(new DataObject(element), 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.Copy));
+		Call(Chart, "OnDragDrop", new DragEventArgs(new DataObject(element), 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.Copy));
 	}
 
 	// Two areas laid out; a title's outline dragged (past the left edge), nudged and aligned; the chosen area's outline
@@ -439,16 +452,16 @@ public class PanelJobTests : JobTests
 		Assert.Equal("Default", ((ComboBox)Get(panel, "selectedItem")).Text);
 
 		Legend legend = new Legend();
-		Drop(panel, legend, Pixel(50, 30));
+		Drop(legend, Pixel(50, 30));
 		Assert.Equal(new RectangleF(40, 30, 20, 8), legend.Position.ToRectangleF());
-		Drop(panel, new Title("Dropped Title"), Pixel(5, 90));
+		Drop(new Title("Dropped Title"), Pixel(5, 90));
 		Assert.Equal(new RectangleF(0, 90, 20, 8), Chart.Titles[1].Position.ToRectangleF());
 		Assert.Equal(new[] { "ChartAreaSEL1", "LegendSEL1", "TitleSEL1", "TitleSEL2" }, Chart.Annotations.Cast<Annotation>().Select(a => a.Name));
-		Drop(panel, new Series("Dropped"), Pixel(50, 20));
+		Drop(new Series("Dropped"), Pixel(50, 20));
 		Assert.Equal("Default", Chart.Series["Dropped"].ChartArea);
 		Assert.Equal("Column", Chart.Series["Dropped"].ChartType);
 		Assert.True(Chart.Series["Dropped"].Points.Count > 0);
-		Drop(panel, new ChartArea(), Pixel(15, 60));
+		Drop(new ChartArea(), Pixel(15, 60));
 		Assert.Equal(new RectangleF(5, 60, 20, 20), Chart.ChartAreas[1].Position.ToRectangleF());
 		Assert.Equal(Chart.ChartAreas[1].Name, Chart.Series.Cast<Series>().Last().ChartArea);
 		Assert.Equal(2, ((ComboBox)Get(Shown<LayoutControls>(), "selectedItem")).Items.Count);

@@ -715,7 +715,7 @@ namespace Dundas.Charting.Utilities.SparklineChartType
                 {
                     // This block runs only when the first pass found non-empty right text in at
                     // least one series.
-                    lableText = GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_RightLabelText, series.Name);
+                    lableText = GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_RightLabelText, "");
                     if (lableText != string.Empty)
                     {
                         lableText = CustomChartTypeHelper.ReplaceKeywords(series, lableText);

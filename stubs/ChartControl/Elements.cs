@@ -9,7 +9,9 @@ namespace Dundas.Charting.WinControl
 	public partial class Legend : IChartElement
 	{
 		internal Chart chart;
-		string name = "";
+		string name = "", dockToChartArea, title;
+		Font font;
+		bool enabled, autoFitText, dockInside;
 
 		public Legend()
 		{
@@ -28,14 +30,15 @@ namespace Dundas.Charting.WinControl
 		public Legend(string name) : this() { this.name = name; }
 
 		public string Name { get { return name; } set { name = value; } }
-		[Category("Appearance")] public bool Enabled { get; set; }
-		[Category("Appearance")] public bool AutoFitText { get; set; }
-		[Category("Appearance")] public Font Font { get; set; }
+		// A change of what the Legends panel edits repaints the chart.
+		[Category("Appearance")] public bool Enabled { get { return enabled; } set { enabled = value; Chart.Touch(this, false); } }
+		[Category("Appearance")] public bool AutoFitText { get { return autoFitText; } set { autoFitText = value; Chart.Touch(this, false); } }
+		[Category("Appearance")] public Font Font { get { return font; } set { font = value; Chart.Touch(this, false); } }
 		[Category("Appearance")] public ElementPosition Position { get; private set; }
-		[Category("Docking")] public string DockToChartArea { get; set; }
-		[Category("Docking")] public bool DockInsideChartArea { get; set; }
+		[Category("Docking")] public string DockToChartArea { get { return dockToChartArea; } set { dockToChartArea = value; Chart.Touch(this, false); } }
+		[Category("Docking")] public bool DockInsideChartArea { get { return dockInside; } set { dockInside = value; Chart.Touch(this, false); } }
 		[Category("Appearance")] public string BackImage { get; set; }
-		[Category("Appearance")] public string Title { get; set; }
+		[Category("Appearance")] public string Title { get { return title; } set { title = value; Chart.Touch(this, false); } }
 		[Category("Appearance")] public LegendItemsCollection CustomItems { get; private set; }
 		void IChartElement.SetOwner(object owner) { chart = owner as Chart; }
 	}

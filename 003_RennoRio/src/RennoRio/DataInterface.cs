@@ -150,7 +150,7 @@ internal class DataInterface
 		/// </summary>
 		private OleDbType type = OleDbType.MsAccess;
 		private string FilePath;
-		private string ConnectionString = "";
+		internal string ConnectionString = "";
 		private OleDbConnection Connection;
 		private OleDbCommand myCommand;
 

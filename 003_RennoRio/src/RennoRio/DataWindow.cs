@@ -600,15 +600,16 @@ namespace RennoRio
             } //remove points
             // Points are removed from the end of the series, highest index first.
             if (f.curmode == AddRemovePoints.mode.remove) {
-                // The last index of the selected series is the starting point for every series,
-                // including when applyAll is set.
+                // The last index of the selected series is the starting point; with applyAll each
+                // series starts from its own last index.
                 int count = chart1.Series[seriesSelection.Text].Points.Count - 1;
 
                 if (f.applyAll) {
                     foreach (Series curSer in chart1.Series) {
+                        count = curSer.Points.Count - 1;
                         // With count 9 (10 points) and pointCount 3, indices 9, 8 and 7 are
-                        // removed. A series shorter than count+1 fails on its first RemoveAt, and
-                        // the catch stops removal for that series.
+                        // removed. A series with fewer points than pointCount loses them all, and
+                        // the catch stops removal at index -1.
                         for (int i = count; i > (count - f.pointCount); i--) {
                             // Removing from the top down keeps the lower indices valid while
                             // points are removed.

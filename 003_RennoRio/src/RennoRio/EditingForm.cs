@@ -208,8 +208,7 @@ namespace RennoRio
             chart1.Serializer.IgnoreUnknownXmlAttributes = true;
             try
             {
-                // An empty or absent path, as left by a cancelled open dialog, loads nothing; only
-                // refresh runs.
+                // An empty or absent path loads nothing; only refresh runs.
                 if (File.Exists(filename))
                 {
                     // Set when one of the converted formats has already loaded the chart, so the
@@ -568,13 +567,12 @@ namespace RennoRio
         }
 
         /// <summary>
-        /// Shows the open dialog and then passes whatever FileName holds to loadXmlFile, which
-        /// ignores paths that do not exist.
+        /// Shows the open dialog and passes the chosen file to loadXmlFile; Cancel keeps the chart.
         /// </summary>
         private void importXMLToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            openFileDialog1.ShowDialog();
-            loadXmlFile(openFileDialog1.FileName);
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                loadXmlFile(openFileDialog1.FileName);
        }
 
 
@@ -905,8 +903,8 @@ namespace RennoRio
                 }
                 if (splashscreen.mode == Splash_Screen.loadMode.File)
                 {
-                    openFileDialog1.ShowDialog();
-                    loadXmlFile(openFileDialog1.FileName);
+                    if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                        loadXmlFile(openFileDialog1.FileName);
                 }
                 chart1.Visible = true;
             }

@@ -395,11 +395,15 @@ namespace RennoRio
 		}
 
 		/// <summary>
-		/// Removes the two drag handlers from the shared chart. A new delegate instance removes the
-		/// earlier one because delegates compare equal by target and method.
+		/// Removes the two drag handlers from the shared chart when the panel is taken out of the
+		/// properties panel, so only the shown panel handles a drop. A new delegate instance removes
+		/// the earlier one because delegates compare equal by target and method.
 		/// </summary>
-		~LayoutControls()
+		protected override void OnParentChanged(EventArgs e)
 		{
+			base.OnParentChanged(e);
+			if (this.Parent != null)
+				return;
 			// Detach drag drop events
 			this.chart1.DragEnter -= new DragEventHandler(this.chart1_DragEnter);
 			this.chart1.DragDrop -= new DragEventHandler(this.chart1_DragDrop);

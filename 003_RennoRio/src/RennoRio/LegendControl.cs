@@ -149,8 +149,12 @@ namespace RennoRio
         // Adds a custom legend
         private void addLegendButton_Click(object sender, System.EventArgs e)
         {
-            // The name comes from the count. With two legends, the new one is named "Legend3".
-            Dundas.Charting.WinControl.Legend newLegend = new Dundas.Charting.WinControl.Legend("Legend" + (chart1.Legends.Count + 1));
+            // The name comes from the count, stepping on while the name is taken. With two legends,
+            // the new one is named "Legend3", or "Legend4" when "Legend3" is already there.
+            int number = chart1.Legends.Count + 1;
+            while (chart1.Legends.FindByName("Legend" + number) != null)
+                number++;
+            Dundas.Charting.WinControl.Legend newLegend = new Dundas.Charting.WinControl.Legend("Legend" + number);
             // A new legend starts with a white "Empty" custom item, which removal later clears
             // from the first legend once series move onto it.
             newLegend.CustomItems.Add(System.Drawing.Color.White, "Empty");

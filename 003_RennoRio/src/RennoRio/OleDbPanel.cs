@@ -9,7 +9,6 @@
 using System;
 using System.Data.OleDb;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Dundas.Charting.WinControl;
 
@@ -41,9 +40,9 @@ namespace RennoRio
             {
                 connection.SetFilePath(type == DataInterface.OleDbConnectionHelper.OleDbType.CSV ? Path.GetDirectoryName(filePath.Text) : filePath.Text);
                 connection.OpenConnection();
-                // The helper keeps the connection string it opened with to itself; the code
-                // generator reads it from this panel.
-                connectionString = (string)typeof(DataInterface.OleDbConnectionHelper).GetField("ConnectionString", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connection);
+                // The connection string the helper opened with; the code generator reads it from
+                // this panel.
+                connectionString = connection.ConnectionString;
                 isBound = true;
                 tableList.DataSource = connection.GetTables();
             }

@@ -72,11 +72,13 @@ namespace RennoRio
         }
 
         /// <summary>
-        /// The X value read as a date (OLE automation day number), as date X values are stored.
+        /// The X value read as a date (OLE automation day number), as date X values are stored. A
+        /// numeric X value past the date range reads as DateTime.MinValue: the data window hides
+        /// this column for numeric X values.
         /// </summary>
         public DateTime XDateTime
         {
-            get { return DateTime.FromOADate(point.XValue); }
+            get { return point.XValue > -657435.0 && point.XValue < 2958466.0 ? DateTime.FromOADate(point.XValue) : DateTime.MinValue; }
             set { point.XValue = value.ToOADate(); }
         }
 

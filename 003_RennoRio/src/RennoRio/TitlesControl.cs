@@ -195,9 +195,12 @@ namespace RennoRio
 
 		private void addTitleButton_Click(object sender, System.EventArgs e)
 		{
-			// The name is built from the current count: with two titles the new one is named
-			// Title3.
-			this.recentAdd = "Title" + (chart1.Titles.Count + 1).ToString();
+			// The name is built from the current count, stepping on while the name is taken: with
+			// two titles the new one is named Title3, or Title4 when Title3 is already there.
+			int number = chart1.Titles.Count + 1;
+			while (chart1.Titles.FindByName("Title" + number.ToString()) != null)
+				number++;
+			this.recentAdd = "Title" + number.ToString();
 			// This default font is kept unless Utility.isSameFont returns true and a chart area
 			// exists. In that case the first area's X axis label font is used instead. If either
 			// step throws, the default font stays.

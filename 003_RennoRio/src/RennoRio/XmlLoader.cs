@@ -452,7 +452,7 @@ namespace RennoRio
             chart1.Serializer.Content = Dundas.Charting.WinControl.SerializationContent.All;
             // Appended to the serializer's existing exclusion list; the setting stays on chart1's
             // serializer after this method returns.
-            chart1.Serializer.NonSerializableContent = chart1.Serializer.NonSerializableContent + "Chart.Size, Series.PaletteCustomColors, " +
+            chart1.Serializer.NonSerializableContent = chart1.Serializer.NonSerializableContent + ", Chart.Size, Series.PaletteCustomColors, " +
                 "Chart.AlwaysRecreateHotregions";
             chart1.Serializer.Save(ms);
             XmlDocument doc2 = new XmlDocument();
@@ -586,7 +586,7 @@ namespace RennoRio
             MemoryStream ms = new MemoryStream();
             XmlDocument doc2 = new XmlDocument();
             chart1.Serializer.NonSerializableContent = chart1.Serializer.NonSerializableContent +
-                "*.AlwaysRecreateHotRegions, *.View";
+                ", *.AlwaysRecreateHotRegions, *.View";
             // Names must be normalized before serializing so the names inside the serialized XML
             // match chart1.Series, which getRdlAttributesSeries looks up by name.
             normalizeSeriesNames(chart1);

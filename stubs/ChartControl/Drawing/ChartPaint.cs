@@ -411,7 +411,8 @@ namespace Dundas.Charting.WinControl
 					else g.DrawLine(Pens.Black, edge, q, edge + outward * len, q);
 				}
 			}
-			if (LabelStyle.FontColor.A == 0) return;
+			// A transparent font colour hides the automatic labels; custom labels have their own colour.
+			if (LabelStyle.FontColor.A == 0 && CustomLabels.Count == 0) return;
 			Font font = LabelStyle.Font;
 			float row = font.GetHeight(g) + 2;
 			using (Brush brush = new SolidBrush(LabelStyle.FontColor))

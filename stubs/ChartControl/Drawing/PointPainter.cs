@@ -138,11 +138,14 @@ namespace Dundas.Charting.WinControl
 			catch (FormatException) { return v.ToString(CultureInfo.CurrentCulture); }
 		}
 
-		// The point's label: its Label with keywords replaced, or its value when ShowLabelAsValue is set.
+		// The point's label: its Label with keywords replaced, or its value when ShowLabelAsValue is set; a pie-like type
+		// (points in the legend, no axes) labels a point with its axis label otherwise.
 		internal static string LabelText(Series series, DataPoint point)
 		{
 			if (point.Label != "") return ReplaceKeywords(series, point, point.Label);
-			return point.ShowLabelAsValue ? Format(point.YValues.Length > 0 ? point.YValues[0] : 0, point.LabelFormat) : "";
+			if (point.ShowLabelAsValue) return Format(point.YValues.Length > 0 ? point.YValues[0] : 0, point.LabelFormat);
+			ChartTypes.IChartType type = series.chart == null ? null : series.chart.Registry.Find(series.ChartType);
+			return type != null && type.DataPointsInLegend && !type.RequireAxes ? ReplaceKeywords(series, point, point.AxisLabel) : "";
 		}
 
 		// Draws the label around a pixel point: the point's "LabelStyle" attribute (Auto = Top, Bottom, Left, Right, TopLeft, TopRight,
