@@ -85,6 +85,11 @@ public class AddinTests
 		Draw(chart);
 		Draw(chart);
 		Assert.Contains(Enumerable.Range(0, 100 * 75).Select(i => chart.HitTest(i % 100 * 4, i / 100 * 4).Object), o => o is CustomLabel);
+		// One set stands after each paint, spanning the axis from its minimum as the columns do.
+		Axis x = chart.ChartAreas[0].AxisX;
+		Assert.Equal(new[] { "0", "1" }, x.CustomLabels.Cast<CustomLabel>().Select(l => l.Text));
+		Assert.Equal(x.Minimum, x.CustomLabels[0].From, 3);
+		Assert.Equal(x.Maximum, x.CustomLabels[1].To, 3);
 	}
 
 	// Each cell takes its range's colour (the blue range shades off) and the ranges come back as the legend's items; the plain orders sort by value, the

@@ -246,6 +246,8 @@ public class PanelJobTests : JobTests
 		Click(panel, "addLegendButton_Click");
 		Assert.Equal(new[] { first.Name, "Legend2", "Legend3" }, Chart.Legends.Cast<Legend>().Select(l => l.Name));
 		Assert.Same(Chart.Legends["Legend3"], ((FilteredPropertyGrid)Get(panel, "grid")).SelectedObject);
+		RectangleF[] places = Chart.Legends.Cast<Legend>().Select(l => l.Position.ToRectangleF()).ToArray();
+		Assert.False(places[0].IntersectsWith(places[1]) || places[1].IntersectsWith(places[2]), "legends cover one another");
 
 		Answer(f =>
 		{

@@ -348,6 +348,12 @@ namespace Dundas.Extensions
                     chart.ChartAreas[curSeries.ChartArea].AxisX.LabelStyle.FontColor = (System.Drawing.Color)GetColorFromString(curSeries["OldColor"]);
                 }
 
+                // The labels this type added on an earlier paint are taken out, so one set stands for the columns as drawn.
+                CustomLabelsCollection labels = chart.ChartAreas[curSeries.ChartArea].AxisX.CustomLabels;
+                for (int j = labels.Count - 1; j >= 0; j--)
+                    if (labels[j].Name != null && labels[j].Name.StartsWith(Name))
+                        labels.RemoveAt(j);
+
                 double temp1 = chart.ChartAreas[curSeries.ChartArea].AxisX.Minimum;
                 double temp2 = chart.ChartAreas[curSeries.ChartArea].AxisX.Maximum;
 
@@ -442,10 +448,10 @@ namespace Dundas.Extensions
                             if (s2.Width < rect1.Width)
                             {
                                 CustomLabel label = new CustomLabel();
-                                // Bounds in axis units: with a range of 8 and fractions 0.25 to
-                                // 0.5 the label spans 2 to 4.
-                                label.From = range * lleft;
-                                label.To = range * lright;
+                                // Bounds in axis units from the X minimum: with a minimum of -1, a
+                                // range of 8 and fractions 0.25 to 0.5 the label spans 1 to 3.
+                                label.From = temp1 + range * lleft;
+                                label.To = temp1 + range * lright;
                                 label.Text = curSeries.Points[i].AxisLabel == "" ? i.ToString() : curSeries.Points[i].AxisLabel;
                                 label.TextColor = System.Drawing.Color.Black;
                                 label.RowIndex = 0;

@@ -227,7 +227,7 @@ namespace Dundas.Charting.WinControl
 			return entries;
 		}
 
-		// An auto legend sits at the top right, as large as its entries need (worked out once per paint).
+		// An auto legend sits at the top right, below the enabled legends before it, as large as its entries need (worked out once per paint).
 		internal RectangleF AutoLegendPosition(Legend legend)
 		{
 			RectangleF place;
@@ -239,7 +239,13 @@ namespace Dundas.Charting.WinControl
 				foreach (LegendEntry e in entries) width = Math.Max(width, g.MeasureString(e.Text, legend.Font).Width);
 			width = Math.Min(40, (width + height * 1.4f + 12) * 100f / Math.Max(1, Width));
 			height = Math.Min(90, (height * (Math.Max(1, entries.Count) + (string.IsNullOrEmpty(legend.Title) ? 0 : 1)) + 6) * 100f / Math.Max(1, Height));
-			return legendPlaces[legend] = new RectangleF(97 - width, 3, width, height);
+			float top = 3;
+			foreach (Legend l in Legends)
+			{
+				if (l == legend) break;
+				if (l.Enabled) top = Math.Max(top, l.Position.ToRectangleF().Bottom + 1);
+			}
+			return legendPlaces[legend] = new RectangleF(97 - width, top, width, height);
 		}
 
 		// Entries run down in columns; with AutoFitText the font shrinks until they fit.
