@@ -33,15 +33,16 @@ public class ChartTypeEditor : UITypeEditor
                 edSvc.DropDownControl(lb);
                 // Only StackedBar100 is mapped back to its 100% name; StackedColumn100,
                 // StackedArea100 and all other names are returned as listed. If the drop-down
-                // closes without a click, type is still empty and that empty string is returned.
+                // closes without a click, type is still empty and the existing value is kept.
                 if (lb.type.Equals("StackedBar100"))
                 {
                     value = "100%StackedBar";
                 }
-                else
+                else if (!string.IsNullOrEmpty(lb.type))
                 {
                     value = lb.type;
                 }
+                lb.Dispose();
             }
         }
         return value;
@@ -77,13 +78,20 @@ public class ChartTypeEditor : UITypeEditor
             // The image name is the value followed by ChartType, so Pie reads PieChartType from
             // the ChartImages resources. Names with no such image get the CustomType bitmap, and a
             // null value draws nothing.
-            if ((Image)res_man.GetObject(e.Value.ToString() + "ChartType") != null)
+            Image img = (Image)res_man.GetObject(e.Value.ToString() + "ChartType");
+            if (img != null)
             {
-                e.Graphics.DrawImage((Image)res_man.GetObject(e.Value.ToString() + "ChartType"), e.Bounds);
+                using (img)
+                {
+                    e.Graphics.DrawImage(img, e.Bounds);
+                }
             }
             else
             {
-                e.Graphics.DrawImage(RennoRio.Properties.Resources.CustomType, e.Bounds);
+                using (Image custom = RennoRio.Properties.Resources.CustomType)
+                {
+                    e.Graphics.DrawImage(custom, e.Bounds);
+                }
             }
         }
     }
