@@ -141,6 +141,7 @@ internal class ChartTypeSelectionForm : Control
         {
             Console.Write("error");
         }
+        tempChart.Dispose();
     }
 
     protected void chartType_Click(object sender, EventArgs e)
