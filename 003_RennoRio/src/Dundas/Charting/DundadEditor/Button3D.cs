@@ -178,6 +178,8 @@ namespace Dundas.Charting.DundadEditor
 			    gr.DrawImage(this.Parent.BackgroundImage, new Rectangle(0, 0, r.Width, r.Height),
 			        r, GraphicsUnit.Pixel);
 			    graphics.DrawImage(bm, -1, -1);
+			    gr.Dispose();
+			    bm.Dispose();
 			}
 			else if (this.BackgroundImage == null)
 			{
@@ -208,6 +210,7 @@ namespace Dundas.Charting.DundadEditor
                     BackgroundImage.Height,
                     GraphicsUnit.Pixel,
                     attr);
+                attr.Dispose();
           }
                 
 
@@ -293,6 +296,7 @@ namespace Dundas.Charting.DundadEditor
 				topRoundedRectBrush = new SolidBrush(backColor);
 			}
 			graphics.FillPath(topRoundedRectBrush, topRoundedRectPath);
+			topRoundedRectBrush.Dispose();
 
 			// Шейдинг
 			graphics.SetClip(topRoundedRectPath);
@@ -336,6 +340,8 @@ namespace Dundas.Charting.DundadEditor
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			graphics.DrawPath(boundsPen, topRoundedRectPath);
 			graphics.SmoothingMode = oldMode;
+			boundsPen.Dispose();
+			topRoundedRectPath.Dispose();
 
 
 			// Draw image
@@ -371,6 +377,7 @@ namespace Dundas.Charting.DundadEditor
 					Image.Width,
 					Image.Height), 0, 0, Image.Width, Image.Height, 
 					GraphicsUnit.Pixel, attr );
+				attr.Dispose();
 			}
 
 			// Draw text
@@ -421,7 +428,11 @@ namespace Dundas.Charting.DundadEditor
 				fgColor = Color.Gray;
 			}
             
-            graphics.DrawString(Text, Font, new SolidBrush(fgColor), fgRect1, drawFormat);
+            SolidBrush fgBrush = new SolidBrush(fgColor);
+            graphics.DrawString(Text, Font, fgBrush, fgRect1, drawFormat);
+            fgBrush.Dispose();
+            shadowBrush.Dispose();
+            drawFormat.Dispose();
 
 
 
@@ -456,6 +467,8 @@ namespace Dundas.Charting.DundadEditor
 					graphics.DrawPath(innerFocusPen, innerFocusPath);
 					graphics.SmoothingMode = oldSMode;
 				}
+				innerFocusPen.Dispose();
+				innerFocusPath.Dispose();
                 // The focus cue is a dotted outline inset 4 and 3 pixels, with its corners rounded
                 // the same way from its own height.
                 if (this.Focused)
@@ -478,6 +491,7 @@ namespace Dundas.Charting.DundadEditor
                         // instead of slate gray.
                         if(this.BackColor == Color.FromArgb(3,0,103))
                            {
+                            innerFocusPenFocused.Dispose();
                             innerFocusPenFocused = new Pen(Color.Silver, 1);
                         }
                         innerFocusPenFocused.Alignment = PenAlignment.Outset;
@@ -488,6 +502,8 @@ namespace Dundas.Charting.DundadEditor
                             SmoothingMode oldSMode = graphics.SmoothingMode;
                             graphics.SmoothingMode = SmoothingMode.AntiAlias;
                             graphics.DrawPath(innerFocusPenFocused, innerFocusPathFocused);
+                            innerFocusPenFocused.Dispose();
+                            innerFocusPathFocused.Dispose();
                             graphics.SmoothingMode = oldSMode;
                         }
                     }
@@ -608,6 +624,7 @@ namespace Dundas.Charting.DundadEditor
 
 			// Fill shape
 			graphics.FillPath(brush, path);
+			brush.Dispose();
 
 			// Dispose resources
 			if(path != null)
