@@ -82,13 +82,16 @@ namespace Dundas.Charting.DundadEditor
 			shadow_brush.FocusScales = focusScales;
 
 			e.Graphics.FillPath(shadow_brush, shadow_path);
+			shadow_brush.Dispose();
 			e.Graphics.ResetClip();
 
 			if (shadow_path != null)
 				shadow_path.Dispose(); 
 
-			e.Graphics.FillRectangle(new SolidBrush(BackColor), rect);
-			e.Graphics.DrawRectangle(new Pen(ForeColor, 1.0f), rect);
+			using (SolidBrush back_brush = new SolidBrush(BackColor))
+				e.Graphics.FillRectangle(back_brush, rect);
+			using (Pen border_pen = new Pen(ForeColor, 1.0f))
+				e.Graphics.DrawRectangle(border_pen, rect);
 
 			Rectangle clip_rect = Rectangle.Empty;
 			// Parent must be set when painting. Only the first sibling Button3D with
@@ -113,9 +116,12 @@ namespace Dundas.Charting.DundadEditor
 			if (!clip_rect.IsEmpty)
 				e.Graphics.SetClip(clip_rect, CombineMode.Exclude);
 
-			Pen l_pen = new Pen(new SolidBrush(Button3D.GetGradientColor(Parent.BackColor, Color.White, 0.5)), 1.0f);
+			SolidBrush l_brush = new SolidBrush(Button3D.GetGradientColor(Parent.BackColor, Color.White, 0.5));
+			Pen l_pen = new Pen(l_brush, 1.0f);
 			e.Graphics.DrawLine(l_pen, 1, 1, Width - shadowSize - 2, 1);
 			e.Graphics.DrawLine(l_pen, 1, 1, 1, Height - shadowSize - 2);
+			l_pen.Dispose();
+			l_brush.Dispose();
 
 			if (!clip_rect.IsEmpty)
 				e.Graphics.ResetClip();
@@ -136,19 +142,23 @@ namespace Dundas.Charting.DundadEditor
 				// A gradient with the same color at both ends fills the band with plain AliceBlue.
 				Brush fill_brush = new LinearGradientBrush(fill, Color.AliceBlue, Color.AliceBlue, 30);
 				e.Graphics.FillRectangle(fill_brush, fill);
+				fill_brush.Dispose();
 
 				// Draws a 1-pixel ForeColor line just below the band, before the text is drawn 10
 				// pixels in from the left and centered vertically.
 				fill.Y = fill.Bottom;
 				fill.Height = 1;
-				e.Graphics.FillRectangle(new SolidBrush(ForeColor), fill);
+				using (SolidBrush line_brush = new SolidBrush(ForeColor))
+					e.Graphics.FillRectangle(line_brush, fill);
 
 				RectangleF draw_rect = new RectangleF(10, 2, size.Width, size.Height + 2);
 
 				StringFormat format = new StringFormat();
 				format.Alignment = StringAlignment.Near;
                 format.LineAlignment = StringAlignment.Center;
-				e.Graphics.DrawString(Text.Replace(@"\n", "\n"), Font, new SolidBrush(ForeColor), draw_rect, format);
+				using (SolidBrush text_brush = new SolidBrush(ForeColor))
+					e.Graphics.DrawString(Text.Replace(@"\n", "\n"), Font, text_brush, draw_rect, format);
+				format.Dispose();
             }
 		}
 	}
