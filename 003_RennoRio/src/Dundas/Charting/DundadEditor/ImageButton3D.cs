@@ -108,6 +108,8 @@ namespace Dundas.Charting.DundadEditor
 				Graphics g = Graphics.FromImage(bmp);
 				g.DrawImage(this.Parent.BackgroundImage, 0, 0, r, GraphicsUnit.Pixel);
 				graphics.DrawImage(bmp, -1, -1);
+				g.Dispose();
+				bmp.Dispose();
 			}
 			else if(this.BackgroundImage == null)
 			{
@@ -152,6 +154,7 @@ namespace Dundas.Charting.DundadEditor
 					this.ImageList.Images[imageIndex].Height,
 					GraphicsUnit.Pixel,
 					attr);
+				attr.Dispose();
 			}
 		}
 	}
