@@ -56,7 +56,12 @@ namespace Dundas.Charting.DundadEditor
 			txtRect.X += 1;
 			txtRect.Y += 1;
 
-			e.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), controlRect, drawFormat);
+			using (SolidBrush textBrush = new SolidBrush(ForeColor))
+			{
+				e.Graphics.DrawString(Text, Font, textBrush, controlRect, drawFormat);
+			}
+			shadowBrush.Dispose();
+			drawFormat.Dispose();
 		}
 	}
 }
