@@ -134,6 +134,27 @@ namespace Microsoft.Office.Core
 
         public void Dispose()
         {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    if (m_aEventSinkHelpers != null)
+                    {
+                        foreach (_CommandBarButtonEvents_SinkHelper tmp in m_aEventSinkHelpers)
+                        {
+                            m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                        }
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             GC.SuppressFinalize(this);
         }
     }
