@@ -42,7 +42,8 @@ namespace RennoRio
             {
                 openFileDialog1.FileName = "";
                 saveFileDialog1.Filter = "aspx files (*.aspx)|*.aspx|All files (*.*)|*.*";
-                saveFileDialog1.ShowDialog();
+                if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+                    return;
                 pathTextbox.Text = saveFileDialog1.FileName;
             }
             else
@@ -77,7 +78,7 @@ namespace RennoRio
                     // If the markup has no "<html", IndexOf gives -1, Substring throws, and the
                     // catch below leaves the listbox as it was.
                     this.header = html.Substring(0, html.IndexOf("<html"));
-                    html = html.Replace(header, ""); 
+                    html = html.Substring(header.Length);
                     exporter = new AspExporter(html);
                     list = exporter.GetInsertableElements();
                     string[] names = new string[list.Count];
@@ -89,6 +90,7 @@ namespace RennoRio
                 }
                 catch (Exception ex)
                 {
+                    exporter = null;
                     Console.WriteLine(ex);
                 }
             }
@@ -101,6 +103,8 @@ namespace RennoRio
 
         private void Export_Click(object sender, EventArgs e)
         {
+            if (exporter == null)
+                return;
             if (newsiteCheck.Checked)
             {
                 // InsertCode receives the listbox position, which matches the element list built
