@@ -37,10 +37,9 @@ namespace RennoRio
         }
 
         /// <summary>
-        /// new mode() is the zero value, remove, so curmode reads remove until one of the buttons
-        /// sets it.
+        /// curmode reads cancel until one of the buttons sets it.
         /// </summary>
-        public mode curmode = new mode();
+        public mode curmode = mode.cancel;
 
         #endregion
 
