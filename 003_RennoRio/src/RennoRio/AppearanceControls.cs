@@ -360,10 +360,11 @@ namespace RennoRio
 						break;
 				}
 				#region recall selection
-				// Only the chart area index is recorded here. It needs no offset because this list
-				// has no All entry.
+				// The chart area and axis indexes are recorded here. They need no offset because
+				// neither list has an All entry.
 				SelectionHistory his = (SelectionHistory)chart1.Tag;
 				his.SelectedChartArea = selectedChartarea.SelectedIndex;
+				his.SelectedAxis = selectedItem.SelectedIndex;
 				#endregion
 
 			}
@@ -477,7 +478,7 @@ namespace RennoRio
 		}
 
 		/// <summary>
-		/// Axis view: the grid starts on the first chart area's axis at the stored SelectedAxis
+		/// Axis view: the grid starts on the stored chart area's axis at the stored SelectedAxis
 		/// index, the same index used for the four-entry axis list below. selectedItem is narrowed
 		/// to 100 pixels so the chart-area combo placed beside it has room.
 		/// </summary>
@@ -493,7 +494,7 @@ namespace RennoRio
 						| AnchorStyles.Left) 
 						| AnchorStyles.Right);
 			grid.Size = new System.Drawing.Size(250, 355);
-			grid.SelectedObject = chart1.ChartAreas[0].Axes[((SelectionHistory)chart1.Tag).SelectedAxis];
+			grid.SelectedObject = chart1.ChartAreas[((SelectionHistory)chart1.Tag).SelectedChartArea].Axes[((SelectionHistory)chart1.Tag).SelectedAxis];
 			grid.BrowsableAttributes = new AttributeCollection(new CategoryAttribute("Appearance"), new CategoryAttribute("Grid&TickMarks"));
 			grid.HiddenProperties = new string[] { "StripLines" };
 			grid.ToolbarVisible = false;
@@ -728,6 +729,9 @@ namespace RennoRio
         private void show3DAppearance()
 		{
 
+            chart1.MouseDown -= new MouseEventHandler(chart1_MouseDown);
+            chart1.MouseMove -= new MouseEventHandler(chart1_MouseMove);
+            chart1.MouseUp -= new MouseEventHandler(chart1_MouseUp);
             chart1.MouseDown += new MouseEventHandler(chart1_MouseDown);
             chart1.MouseMove += new MouseEventHandler(chart1_MouseMove);
             chart1.MouseUp += new MouseEventHandler(chart1_MouseUp);
