@@ -117,6 +117,7 @@ namespace RennoRio
 
             MemoryStream memoryStream = new MemoryStream();
             Chart1.Serializer.Save(memoryStream);
+            memoryStream.Position = 0;
             StreamReader reader = new StreamReader(memoryStream, Encoding.ASCII);
             return reader.ReadToEnd();
         }
