@@ -42,7 +42,10 @@ namespace RennoRio
             // The area names replace the designer's placeholder items and must be bound before the
             // saved area index is applied; an index at or past the area count throws.
             populateChartAreaList();
-            selectedChartArea.SelectedIndex = ((SelectionHistory)chart1.Tag).SelectedChartArea;
+            if (((SelectionHistory)chart1.Tag).SelectedChartArea < selectedChartArea.Items.Count)
+            {
+                selectedChartArea.SelectedIndex = ((SelectionHistory)chart1.Tag).SelectedChartArea;
+            }
             selectedAxis.SelectedIndexChanged += new System.EventHandler(this.selectedAxis_SelectedIndexChanged);
             selectedChartArea.SelectedIndexChanged += new System.EventHandler(this.selectedChartArea_SelectedIndexChanged);
             updateGrid();
