@@ -3,11 +3,12 @@
  * and point widths as typed, grouped properties. Validate runs from the constructor and seeds five
  * of the settings, so their getters find a string to convert; the three pixel widths are not
  * seeded. Getters read the series on every call and setters write strings back at once, so the
- * series holds all state. Enum properties use member names as the stored text, and numeric ones
- * use the current culture's number format in both directions.
+ * series holds all state. Enum properties use member names as the stored text, the pixel widths
+ * use the current culture's number format and the point width the invariant format, in both directions.
  */
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using Dundas.Charting.WinControl;
 
 
@@ -241,13 +242,13 @@ namespace RennoRio
             {
                 // Reads the seeded "0.8" as a float. Unlike the three pixel widths above, this key
                 // always has a value once the object is constructed.
-                return Convert.ToSingle(selectedSeries["PointWidth"]);
+                return Convert.ToSingle(selectedSeries["PointWidth"], CultureInfo.InvariantCulture);
             }
             set
             {
-                // Stored through the current culture's ToString, matching the culture
+                // Stored through the invariant culture's ToString, matching the culture
                 // Convert.ToSingle uses when reading.
-                selectedSeries["PointWidth"] = value.ToString();
+                selectedSeries["PointWidth"] = value.ToString(CultureInfo.InvariantCulture);
             }
         }
 
