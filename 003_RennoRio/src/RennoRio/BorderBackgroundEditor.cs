@@ -122,33 +122,39 @@ namespace RennoRio
 
         void applyBackground_Click(object sender, EventArgs e)
         {
-            foreach (string item in selectedElements.SelectedItems)
+            foreach (string item in selectedElements.CheckedItems)
             {
                 string type = item.Split('-')[0];
-                string name = item.Split('-')[1];
+                string name = item.Substring(item.IndexOf('-') + 1);
 
                 switch (type)
                 { 
                     case "ChartArea":
-                        // The reference is cleared before Images.Clear removes the named image it
-                        // may point to. Unscaled draws the image at its own pixel size, which is
+                        // The reference is cleared before the area's named image it may point to is
+                        // removed. Unscaled draws the image at its own pixel size, which is
                         // why the settings are sized to the plot in pixels.
                         chart.ChartAreas[name].BackImage = "";
                         chart.ChartAreas[name].BackImageMode = ChartImageWrapMode.Unscaled;
-                        SizeF relSize = GetAbsoluteSize(chart.ChartAreas[0].Position.ToRectangleF(), chart.Width, chart.Height);
+                        SizeF relSize = GetAbsoluteSize(chart.ChartAreas[name].Position.ToRectangleF(), chart.Width, chart.Height);
                         // Example: an 800x600 chart with a 50x40 percent area gives relSize
                         // 400x240; an inner plot of 75 percent height gives 180 pixels, minus top
                         // and bottom borders of 2 each, so 176.
-                        settings.settings.Height = (double)((chart.ChartAreas[0].InnerPlotPosition.Height / 100 * relSize.Height) - (settings.settings.BorderWidth.Top + settings.settings.BorderWidth.Bottom));
-                        settings.settings.Width = (double)((chart.ChartAreas[0].InnerPlotPosition.Width / 100 * relSize.Width) - (settings.settings.BorderWidth.Left + settings.settings.BorderWidth.Right));
+                        settings.settings.Height = (double)((chart.ChartAreas[name].InnerPlotPosition.Height / 100 * relSize.Height) - (settings.settings.BorderWidth.Top + settings.settings.BorderWidth.Bottom));
+                        settings.settings.Width = (double)((chart.ChartAreas[name].InnerPlotPosition.Width / 100 * relSize.Width) - (settings.settings.BorderWidth.Left + settings.settings.BorderWidth.Right));
 
                         Image image = Image.FromStream(settings.ExportToPng(relSize));
-                        // Only one named image remains, and every area set here uses the same
-                        // name, so when several entries are applied in one click they all show the
-                        // last exported image.
-                        chart.Images.Clear();
-                        chart.Images.Add(new NamedImage("Image1.png", image));
-                        chart.ChartAreas[name].BackImage = "Image1.png";
+                        // Each area uses its own named image, so only that area's previous image
+                        // is replaced.
+                        string imageName = "Image-" + name + ".png";
+                        for (int i = chart.Images.Count - 1; i >= 0; i--)
+                        {
+                            if (chart.Images[i].Name == imageName)
+                            {
+                                chart.Images.RemoveAt(i);
+                            }
+                        }
+                        chart.Images.Add(new NamedImage(imageName, image));
+                        chart.ChartAreas[name].BackImage = imageName;
                         break;
                 }
             }
