@@ -108,7 +108,7 @@ namespace RennoRio
 				StringBuilder usingBuilder = new StringBuilder();
 				foreach (string import in importsList)
 				{
-					usingBuilder.AppendLine(string.Format("using {0};", import));
+					usingBuilder.AppendLine(string.Format(isVb ? "Imports {0}" : "using {0};", import));
 				}
 				usingBuilder.AppendLine();
 				builder = usingBuilder.Append(builder);
@@ -185,6 +185,7 @@ namespace RennoRio
 			{
 				// The section comment is chosen by the parent's full type name; any other parent
 				// type writes no comment.
+				string parentName = node.ParentNode.Attributes["Name"] != null ? node.ParentNode.Attributes["Name"].Value : "";
 				switch (parentType.ToString())
 				{
                     case "Dundas.Charting.WinControl.ChartAreaCollection":
@@ -209,23 +210,23 @@ namespace RennoRio
 						break;
                     case "Dundas.Charting.WinControl.ChartArea":
 						code.AppendLine("");
-						code.AppendLine("//Modify the settings for the ChartArea named \"" + parentType.Name + "\"");
+						code.AppendLine("//Modify the settings for the ChartArea named \"" + parentName + "\"");
 						break;
 					case "Dundas.Charting.WinControl.Legend":
 						code.AppendLine("");
-						code.AppendLine("//Modify the settings for the Legend named \"" + parentType.Name + "\"");
+						code.AppendLine("//Modify the settings for the Legend named \"" + parentName + "\"");
 						break;
 					case "Dundas.Charting.WinControl.Series":
 						code.AppendLine("");
-						code.AppendLine("//Modify the settings for the Series named \"" + parentType.Name + "\"");
+						code.AppendLine("//Modify the settings for the Series named \"" + parentName + "\"");
 						break;
 					case "Dundas.Charting.WinControl.Title":
 						code.AppendLine("");
-						code.AppendLine("//Modify the settings for the Title named \"" + parentType.Name + "\"");
+						code.AppendLine("//Modify the settings for the Title named \"" + parentName + "\"");
 						break;
 					case "Dundas.Charting.WinControl.DataPoint":
 						code.AppendLine("");
-						code.AppendLine("//Modify the settings for the DataPoint named \"" + parentType.Name + "\"");
+						code.AppendLine("//Modify the settings for the DataPoint named \"" + parentName + "\"");
 						break;
 					default:
 						break;
@@ -325,7 +326,7 @@ namespace RennoRio
 				else
 				{
 					typeName = type.Name;
-					AddImport(type.Namespace);
+					AddImport(platformSupported == Platform.AspNet && type.Namespace == "Dundas.Charting.WinControl" ? "Dundas.Charting.WebControl" : type.Namespace);
 				}
 				
 				if (isVb)
@@ -434,7 +435,7 @@ namespace RennoRio
 			else
 			{
 				propertyTypeName = propertyType.Name;
-				AddImport(propertyType.Namespace);
+				AddImport(platformSupported == Platform.AspNet && propertyType.Namespace == "Dundas.Charting.WinControl" ? "Dundas.Charting.WebControl" : propertyType.Namespace);
 			}
 
 
@@ -445,11 +446,11 @@ namespace RennoRio
 				{
 					// Flag text such as "X, Y" becomes LabelsAutoFitStyle.X |
 					// LabelsAutoFitStyle.Y.
-					result = "Dundas.Charting.WinControl.LabelsAutoFitStyle." + value.Replace(", ", " | LabelsAutoFitStyle.");
+					result = propertyTypeName + "." + value.Replace(", ", (isVb ? " Or " : " | ") + propertyTypeName + ".");
 				}
 				else
 				{
-					result = propertyTypeName + "." + value;
+					result = propertyTypeName + "." + value.Replace(", ", (isVb ? " Or " : " | ") + propertyTypeName + ".");
 				}
 			}
 			else
@@ -457,9 +458,9 @@ namespace RennoRio
 				switch (propertyType.FullName)
 				{
 					case "System.String":
-						// Backslashes are doubled so that a path-like value stays the same inside
+						// In C#, backslashes are doubled so that a path-like value stays the same inside
 						// the generated literal.
-						result = string.Format("\"{0}\"", value.Replace("\\", "\\\\"));
+						result = isVb ? string.Format("\"{0}\"", value.Replace("\"", "\"\"")) : string.Format("\"{0}\"", value.Replace("\\", "\\\\").Replace("\"", "\\\""));
 						break;
 					case "System.Drawing.Color":
 						//If Color is form "Red" it is written as a named color, but if its form "64,32,128,128" it goes through FromArgb.
@@ -496,12 +497,12 @@ namespace RennoRio
 							string styleString = "";
 							foreach (string token in styleTokens)
 							{
-								// Each style token is prefixed with FontStyle and joined with |.
+								// Each style token is prefixed with FontStyle and joined with | (Or in VB).
 								// The trailing " | " is removed afterwards, so "Bold, Italic"
 								// gives FontStyle.Bold | FontStyle. Italic.
-								styleString += (fullyQualifyTypes ? "System.Drawing.FontStyle" : "FontStyle") + "." + token + " | ";
+								styleString += (fullyQualifyTypes ? "System.Drawing.FontStyle" : "FontStyle") + "." + token + (isVb ? " Or " : " | ");
 							}
-							styleString = styleString.Substring(0, styleString.Length-" | ".Length);
+							styleString = styleString.Substring(0, styleString.Length - (isVb ? " Or " : " | ").Length);
 
 							//Resolve Names
 							string graphicsUnit = fullyQualifyTypes ? "System.Drawing.GraphicsUnit" : "GraphicsUnit";
@@ -539,7 +540,7 @@ namespace RennoRio
 							{
 								// The size gets an F suffix because the Font constructors take a
 								// float.
-								result = string.Format("new {0}(\"{1}\", {2}F, {3}, {4}, (byte){5}, {6})", propertyTypeName, fontName, fontSize, styleString, fontUnit, charSet, isVertical);
+								result = string.Format(isVb ? "New {0}(\"{1}\", {2}F, {3}, {4}, CByte({5}), {6})" : "new {0}(\"{1}\", {2}F, {3}, {4}, (byte){5}, {6})", propertyTypeName, fontName, fontSize, styleString, fontUnit, charSet, isVertical);
 							}
 							else
 							{
@@ -617,11 +618,11 @@ namespace RennoRio
 							StringBuilder builder = new StringBuilder();
 							if (isVb)
 							{
-								builder.Append("New Color() {");
+								builder.Append("New System.Drawing.Color() {");
 							}
 							else
 							{
-								builder.Append("new Color[] {");
+								builder.Append("new System.Drawing.Color[] {");
 							}
 
 							// Entries are separated by ';'. An entry with commas becomes FromArgb
