@@ -336,21 +336,24 @@ namespace RennoRio
         }
 
         /// <summary>
-        /// Moves every series that used this legend onto the first legend, and clears that legend's
+        /// Moves every series that used this legend onto the first other legend, and clears that legend's
         /// custom items when its first item is named Empty. A chart with a single legend keeps it:
         /// the user is offered hiding it instead. Enabled false also keeps enableSelection from
         /// outlining it.
         /// </summary>
         private void removeLegend(string name)
         {
+            Legend target = this.chart1.Legends[0];
+            if (target.Name == name && this.chart1.Legends.Count > 1)
+                target = this.chart1.Legends[1];
             foreach (Series curSeries in this.chart1.Series)
             {
                 if (curSeries.Legend == name)
                 {
-                    curSeries.Legend = this.chart1.Legends[0].Name;
-                    if (this.chart1.Legends[0].CustomItems.Count > 0 && this.chart1.Legends[0].CustomItems[0].Name == "Empty")
+                    curSeries.Legend = target.Name;
+                    if (target.CustomItems.Count > 0 && target.CustomItems[0].Name == "Empty")
                     {
-                        this.chart1.Legends[0].CustomItems.Clear();
+                        target.CustomItems.Clear();
                     }
                 }
             }
