@@ -72,7 +72,7 @@ namespace RennoRio
             {
                 // Any non-empty query text is copied as typed between the quotes and becomes the
                 // command text of the generated code.
-                code = code + "Dim mySelectQuery As String =\"" + query + "\"\n\n";
+                code = code + "Dim mySelectQuery As String =\"" + query.Replace("\"", "\"\"").Replace("\r\n", "\" & vbCrLf & \"").Replace("\n", "\" & vbLf & \"").Replace("\r", "\" & vbCr & \"") + "\"\n\n";
             }
 
             code += "' Create a database connection object using the connection string \n";
@@ -102,7 +102,7 @@ namespace RennoRio
                 // The series name is computed by the generated code when it runs, from chart1's
                 // own count at that moment, and does not depend on the numbered variable name
                 // chosen here.
-                code = code + "Dim ser" + seriesVBCountTemp + " As Dundas.Charting.WinControl.Series = new Dundas.Charting.WinControl.Series(\"Series\" + chart1.Series.Count)\n\n";
+                code = code + "Dim ser" + seriesVBCountTemp + " As Dundas.Charting.WinControl.Series = new Dundas.Charting.WinControl.Series(\"Series\" & chart1.Series.Count)\n\n";
                 code += "' Setup a database reader\n";
                 // A fresh reader is needed for every column, since the previous column's bind has
                 // already read all rows of the last one.
@@ -168,7 +168,7 @@ namespace RennoRio
             }
             else
             {
-                code = code + "string mySelectQuery=\"" + query + "\";\n\n";
+                code = code + "string mySelectQuery=\"" + query.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\";\n\n";
             }
 
             code += "// Create a database connection object using the connection string \n";
@@ -250,7 +250,7 @@ namespace RennoRio
             }
             else
             {
-                code = code + "Dim mySelectQuery As String =\"" + query + "\"\n\n";
+                code = code + "Dim mySelectQuery As String =\"" + query.Replace("\"", "\"\"").Replace("\r\n", "\" & vbCrLf & \"").Replace("\n", "\" & vbLf & \"").Replace("\r", "\" & vbCr & \"") + "\"\n\n";
             }
 
             code += "' Create a database connection object using the connection string \n";
@@ -309,7 +309,7 @@ namespace RennoRio
             }
             else
             {
-                code = code + "string mySelectQuery=\"" + query + "\";\n\n";
+                code = code + "string mySelectQuery=\"" + query.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\";\n\n";
             }
 
             code += "// Create a database connection object using the connection string \n";
@@ -456,7 +456,7 @@ namespace RennoRio
                 code += "myCommand.Connection.Open()\n\n";
 
                 code += "' Add a new series\n";
-                code = code + "Dim ser" + seriesVBCountTemp + " As Dundas.Charting.WinControl.Series =  New Dundas.Charting.WinControl.Series(\"Series\" + chart1.Series.Count)\n\n";
+                code = code + "Dim ser" + seriesVBCountTemp + " As Dundas.Charting.WinControl.Series =  New Dundas.Charting.WinControl.Series(\"Series\" & chart1.Series.Count)\n\n";
 
                 code += "' Setup a database reader\n";
                 code = code + "myReader = myCommand.ExecuteReader(CommandBehavior.CloseConnection)\n\n";
@@ -690,7 +690,7 @@ namespace RennoRio
                 code += "myCommand.Connection.Open()\n\n";
 
                 code += "' Add a new series\n";
-                code = code + "Dim ser" + seriesVBCountTemp + " As Dundas.Charting.WinControl.Series =  New Dundas.Charting.WinControl.Series(\"Series\" + chart1.Series.Count)\n\n";
+                code = code + "Dim ser" + seriesVBCountTemp + " As Dundas.Charting.WinControl.Series =  New Dundas.Charting.WinControl.Series(\"Series\" & chart1.Series.Count)\n\n";
 
                 code += "' Setup a database reader\n";
                 code = code + "myReader = myCommand.ExecuteReader(CommandBehavior.CloseConnection)\n\n";
@@ -916,7 +916,7 @@ namespace RennoRio
                 code += "myCommand.Connection.Open()\n\n";
 
                 code += "' Add a new series\n";
-                code = code + "Dim ser" + seriesVBCountTemp + " As Dundas.Charting.WinControl.Series =  New Dundas.Charting.WinControl.Series(\"Series\" + chart1.Series.Count)\n\n";
+                code = code + "Dim ser" + seriesVBCountTemp + " As Dundas.Charting.WinControl.Series =  New Dundas.Charting.WinControl.Series(\"Series\" & chart1.Series.Count)\n\n";
 
                 code += "' Setup a database reader\n";
                 code = code + "myReader = myCommand.ExecuteReader(CommandBehavior.CloseConnection)\n\n";
