@@ -8,6 +8,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace RennoRio
 {
@@ -280,13 +281,13 @@ namespace RennoRio
             get
             {
                 // Reads 0.8f from the default; this parse and the setter's ToString both use the
-                // current culture.
-                return Convert.ToSingle(selectedSeries["PointWidth"]);
+                // invariant culture.
+                return Convert.ToSingle(selectedSeries["PointWidth"], CultureInfo.InvariantCulture);
             }
             set
             {
-                // Setting 0.5f stores "0.5" in a culture whose decimal separator is a period.
-                selectedSeries["PointWidth"] = value.ToString();
+                // Setting 0.5f stores "0.5" whatever the current culture.
+                selectedSeries["PointWidth"] = value.ToString(CultureInfo.InvariantCulture);
             }
         }
 
