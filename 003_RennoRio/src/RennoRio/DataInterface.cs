@@ -325,6 +325,20 @@ internal class DataInterface
 		}
 
 		/// <summary>
+		/// Wraps each part of a name in the form GetTables lists (table or schema.table) in brackets,
+		/// doubling any ] inside it.
+		/// </summary>
+		private static string QuoteTableName(string table)
+		{
+			if (table == null)
+				return table;
+			string[] parts = table.Split(new char[] {'.'}, 2);
+			for (int i = 0; i < parts.Length; i++)
+				parts[i] = "[" + parts[i].Replace("]", "]]") + "]";
+			return string.Join(".", parts);
+		}
+
+		/// <summary>
 		/// A null or empty name leaves the catalog as it was. The rebuilt string reaches Connection
 		/// only when GetTables copies it there.
 		/// </summary>
@@ -410,7 +424,7 @@ internal class DataInterface
 					myCommand.Dispose();
 				// The schema is read from a live reader over the whole table. Item 0 of each
 				// schema row is the column name, and item 12 is its .NET type name.
-				myCommand = new System.Data.SqlClient.SqlCommand("SELECT * FROM " + table, Connection);
+				myCommand = new System.Data.SqlClient.SqlCommand("SELECT * FROM " + QuoteTableName(table), Connection);
 				System.Data.SqlClient.SqlDataReader reader = myCommand.ExecuteReader();
 				schemaTable = reader.GetSchemaTable();
 
@@ -519,7 +533,7 @@ internal class DataInterface
 			if (Connection.State == ConnectionState.Open)
 				Connection.Close();
 			Connection.Open();
-			string queryString = "SELECT * FROM " + table;
+			string queryString = "SELECT * FROM " + QuoteTableName(table);
 			this.myCommand = new System.Data.SqlClient.SqlCommand(queryString, Connection);
 			return myCommand.ExecuteReader();
 
