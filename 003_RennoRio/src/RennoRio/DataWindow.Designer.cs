@@ -409,7 +409,7 @@ namespace RennoRio
             // 
             // dateTimePicker1
             // 
-            this.dateTimePicker1.CustomFormat = "MM/dd/yyyy  hh:mm:ss";
+            this.dateTimePicker1.CustomFormat = "MM/dd/yyyy  HH:mm:ss";
             this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePicker1.Location = new System.Drawing.Point(12, 59);
             this.dateTimePicker1.Name = "dateTimePicker1";
