@@ -73,6 +73,7 @@ namespace RennoRio
             {
                 this.label1.Text = "Please select the series type that you would like to add to this chart area";
                 this.SeriesSelectPanel.Visible = true;
+                this.SeriesSelectPanel.Region = new Region(this.comboBox1.Bounds);
 
             }
             if (this.type == DialogType.RemoveSeries)
@@ -121,11 +122,12 @@ namespace RennoRio
 
                 // The sizes are scaled from their design values. The form's 119-pixel height
                 // becomes (int)154.7 = 154, the label's 47 becomes 94, and OK's Y of 79 becomes
-                // (int)102.7 = 102, which keeps the button below the taller text.
+                // (int)102.7 = 102, and OK is brought in front of the taller label.
                 this.BackgroundImageLayout = ImageLayout.Stretch;
                 this.Height = (int)((float)this.Height * 1.3);
                 this.label1.Height = (int)((float)this.label1.Height * 2.0);
                 this.okButton.Location = new Point(this.okButton.Location.X, (int)((float)this.okButton.Location.Y * 1.3));
+                this.okButton.BringToFront();
 
             }
 
