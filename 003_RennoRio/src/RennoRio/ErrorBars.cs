@@ -92,6 +92,7 @@ namespace RennoRio
                     type = chart1.Series[errorBarSeriesName]["ErrorBarType"];
                     if (type.IndexOf("(") != -1)
                     {
+                        errorParameter.Text = type.Substring(type.IndexOf("(") + 1).TrimEnd(')');
                         type = type.Remove(type.IndexOf("("));
                     }
                 }
