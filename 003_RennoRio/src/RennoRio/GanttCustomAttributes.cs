@@ -8,6 +8,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using Dundas.Charting.WinControl;
 
 namespace RennoRio
@@ -195,11 +196,11 @@ namespace RennoRio
             {
                 // Converted as a float, unlike the three pixel-width properties above. Validate
                 // supplies "0.8" when the value was missing at construction.
-                return Convert.ToSingle(selectedSeries["PointWidth"]);
+                return Convert.ToSingle(selectedSeries["PointWidth"], CultureInfo.InvariantCulture);
             }
             set
             {
-                selectedSeries["PointWidth"] = value.ToString();
+                selectedSeries["PointWidth"] = value.ToString(CultureInfo.InvariantCulture);
             }
         }
 
