@@ -73,6 +73,11 @@ namespace RennoRio
 			{
 				components.Dispose();
 			}
+			if (disposing && (this.chart1 != null))
+			{
+				this.chart1.DragEnter -= new DragEventHandler(this.chart1_DragEnter);
+				this.chart1.DragDrop -= new DragEventHandler(this.chart1_DragDrop);
+			}
 			base.Dispose(disposing);
 		}
 
@@ -461,10 +466,14 @@ namespace RennoRio
 			}
 
 			this.selectedItem.DataSource = itemTexts;			
-			// Restores the remembered index. The change handler is attached only afterwards, so
+			// Restores the remembered index when it is still in range. The change handler is attached only afterwards, so
 			// neither the binding nor this assignment writes the history back or rebuilds the grid
 			// a second time.
-			this.selectedItem.SelectedIndex = ((SelectionHistory)chart1.Tag).SelectedChartArea;
+			int storedIndex = ((SelectionHistory)chart1.Tag).SelectedChartArea;
+			if (storedIndex < this.selectedItem.Items.Count)
+			{
+				this.selectedItem.SelectedIndex = storedIndex;
+			}
 			this.selectedItem.SelectedIndexChanged += new EventHandler(selectedItem_SelectedIndexChanged);
 		}
 
