@@ -33,6 +33,7 @@ namespace RennoRio
                 catch
                 {
                     Application.Exit();
+                    return;
                 }
 
                 Application.Run(new DialogBox(DialogBox.DialogType.Fatel));
