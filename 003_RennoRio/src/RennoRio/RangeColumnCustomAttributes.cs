@@ -8,6 +8,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using Dundas.Charting.WinControl;
 
 namespace RennoRio
@@ -200,11 +201,11 @@ namespace RennoRio
             {
                 // Read as a float, unlike the three pixel widths. Validate supplies "0.8" when the
                 // value was missing at construction.
-                return Convert.ToSingle(selectedSeries["PointWidth"]);
+                return Convert.ToSingle(selectedSeries["PointWidth"], CultureInfo.InvariantCulture);
             }
             set
             {
-                selectedSeries["PointWidth"] = value.ToString();
+                selectedSeries["PointWidth"] = value.ToString(CultureInfo.InvariantCulture);
             }
         }
 
