@@ -100,6 +100,7 @@ namespace RennoRio
                         savedChartarea.Position = 0;
                     }
                     mouseDown = false;
+                    draggedSeries = null;
 
                     //Reset chart area
                     savedChartarea.Position = 0;
