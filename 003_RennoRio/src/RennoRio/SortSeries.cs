@@ -90,6 +90,7 @@ namespace RennoRio
                     }
                 }
             }
+            box.Dispose();
             // The order text matches a PointsSortOrder member name, and the sort-by text names the
             // value to compare, such as "Y2" or "AxisLabel".
             chartObj.DataManipulator.Sort((PointsSortOrder)Enum.Parse(typeof(PointsSortOrder), sortOrder.Text), sortBy.Text, seriesSelection.Text);
