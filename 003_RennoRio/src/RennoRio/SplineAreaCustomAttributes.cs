@@ -8,6 +8,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using Dundas.Charting.WinControl;
 
 
@@ -129,13 +130,13 @@ namespace RennoRio
 			{
 				// Returns 0.5 for a series that had no tension before Validate ran. The attribute
 				// description states that a tension of zero draws straight lines.
-				return  Convert.ToSingle(selectedSeries["LineTension"]);
+				return  Convert.ToSingle(selectedSeries["LineTension"], CultureInfo.InvariantCulture);
 			}
 			set
 			{
 				// The float is written as its ToString text, for example 0.25 becomes "0.25", and
 				// the getter converts it back with Convert.ToSingle.
-				selectedSeries["LineTension"]= value.ToString();
+				selectedSeries["LineTension"]= value.ToString(CultureInfo.InvariantCulture);
 			}
 		}
 		
