@@ -118,16 +118,15 @@ namespace RennoRio
         {
             get
             {
-                // Reads the tension text as a float. With the default "0.5" and a point as the
-                // decimal mark, this gives 0.5f.
-                return Convert.ToSingle(selectedSeries["LineTension"]);
+                // Reads the tension text as a float. The default "0.5" gives 0.5f.
+                return Convert.ToSingle(selectedSeries["LineTension"], System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                // The value is written with the current culture's ToString, the same culture
+                // The value is written with the invariant culture's ToString, the same culture
                 // Convert.ToSingle reads with, so edits made in the grid parse back under that
                 // culture.
-                selectedSeries["LineTension"] = value.ToString();
+                selectedSeries["LineTension"] = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
