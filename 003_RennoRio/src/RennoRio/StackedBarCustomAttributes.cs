@@ -187,12 +187,12 @@ namespace RennoRio
             get
             {
                 // Validate stores "0.8", so a new series reads 0.8f; this parse and the setter's
-                // ToString both use the current culture.
-                return Convert.ToSingle(selectedSeries["PointWidth"]);
+                // ToString both use the invariant culture.
+                return Convert.ToSingle(selectedSeries["PointWidth"], System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                selectedSeries["PointWidth"] = value.ToString();
+                selectedSeries["PointWidth"] = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
