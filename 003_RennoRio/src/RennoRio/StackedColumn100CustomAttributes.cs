@@ -8,6 +8,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using Dundas.Charting.WinControl;
 
 
@@ -144,11 +145,11 @@ namespace RennoRio
 			{
 				// On a series that had no PointWidth before construction, this reads the "0.7"
 				// written by Validate and returns 0.7.
-				return  Convert.ToSingle(selectedSeries["PointWidth"]);
+				return  Convert.ToSingle(selectedSeries["PointWidth"], CultureInfo.InvariantCulture);
 			}
 			set
 			{
-				selectedSeries["PointWidth"]= value.ToString();
+				selectedSeries["PointWidth"]= value.ToString(CultureInfo.InvariantCulture);
 			}
 		}
 		
