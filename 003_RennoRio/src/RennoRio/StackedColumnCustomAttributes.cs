@@ -7,6 +7,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace RennoRio
 {
@@ -161,13 +162,13 @@ namespace RennoRio
         {
             get
             {
-                // A new series reads 0.7f; the parse and the setter's ToString both follow the
-                // current culture.
-                return Convert.ToSingle(selectedSeries["PointWidth"]);
+                // A new series reads 0.7f; the parse and the setter's ToString both use the
+                // invariant culture.
+                return Convert.ToSingle(selectedSeries["PointWidth"], CultureInfo.InvariantCulture);
             }
             set
             {
-                selectedSeries["PointWidth"] = value.ToString();
+                selectedSeries["PointWidth"] = value.ToString(CultureInfo.InvariantCulture);
             }
         }
 
