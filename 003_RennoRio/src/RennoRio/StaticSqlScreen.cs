@@ -16,6 +16,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 using System.Data.SqlClient;
+using System.Globalization;
 namespace RennoRio
 {
     /// <summary>
@@ -480,9 +481,10 @@ namespace RennoRio
                 sqlConnection.ShowDialog();
                 if (!sqlConnection.cancelled)
                 {
+                    SqlConnection conn = null;
                     try
                     {
-                        SqlConnection conn = new SqlConnection(sqlConnection.connectionString.Text);
+                        conn = new SqlConnection(sqlConnection.connectionString.Text);
 
                         SqlDataAdapter dataAdapter = new SqlDataAdapter(sqlConnection.sqlStatement.Text, conn);
                         conn.Open();
@@ -500,13 +502,20 @@ namespace RennoRio
                         // from being appended after those of the previous table. This also removes
                         // the warning label from the panel.
                         panel1.Controls.Clear();
-                        fields.Clear();
+                        DisposeFields();
                         AddControls();
                         warning.Visible = false;
                     }
                     catch (Exception m)
                     {
                         MessageBox.Show(m.Message);
+                    }
+                    finally
+                    {
+                        if (conn != null)
+                        {
+                            conn.Dispose();
+                        }
                     }
                 }
             }
@@ -525,9 +534,17 @@ namespace RennoRio
                     // e.g. folder\sales.csv becomes folder\. HDR=No makes the first line a data
                     // row, not column names.
                     connection = new OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;" + "Data Source=" + openFileDialog1.FileName.Replace(openFileDialog1.SafeFileName, "") + ";" + "Extended Properties=\"Text;HDR=No;FMT=Delimited\"");
+                    try
+                    {
+                        loadPreviewGrid();
+                    }
+                    catch (Exception m)
+                    {
+                        MessageBox.Show(m.Message);
+                        return;
+                    }
                     panel1.Controls.Clear();
-                    fields.Clear();
-                    loadPreviewGrid();
+                    DisposeFields();
                     AddControls();
 
 
@@ -542,13 +559,22 @@ namespace RennoRio
         private void loadPreviewGrid()
         {
             connection.Open();
-            // The file name is the table name; any ']' is doubled so the bracketed identifier
-            // stays closed.
-            OleDbCommand myCommand = new OleDbCommand("SELECT * FROM [" + fileName.Replace("]", "]]") + "]", connection);
-            DataSet dataSet = GetDataSet(myCommand.ExecuteReader());
-            previewGrid.DataSource = dataSet.Tables[0];
-            colCount = dataSet.Tables[0].Columns.Count;
-            connection.Close();
+            try
+            {
+                // The file name is the table name; any ']' is doubled so the bracketed identifier
+                // stays closed.
+                OleDbCommand myCommand = new OleDbCommand("SELECT * FROM [" + fileName.Replace("]", "]]") + "]", connection);
+                using (OleDbDataReader reader = myCommand.ExecuteReader())
+                {
+                    DataSet dataSet = GetDataSet(reader);
+                    previewGrid.DataSource = dataSet.Tables[0];
+                    colCount = dataSet.Tables[0].Columns.Count;
+                }
+            }
+            finally
+            {
+                connection.Close();
+            }
             warning.Visible = false;
         }
 
@@ -697,7 +723,7 @@ namespace RennoRio
                     }
                     foreach (object number in r.ItemArray)
                     {
-                        string row = number.ToString().Replace("'", "''");
+                        string row = (number is DateTime ? number.ToString() : Convert.ToString(number, CultureInfo.InvariantCulture)).Replace("'", "''");
                         // colCounter is the value's position in the row and selects the matching
                         // control, so fields must hold at least as many entries as the table has
                         // columns.
@@ -780,8 +806,17 @@ namespace RennoRio
                 }
             }
             panel1.Controls.Clear();
-            fields.Clear();
+            DisposeFields();
                 AddControls();
+        }
+
+        private void DisposeFields()
+        {
+            foreach (FieldInfoControl f in fields)
+            {
+                f.Dispose();
+            }
+            fields.Clear();
         }
 
         /// <summary>
@@ -930,31 +965,31 @@ namespace RennoRio
                 {
                     object[] ar = new object[r.ItemArray.Length];
                     System.Array.Copy(r.ItemArray, ar, r.ItemArray.Length);
-                    ar[colCount - 1] = rand.Next(1000) + (float)rand.Next(101) / 100;
+                    ar[colCount - 1] = (rand.Next(1000) + (float)rand.Next(101) / 100).ToString(CultureInfo.InvariantCulture);
                     r.ItemArray = ar;
                     count++;
                 }
                 break;
-                // 180 minus 0..359 gives -179..180, and the added 0.00..1.00 fraction widens this
-                // to -179.00..181.00.
+                // 180 minus 0..359 gives -179..180, and the subtracted 0.00..1.00 fraction widens
+                // this to -180.00..180.00.
                 case "Longitude":
                 foreach (DataRow r in table.Rows)
                 {
                     object[] ar = new object[r.ItemArray.Length];
                     System.Array.Copy(r.ItemArray, ar, r.ItemArray.Length);
-                    ar[colCount - 1] = (180 - rand.Next(360) + (float)rand.Next(101) / 100);
+                    ar[colCount - 1] = (180 - rand.Next(360) - (float)rand.Next(101) / 100).ToString(CultureInfo.InvariantCulture);
                     r.ItemArray = ar;
                     count++;
                 }
                 break;
-                // 90 minus 0..179 gives -89..90, and the added fraction widens this to
-                // -89.00..91.00.
+                // 90 minus 0..179 gives -89..90, and the subtracted fraction widens this to
+                // -90.00..90.00.
                 case "Latitude":
                 foreach (DataRow r in table.Rows)
                 {
                     object[] ar = new object[r.ItemArray.Length];
                     System.Array.Copy(r.ItemArray, ar, r.ItemArray.Length);
-                    ar[colCount - 1] = (90 - rand.Next(180) + (float)rand.Next(101) / 100);
+                    ar[colCount - 1] = (90 - rand.Next(180) - (float)rand.Next(101) / 100).ToString(CultureInfo.InvariantCulture);
                     r.ItemArray = ar;
                     count++;
                 }
