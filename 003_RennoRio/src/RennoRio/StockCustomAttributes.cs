@@ -9,6 +9,7 @@ namespace RennoRio
 {
 	using System;
 	using System.ComponentModel;
+	using System.Globalization;
 	using Dundas.Charting.WinControl;
 	
 	#region StockCustomAttributes
@@ -183,12 +184,12 @@ namespace RennoRio
 		public float PointWidth 
 		{
 			get {
-				// Convert.ToSingle and the setter's ToString both use the current culture, so a
+				// Convert.ToSingle and the setter's ToString both use the invariant culture, so a
 				// value written here reads back unchanged.
-				return Convert.ToSingle(selectedSeries["PointWidth"]);
+				return Convert.ToSingle(selectedSeries["PointWidth"], CultureInfo.InvariantCulture);
 			}
 			set {
-				selectedSeries["PointWidth"] = value.ToString();
+				selectedSeries["PointWidth"] = value.ToString(CultureInfo.InvariantCulture);
 			}
 		}
 		
