@@ -256,8 +256,15 @@ namespace RennoRio
                 foreach (PictureBox pb in this.previewBoxCollection)
                 {
                     this.templateViewPanel.Controls.Remove(pb);
+                    if (pb.BackgroundImage != null)
+                    {
+                        pb.BackgroundImage.Dispose();
+                    }
+                    pb.Dispose();
                 }
             }
+            this.selectedImage = null;
+            this.lastObjectClicked = null;
             //Create the appropriate number of PictureBoxes
             this.previewBoxCollection = new PictureBox[images.Length];
 
@@ -491,6 +498,11 @@ namespace RennoRio
                     // Only the deleted preview leaves the panel; the other previews stay where
                     // they are until the category is shown again.
                     this.templateViewPanel.Controls.Remove(this.selectedImage);
+                    if (this.selectedImage.BackgroundImage != null)
+                    {
+                        this.selectedImage.BackgroundImage.Dispose();
+                    }
+                    this.selectedImage.Dispose();
                     this.selectedImage = null;
                 }
             }
