@@ -446,8 +446,8 @@ namespace RennoRio
                 case IntervalType.Days:
                     if (date.Hour != 0)
                     {
-                        // Example: a time of 14:00 gives an offset of 13 hours.
-                        xAxis.IntervalOffset = date.Hour - 1;
+                        // Example: a time of 14:00 gives an offset of 14 hours.
+                        xAxis.IntervalOffset = date.Hour;
                         xAxis.IntervalOffsetType = DateTimeIntervalType.Hours;
                         xAxis.IntervalType = DateTimeIntervalType.Days;
                         xAxis.LabelStyle.Format = "";
@@ -456,9 +456,9 @@ namespace RennoRio
                 case IntervalType.Hours:
                     if (date.Minute != 0)
                     {
-                        // Example: minute 30 gives an offset of 29 minutes; the seconds and
-                        // milliseconds cases below use the same minus-one rule.
-                        xAxis.IntervalOffset = date.Minute - 1;
+                        // Example: minute 30 gives an offset of 30 minutes; the seconds and
+                        // milliseconds cases below use the same rule.
+                        xAxis.IntervalOffset = date.Minute;
                         xAxis.IntervalOffsetType = DateTimeIntervalType.Minutes;
                         xAxis.IntervalType = DateTimeIntervalType.Hours;
                         // "T" is the .NET long time pattern, used for every interval of an hour or
@@ -469,7 +469,7 @@ namespace RennoRio
                 case IntervalType.Minutes:
                     if (date.Second != 0)
                     {
-                        xAxis.IntervalOffset = date.Second - 1;
+                        xAxis.IntervalOffset = date.Second;
                         xAxis.IntervalOffsetType = DateTimeIntervalType.Seconds;
                         xAxis.IntervalType = DateTimeIntervalType.Minutes;
                         xAxis.LabelStyle.Format = "T";
@@ -478,7 +478,7 @@ namespace RennoRio
                 case IntervalType.Seconds:
                     if (date.Millisecond != 0)
                     {
-                        xAxis.IntervalOffset = date.Millisecond - 1;
+                        xAxis.IntervalOffset = date.Millisecond;
                         xAxis.IntervalOffsetType = DateTimeIntervalType.Milliseconds;
                         xAxis.IntervalType = DateTimeIntervalType.Seconds;
                         xAxis.LabelStyle.Format = "T";
@@ -610,7 +610,7 @@ namespace RennoRio
                     // including the integer part of Series[0]'s largest Y. Example: a maximum of
                     // 49.7 casts to 49, so rnd.Next(49) gives 0 to 48, and a maximum of 0 always
                     // gives 0.
-                    newSeries.Points.AddXY(chart1.Series[0].Points[j].XValue, rnd.Next((int)chart1.Series[0].Points.FindMaxValue("Y1").YValues[0]));
+                    newSeries.Points.AddXY(chart1.Series[0].Points[j].XValue, rnd.Next(Math.Max(0, (int)chart1.Series[0].Points.FindMaxValue("Y1").YValues[0])));
                 }
             }
             else
