@@ -350,15 +350,20 @@ namespace Dundas.Extensions
             }
 
             // Tracks the running total after each point, with its highest and lowest values. For
-            // values 100, 30, -50, 80 the totals are 100, 130, 80, 160, so maxYValue is 160 and
-            // minYValue is 80. After a paint, the last point holds the end total copied in by
-            // DrawDataPoint, and it is summed like any other point.
+            // values 100, 30, -80, 50 and a last point the totals are 100, 130, 50, 100, so
+            // maxYValue is 130 and minYValue is 50. When there is more than one point, the last
+            // point is the end total bar (after a paint it holds the end total copied in by
+            // DrawDataPoint), so it is not summed.
             double sum = 0;
             double maxYValue = Double.MinValue;
             double minYValue = Double.MaxValue;
             // loop through the datapoints to find out the "Sum" values
             foreach (DataPoint p in series.Points)
             {
+                if (series.Points.Count > 1 && Object.ReferenceEquals(p, series.Points[series.Points.Count - 1]))
+                {
+                    continue;
+                }
 
                 sum += p.YValues[0];
                 maxYValue = maxYValue < sum ? sum : maxYValue;
@@ -373,15 +378,16 @@ namespace Dundas.Extensions
             if (Convert.ToBoolean(series["SeriesScale"]))
             {
                 // Pads each extreme by ten percent of itself and rounds to whole numbers: 160
-                // becomes 176 and 80 becomes 72. A negative minimum such as -50 gives -50 - (-5) =
-                // -45.
+                // becomes 176 and 80 becomes 72. A negative minimum such as -50 gives -50 - 5 =
+                // -55.
                 double newMaxVal = Math.Round(maxYValue + (maxYValue * 0.10f));
-                double newMinVal = Math.Round(minYValue - (minYValue * 0.10f));
+                double newMinVal = Math.Round(minYValue - (Math.Abs(minYValue) * 0.10f));
 
                 // Finds the smallest power of ten above a non-negative newMaxVal, since x % step
                 // equals x only once step exceeds x; for 176 that is 1000. stepSize / 10 is long
                 // integer division (100 here). 176 / 100 = 1.76 rounds to 1.8, giving a maximum of
-                // 180, a multiple of stepSize / 100.
+                // 180, a multiple of stepSize / 100. When no running total is above zero the axis
+                // ends at 0, as it starts at 0 when none is below.
                 long stepSize = 1;
                 for (long step = 1; step < 100000000; step *= 10)
                 {
@@ -391,7 +397,7 @@ namespace Dundas.Extensions
                         break;
                     }
                 }
-                chartObj.ChartAreas[0].AxisY.Maximum = Math.Round(newMaxVal / (stepSize / 10), 1) * (stepSize / 10);
+                chartObj.ChartAreas[0].AxisY.Maximum = maxYValue > 0 ? Math.Round(newMaxVal / (stepSize / 10), 1) * (stepSize / 10) : 0;
 
                 stepSize = 1;
                 for (long step = 1; step < 100000000; step *= 10)
@@ -430,8 +436,8 @@ namespace Dundas.Extensions
 
             // rect is declared outside both loops and carried between iterations. Each
             // getRectangle call receives the previous bar's absolute rectangle, so the next bar
-            // starts at the level where that one ended. The very first call gets the zero
-            // rectangle.
+            // starts at the level where that one ended. The first call for each series gets the
+            // zero rectangle.
             RectangleF rect = new RectangleF(); ;
             Chart Chart1 = CustomChartTypeHelper.GetChart(common);
 
@@ -461,14 +467,15 @@ namespace Dundas.Extensions
 
                 if (ser.ChartType == "WaterFall")
                 {
+                    rect = new RectangleF();
                     for (int i = 0; i < ser.Points.Count; i++)
                     {
 
-                        // Bar geometry is read from the chart's first series, because getRectangle
-                        // is given series number 0, while colours, borders and labels come from
+                        // Bar geometry is read from ser, whose index is given to getRectangle, and
+                        // colours, borders and labels also come from
                         // ser. This call also stores the point's "Total", which DrawDataPoint
                         // reads for the last bar.
-                        rect = getRectangle(i, 0, graph, Chart1, rect);
+                        rect = getRectangle(i, Chart1.Series.IndexOf(ser), graph, Chart1, rect);
 
                         // A point whose change maps to no height still gets a one-pixel bar, which
                         // keeps it visible and clickable.
@@ -554,7 +561,7 @@ namespace Dundas.Extensions
                 
 
                 //if the last point is being drawn, then set the value of the point to the total value, that will make axis format right. 
-                if (pointIndex == ser.Points.Count - 1)
+                if (pointIndex == ser.Points.Count - 1 && pointIndex > 0)
                 {
                     // Replaces the last point's own value with the running total that getRectangle
                     // stored on the point before it. The end bar, its label and the next axis
@@ -715,12 +722,12 @@ namespace Dundas.Extensions
             if (Chart1.Series[seriesNumber]["PointWidth"] == null)
             {
                 // Default relative bar width when the series has no PointWidth attribute; a set
-                // value is parsed with Convert.ToSingle.
+                // value is parsed with Convert.ToSingle in the invariant culture.
                 pointWidth = .8f;
             }
             else
             {
-                pointWidth = Convert.ToSingle(Chart1.Series[seriesNumber]["PointWidth"]);
+                pointWidth = Convert.ToSingle(Chart1.Series[seriesNumber]["PointWidth"], System.Globalization.CultureInfo.InvariantCulture);
             }
 
             // When every X value is zero, the points are placed at 1, 2, 3 by index.
@@ -755,7 +762,7 @@ namespace Dundas.Extensions
             if (lastRect == RectangleF.Empty)
             {
 
-                if (pointNumber == Chart1.Series[seriesNumber].Points.Count - 1)
+                if (pointNumber > 1 && pointNumber == Chart1.Series[seriesNumber].Points.Count - 1)
                 {
                     y = (float)graph.GetPositionFromAxis(Chart1.ChartAreas[Chart1.Series[seriesNumber].ChartArea].Name, AxisName.Y, Convert.ToDouble(Chart1.Series[seriesNumber].Points[pointNumber - 2]["Total"]) + (Chart1.Series[seriesNumber].Points[(pointNumber - 1)].YValues[0]));
                 }
@@ -768,13 +775,13 @@ namespace Dundas.Extensions
             else
             {
 
-                // Later bars start at the previous running total. After the first bar or after a
-                // rise, that is the previous bar's top; after a fall, it is the previous bar's
-                // bottom.
+                // Later bars start at the previous running total. After a rise, or a first bar
+                // above zero, that is the previous bar's top; after a fall, or a first bar below
+                // zero, it is the previous bar's bottom.
                 if (pointNumber == 1)
                 {
 
-                    y = lastRect.Y;
+                    y = Chart1.Series[seriesNumber].Points[0].YValues[0] < 0 ? lastRect.Y + lastRect.Height : lastRect.Y;
                 }
                 else
                 {
@@ -814,6 +821,10 @@ namespace Dundas.Extensions
                 height = (float)graph.GetPositionFromAxis(Chart1.ChartAreas[Chart1.Series[seriesNumber].ChartArea].Name, AxisName.Y, 0);
 
                 height -= y;
+                if (height < 0)
+                {
+                    y += height;
+                }
             }
             else
             {
