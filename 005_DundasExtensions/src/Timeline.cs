@@ -196,7 +196,7 @@ namespace Dundas.Extensions
                 graph.SetClip(chartAreaRect);
           
                 List<Series> series = GetAffectedSeries(cur_chartarea.Name, cur_chart.Series);
-                if (series.Count == 0) continue;
+                if (series.Count == 0) { graph.ResetClip(); continue; }
 
                 // Shrinks the area by the first series' marker size, half at the top and half at
                 // the bottom, so a marker centred on the top or bottom edge stays inside. For
@@ -517,7 +517,7 @@ namespace Dundas.Extensions
                        curSeries.ShadowOffset, curSeries.ShadowColor, new RectangleF(), true);
 
                // Draw data point label
-               graph.DrawString(drawnText, dp.Font, new SolidBrush(dp.FontColor), textRect, StringFormat.GenericDefault);
+               using (SolidBrush fontBrush = new SolidBrush(dp.FontColor)) graph.DrawString(drawnText, dp.Font, fontBrush, textRect, StringFormat.GenericDefault);
 
                #region add hotRegion
 
