@@ -111,6 +111,8 @@ namespace Dundas.Extensions
         /// <param name="chartObj"></param>
         private void Gleam(ChartGraphics graph, RectangleF rect, Series ser, int pointNum, Chart chartObj)
         {
+            Matrix oldTransform = null;
+            Matrix gleamMat = null;
             // Flip height to draw negative column correctly
             if (rect.Height < 0)
             {
@@ -120,7 +122,10 @@ namespace Dundas.Extensions
                 rect.Y = rect.Y - rect.Height;
                 // No path is flipped here; the rotation about the column centre is applied through
                 // graph.Transform instead.
-                graph.Transform.RotateAt(180, new PointF(rect.X + rect.Width / 2, rect.Y + rect.Height / 2));
+                oldTransform = graph.Transform;
+                gleamMat = oldTransform.Clone();
+                gleamMat.RotateAt(180, new PointF(rect.X + rect.Width / 2, rect.Y + rect.Height / 2));
+                graph.Transform = gleamMat;
             }
 
             // The left half is one unit wider than half, so it overlaps the right half: for
@@ -182,6 +187,11 @@ namespace Dundas.Extensions
 
             shadeBrush.Dispose();
             gPath.Dispose();
+            if (oldTransform != null)
+            {
+                graph.Transform = oldTransform;
+                gleamMat.Dispose();
+            }
             br.Dispose();
             br2.Dispose();
         }
@@ -237,8 +247,8 @@ namespace Dundas.Extensions
 
             GraphicsPath midgp = new GraphicsPath();
             // A three-unit band sits just below the 15-unit cap at a fixed offset from the top,
-            // not scaled to the column. With rect.Height under 18 the band reaches past the column
-            // bottom.
+            // not scaled to the column. With rect.Height under 18 the band would reach past the
+            // column bottom, so the band and cap are clipped to the column.
             midgp.AddRectangle(new RectangleF(rect.X, rect.Y + 15, rect.Width, 3));
             LinearGradientBrush mid = new LinearGradientBrush(new RectangleF(rect.X, rect.Y + 15, rect.Width, 3), mainColor, Darken(mainColor, 40), 0f);
 
@@ -253,6 +263,7 @@ namespace Dundas.Extensions
                 mat4.Dispose();
             }
             // Draw rectangle using new color settings
+            graph.SetClip(RectangleF.Intersect(GetChartArea(chartObj.ChartAreas[ser.ChartArea], graph), rect));
             if (ser.Points[pointNum].Color != Color.Transparent)
                 graph.FillPath(mid, midgp);
 
@@ -278,6 +289,7 @@ namespace Dundas.Extensions
             // Draw rectangle using new color settings
             if (ser.Points[pointNum].BackGradientEndColor != Color.Transparent)
                 graph.FillPath(bot, topgp);
+            graph.ResetClip();
 
             bot.Dispose();
             midgp.Dispose();
@@ -328,7 +340,7 @@ namespace Dundas.Extensions
             LinearGradientBrush br2 = new LinearGradientBrush(rect, mainColor, Lighten(mainColor, 5), LinearGradientMode.Horizontal);
             // The cast applies before the multiply, e.g. brightness 0.4 gives (int)2.5 = 2, so
             // Darken2 amounts of 10 and 40; brightness 0.6 gives 1, so 5 and 20.
-            LinearGradientBrush br3 = new LinearGradientBrush(rect, Darken2(mainColor, (int)(1f / brightness) * 5), Darken2(mainColor, (int)(1f / brightness) * 20), LinearGradientMode.Horizontal);
+            LinearGradientBrush br3 = new LinearGradientBrush(rect, Darken2(mainColor, (brightness > 0 ? (int)(1f / brightness) : 0) * 5), Darken2(mainColor, (brightness > 0 ? (int)(1f / brightness) : 0) * 20), LinearGradientMode.Horizontal);
 
             // Each fill paints the same path through a vertical clip strip intersected with the
             // chart area. For Width=50 the strips are 0..15, 15..50 and 35..85. Because the third
