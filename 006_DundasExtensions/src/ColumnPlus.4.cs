@@ -228,6 +228,7 @@ namespace Dundas.Extensions
             graph.FillPath(linearGradientBrush, gpSnowMan);
             // A fresh path holds the snow layer, and the body outline is added to it again further
             // down instead of being reused.
+            gpSnowMan.Dispose();
             gpSnowMan = new GraphicsPath();
             // Nonzero winding is what cuts the body out of the snow path. The outer outline runs
             // up the right side and down the left, while the large inner outline runs down the
@@ -718,6 +719,7 @@ namespace Dundas.Extensions
             linearGradientBrush.Dispose();
             solidBrush.Dispose();
             pen.Dispose();
+            gpSnowMan.Dispose();
         }
     }
 }
