@@ -560,38 +560,50 @@ namespace Dundas.Extensions
             // from left to right. The left edge gets the Saturate result for the point's colour
             // with argument 25, and the right edge gets the point's own colour. Because the bounds
             // come from the path and not from rect, they are positive in size even when
-            // rect.Height is negative. A column of zero width or height gives empty bounds, for
-            // which the LinearGradientBrush constructor throws.
-            LinearGradientBrush lgb = new LinearGradientBrush(gp.GetBounds(), Saturate(((DataPointAttributes)ser.Points[pointNum]).Color,25), ((DataPointAttributes)ser.Points[pointNum]).Color, 0f);
-            // A flat brush in the chosen blend colour, so every grain figure is painted in the
-            // same single colour.
-            SolidBrush sb = new SolidBrush(blend);
-
-            // The background fill is given a rectangle with positive height. A downward column
-            // such as Y 300, Height -80 becomes Y 220, Height 80 over the same area. This runs
-            // after the transform and the gradient brush were built, so it changes only the
-            // background rectangle.
-            if (rect.Height < 0)
+            // rect.Height is negative. A column of zero width or height gives empty bounds, and
+            // nothing is painted for it.
+            LinearGradientBrush lgb = null;
+            SolidBrush sb = null;
+            try
             {
-                // The height must become positive first, because the shift below subtracts the new
-                // positive value.
-                rect.Height = Math.Abs(rect.Height);
-                // Moving Y up by the height keeps the same span: 300 - 80 = 220, and 220 + 80 =
-                // 300.
-                rect.Y -= rect.Height;
+                RectangleF gb = gp.GetBounds();
+                if (gb.Width == 0 || gb.Height == 0)
+                    return;
+                lgb = new LinearGradientBrush(gb, Saturate(((DataPointAttributes)ser.Points[pointNum]).Color,25), ((DataPointAttributes)ser.Points[pointNum]).Color, 0f);
+                // A flat brush in the chosen blend colour, so every grain figure is painted in the
+                // same single colour.
+                sb = new SolidBrush(blend);
+
+                // The background fill is given a rectangle with positive height. A downward column
+                // such as Y 300, Height -80 becomes Y 220, Height 80 over the same area. This runs
+                // after the transform and the gradient brush were built, so it changes only the
+                // background rectangle.
+                if (rect.Height < 0)
+                {
+                    // The height must become positive first, because the shift below subtracts the new
+                    // positive value.
+                    rect.Height = Math.Abs(rect.Height);
+                    // Moving Y up by the height keeps the same span: 300 - 80 = 220, and 220 + 80 =
+                    // 300.
+                    rect.Y -= rect.Height;
+                }
+                //draw background for wood
+                graph.FillRectangle(lgb, rect);
+
+                //draw wood
+                graph.FillPath(sb, gp);
             }
-            //draw background for wood
-            graph.FillRectangle(lgb, rect);
-
-            //draw wood
-            graph.FillPath(sb, gp);
-
-            // The brushes and the path hold GDI+ resources and are released once both fills have
-            // finished. These calls are reached only when neither fill throws.
-            lgb.Dispose();
-            sb.Dispose();
-            // The path goes last, after FillPath has used it.
-            gp.Dispose();
+            finally
+            {
+                // The brushes and the path hold GDI+ resources and are released once both fills have
+                // finished, or when painting stops early.
+                if (lgb != null)
+                    lgb.Dispose();
+                if (sb != null)
+                    sb.Dispose();
+                // The path goes last, after FillPath has used it.
+                gp.Dispose();
+            }
             #endregion
         }
         #endregion
