@@ -530,12 +530,13 @@ namespace Dundas.Extensions
             // on its own, so the aspect ratio is not kept. For example, if the bounds were (0, 0,
             // 34, 290) and rect were (50, 60, 17, 145), then x' = 50 + x × 0.5 and y' = 60 + y ×
             // 0.5. The corner (34, 290) would land at (67, 205), exactly rect's bottom-right.
-            graphicsPath.Transform(new Matrix(graphicsPath.GetBounds(), new PointF[3]
+            using (Matrix stretch = new Matrix(graphicsPath.GetBounds(), new PointF[3]
             {
         new PointF(rect.X, rect.Y),
         new PointF(rect.X + rect.Width, rect.Y),
         new PointF(rect.X, rect.Y + rect.Height)
-            }));
+            }))
+                graphicsPath.Transform(stretch);
             // Each pass paints the same rect with newly drawn colours. All colours are fully
             // opaque, so where passes overlap, the latest pass covers the earlier ones.
             for (int i = 0; i < n; i++)
@@ -568,7 +569,7 @@ namespace Dundas.Extensions
                 // ToArray(typeof(Color)) returns a typed System.Array, which the cast turns into
                 // the Color[] that SurroundColors needs.
                 pathGradientBrush.SurroundColors = (Color[])arrayList.ToArray(typeof(Color));
-                if (_Flipped)
+                if (_Flipped && i == 0)
                 {
                     // A matrix that maps rect onto its own three corners starts as the identity.
                     // The rotation added next is therefore the only change it makes. Because it
@@ -588,6 +589,7 @@ namespace Dundas.Extensions
                     // Transform rewrites graphicsPath itself, so the rotated coordinates stay in
                     // the path for the fill below and for any later pass.
                     graphicsPath.Transform(matrix);
+                    pathGradientBrush.MultiplyTransform(matrix);
                     matrix.Dispose();
                 }
                 // Fills the path, closing each open figure with a straight segment from its last
@@ -598,6 +600,7 @@ namespace Dundas.Extensions
                 // releases its own brush, so at most one brush per pass is alive at a time.
                 pathGradientBrush.Dispose();
             }
+            graphicsPath.Dispose();
         }
         #endregion
     }
