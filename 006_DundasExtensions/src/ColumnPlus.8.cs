@@ -93,12 +93,9 @@ namespace Dundas.Extensions
 
         private void DrawShadow(ChartGraphics graph, RectangleF rect, Dundas.Charting.WinControl.Series ser, int pointNum, Chart chartObj)
         {
-            // The clip is set before the shadow check but reset only inside it.
-            graph.SetClip(this.GetChartArea(chartObj.ChartAreas[ser.ChartArea], graph));
             bool gotReversed = false;
             RectangleF alteredRect = RectangleF.Empty;
 
-            System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
 
             if (rect.Height < 0)
             {
@@ -111,6 +108,9 @@ namespace Dundas.Extensions
             // colour.
             if (ser.ShadowOffset != 0 && ser.ShadowColor != Color.Empty)
             {
+                // The clip is set and reset only inside the shadow check.
+                graph.SetClip(this.GetChartArea(chartObj.ChartAreas[ser.ChartArea], graph));
+                System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
 
 
                 // Edges are snapped to whole pixels so the shadow lines up with pixel boundaries.
@@ -184,6 +184,7 @@ namespace Dundas.Extensions
 
                 // Free resources
                 shadowBrush.Dispose();
+                path.Dispose();
 
 
 
@@ -245,7 +246,7 @@ namespace Dundas.Extensions
             }
             else
             {
-                seriesWidth = Convert.ToSingle(Chart1.Series[seriesNumber]["PointWidth"]);
+                seriesWidth = Convert.ToSingle(Chart1.Series[seriesNumber]["PointWidth"], System.Globalization.CultureInfo.InvariantCulture);
             }
             double xPos;
             // Indexed series are placed at 1, 2, 3... by point order instead of by X value.
@@ -323,7 +324,7 @@ namespace Dundas.Extensions
                 int type;
                 if (xLog)
                 {
-                    type = 1;
+                    type = 2;
                 }
                 else
                 {
@@ -332,10 +333,10 @@ namespace Dundas.Extensions
               
                           
                             // The interval is the X range divided by the point count, rounded,
-                            // e.g. range 0..100 with 10 points gives 10; the range is always read
-                            // from the first chart area's X axis.
-                            double tempMax = (Chart1.ChartAreas[0].AxisX.Maximum-Chart1.ChartAreas[0].AxisX.Minimum);
+                            // e.g. range 0..100 with 10 points gives 10; the range is read from
+                            // the series' own X axis.
                             Axis thisAxis=Chart1.ChartAreas[Chart1.Series[seriesNumber].ChartArea].Axes[type];
+                            double tempMax = (thisAxis.Maximum-thisAxis.Minimum);
                             double temp = (Math.Round(tempMax / ((double)Chart1.Series[seriesNumber].Points.Count), 0));
                             // When rounding gives 0, e.g. range 1 with 5 points, the axis label
                             // interval is used instead.
