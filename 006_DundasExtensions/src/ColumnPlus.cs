@@ -312,7 +312,8 @@ namespace Dundas.Extensions
             index = 0;
             foreach (Series ser in Chart1.Series)
             {
-                // This loop visits every series, not only ColumnPlus ones.
+                // This loop labels only ColumnPlus series, while index still counts every series.
+                if (ser.ChartType != this.Name) { index++; continue; }
                 for (int pointNum = 0; pointNum < ser.Points.Count; pointNum++)
                 {
                     RectangleF rect = getRectangle(pointNum, index, CountSeries(Chart1.Series, ser, Name), graph, Chart1);
@@ -406,7 +407,10 @@ namespace Dundas.Extensions
             if (edgecolor != Color.Transparent) { graph.FillPath(edgeGrad, GP); }
             if (baseColor != Color.Transparent)
             {
-                graph.FillPath(new LinearGradientBrush(rect, Saturate(baseColor, 40), Lighten(baseColor, 40), LinearGradientMode.Vertical), GP2);
+                using (LinearGradientBrush baseGrad = new LinearGradientBrush(rect, Saturate(baseColor, 40), Lighten(baseColor, 40), LinearGradientMode.Vertical))
+                {
+                    graph.FillPath(baseGrad, GP2);
+                }
             }
             GP2.Dispose(); GP.Dispose(); edgeGrad.Dispose();
         }
