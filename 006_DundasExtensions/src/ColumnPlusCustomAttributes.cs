@@ -293,7 +293,7 @@ namespace Dundas.Extensions
       // FormatException.
       get
       {
-        return Convert.ToSingle(selectedSeries["ColumnOffset"]);
+        return Convert.ToDouble(selectedSeries["ColumnOffset"]);
       }
       set
       {
@@ -426,13 +426,13 @@ namespace Dundas.Extensions
     {
       get
       {
-        // Reads 0 while absent, because Validate sets no PointWidth. The culture-formatted text
-        // from the setter matches the culture-based parse here.
-        return Convert.ToSingle(selectedSeries["PointWidth"]);
+        // Reads 0 while absent, because Validate sets no PointWidth. The setter and this parse
+        // both use the invariant culture, as the chart and the other chart types do.
+        return Convert.ToSingle(selectedSeries["PointWidth"], System.Globalization.CultureInfo.InvariantCulture);
       }
       set
       {
-        selectedSeries["PointWidth"] = value.ToString();
+        selectedSeries["PointWidth"] = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
       }
     }
 
