@@ -112,6 +112,8 @@ namespace Dundas.Extensions
                     // Otherwise the data point indexes decide the order.
                     if (thatObj.Angle > this.Angle)
                         return 1;
+                    if (thatObj.Angle < this.Angle)
+                        return -1;
 
                     return this.DataPointIndex.CompareTo(thatObj.DataPointIndex);
                 }
