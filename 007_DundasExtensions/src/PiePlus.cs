@@ -316,7 +316,7 @@ namespace Dundas.Extensions
 
                                 // Get the maximum distance from label line and label beyond the outside of the pie (for outside label mode only)
                                 if(labelStyle == "Corner" || labelStyle == "Side"){
-                                    maxDistance = 1;
+                                    maxDistance = Math.Max(maxDistance, 1);
                                 }
                                 
                                 if (labelStyle == "Outside")
@@ -648,7 +648,7 @@ namespace Dundas.Extensions
                             if (sideMaxSize.Height < maxSizeLabel.Height)
                             {
                                 sideMaxSize.Height = drawingRect.Height / southWestNorthWestItemssCount;
-                                leftLabelPoint.Y = drawingRect.Y + maxSizeLabel.Height * 0.5F;
+                                leftLabelPoint.Y = drawingRect.Y + drawingRect.Height - maxSizeLabel.Height * 0.5F;
                             }
                             DrawSideLabels(chartObj, graph, common, series, southwestItems, northwestItems, sideMaxSize, leftLabelPoint, drawingRect);
                         }
@@ -1540,6 +1540,7 @@ namespace Dundas.Extensions
             overlayEllipseBrush.SurroundColors = new Color[] { Color.White };
             graph.FillPie(overlayEllipseBrush, rect.X + shadowoffset, rect.Y + shadowoffset, rect.Width, rect.Height, startAngle, sweepAngle);
             overlayEllipseBrush.Dispose();
+            ellipsePath.Dispose();
         }
 
         // Get the size of the label
