@@ -398,8 +398,10 @@ namespace Dundas.Extensions
                 // The pattern mirrors the "A, R, G, B" text the setter writes: four runs of digits
                 // separated by exactly a comma and one space, where each \d* may also match empty.
                 System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"(\d*), (\d*), (\d*), (\d*)");
-                // Validate does not seed this key, so a null attribute makes Matches throw
-                // ArgumentNullException; the colour must be set before its first read.
+                // Validate does not seed this key, so an unset colour reads as the black that the
+                // chart type draws out-of-range cells with.
+                if (selectedSeries["OutOfRangeColor"] == null)
+                    return System.Drawing.Color.FromArgb(255, 0, 0, 0);
                 System.Text.RegularExpressions.MatchCollection matches = regex.Matches(selectedSeries["OutOfRangeColor"]);
                 
                 // Only the first match is used; text that does not match makes matches[0] throw
