@@ -312,11 +312,16 @@ namespace Dundas.Extensions
                     lay.Layout(inner);
                 }
 
-                // count advances for every series in the area, including ones of other chart
-                // types. This keeps it aligned with the point order of the helper series and its
-                // RectangleLookup.
+                // count advances for every series in the area whose total is positive, including
+                // ones of other chart types. This keeps it aligned with the cells the helper
+                // series produces in its RectangleLookup.
                 int count = 0;
                 foreach (Series curSeries in series) {
+                    double total = 0;
+                    foreach (DataPoint pt in curSeries.Points) {
+                        total += pt.YValues[0];
+                    }
+                    if (lay != null && total <= 0) continue;
                     if (curSeries.ChartType == this.Name) {
                         DrawSeries(graph, common, chartArea, chartObj, lay, count, curSeries);
                     }
@@ -503,9 +508,8 @@ namespace Dundas.Extensions
                 curSeries["ScaleMin"] = curSeries["ScaleMin"] != null ? curSeries["ScaleMin"] : CustomChartTypeHelper.ReplaceKeywords(curSeries, "#MINY1");
                 curSeries["ScaleMax"] = curSeries["ScaleMax"] != null ? curSeries["ScaleMax"] : CustomChartTypeHelper.ReplaceKeywords(curSeries, "#MAXY1");
             }
-            // This is an exact, case-sensitive string compare, so "true" in lower case takes the
-            // unfixed branch.
-            if (curSeries["FixedScale"] == "True") {
+            // The compare ignores case, so "true" and "True" both take the fixed branch.
+            if (string.Equals(curSeries["FixedScale"], "True", StringComparison.OrdinalIgnoreCase)) {
                 // OutOfRangeColor must read "A, R, G, B" with a comma and a space between numbers.
                 // Without a match, matches[0] throws.
                 Regex regexPat = new Regex(@"(\d*), (\d*), (\d*), (\d*)");
@@ -549,6 +553,7 @@ namespace Dundas.Extensions
             graph.DrawRectangle(labelPen, chartareaRect.X, chartareaRect.Y - titleSize.Height, titleSize.Width + margin / 2, titleSize.Height);
             titleBrush.Dispose();
             labelPen.Dispose();
+            labelBrush.Dispose();
         }
 
         private static void DrawColorSwatch(ChartGraphics graph, Series curSeries, ref RectangleF chartareaRect, ref SizeF titleSize, bool showTitle) {
@@ -578,7 +583,7 @@ namespace Dundas.Extensions
             Pen borderPen = new Pen(curSeries.LabelBorderColor, curSeries.LabelBorderWidth);
             string labelBorderStyle = Enum.GetName(typeof(ChartDashStyle), curSeries.LabelBorderStyle);
             if (labelBorderStyle != "NotSet") {
-                borderPen.DashStyle = (DashStyle)Enum.Parse(typeof(DashStyle), labelBorderStyle);
+                labelPen.DashStyle = (DashStyle)Enum.Parse(typeof(DashStyle), labelBorderStyle);
             }
             // The bar runs from BackGradientEndColor (red when empty) on the left to the series
             // color on the right.
@@ -614,6 +619,9 @@ namespace Dundas.Extensions
 
             labelPen.Dispose();
             gradBrush.Dispose();
+            titleBrush.Dispose();
+            labelBrush.Dispose();
+            borderPen.Dispose();
         }
 
         private static void ValidateAttributes(Series curSeries) {
@@ -690,7 +698,7 @@ namespace Dundas.Extensions
             
             Color oldLabelBackColor = curSeries.LabelBackColor;
             Color oldLabelBorderColor = curSeries.LabelBorderColor;
-            Font oldFont = curSeries.Font;
+            Font oldFont = point.Font;
             string tempSeriesLabel = curSeries.Label;
             string tempLabel = point.Label;
             int tempFontAngle = point.FontAngle;
@@ -706,9 +714,11 @@ namespace Dundas.Extensions
                 }
                 truncate = "";
                 foreach (string line in truncateLines) {
-                    // Lines are rejoined with a newline after each one, including the last.
+                    // Lines are rejoined with a newline after each one; the last newline is then
+                    // removed.
                     truncate += line + '\n';
                 }
+                truncate = truncate.Substring(0, truncate.Length - 1);
             }
 
             // The point label, the series label colors, the font and the angle are changed only
@@ -737,7 +747,9 @@ namespace Dundas.Extensions
 
                         if (ptSize <= minFontSize) break;
                         ptSize -= 0.2f;
-                        sizeF = graph.MeasureString(truncate, new Font(point.Font.FontFamily, ptSize));
+                        using (Font stepFont = new Font(point.Font.FontFamily, ptSize)) {
+                            sizeF = graph.MeasureString(truncate, stepFont);
+                        }
                         if (sizeF.Height < rect.Height && sizeF.Width < rect.Width) {
 
                             point.Font = new Font(point.Font.FontFamily, ptSize);
