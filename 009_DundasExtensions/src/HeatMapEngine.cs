@@ -345,8 +345,8 @@ namespace Dundas.Extensions
 				for( i = start; i < end; i++ )
 				{
 					// get new aspect ratio and size with the worsened node
-					double newSize = aspectRatio + GetRelativeSize( total, i );
-					// The row stops growing as soon as adding the point at i makes its tiles less
+					double newSize = aspectRatio + GetRelativeSize( total, i + 1 );
+					// The row stops growing as soon as adding the point after i makes its tiles less
 					// square; i is then the last index placed in the row. Without a break, i ends
 					// at end and the recursive call gets an empty range.
 					if( GetAspectRatio( oldPercentRow, fixedSide, sizeOfRow / newSize, newSize ) > GetAspectRatio( oldPercentRow, fixedSide, sizeOfRow / aspectRatio, aspectRatio ) )
@@ -463,7 +463,10 @@ namespace Dundas.Extensions
 				{
 					rect.X = bounds.X + lastOffset;
 					rect.Width = bounds.Width * prop;
-					CheckRectBoundsToHalf( ref rect );
+					if( System.Math.Round( (double)(rect.Width + (float)0.00001) ) != System.Math.Round( (double)rect.Width ) )
+					{
+						rect.Width += (float)0.00001;
+					}
 					// update offset
 					lastOffset += rect.Width;
 				}
