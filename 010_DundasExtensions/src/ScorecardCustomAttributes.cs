@@ -384,11 +384,12 @@ namespace Dundas.Extensions
         {
             get
             {
-                // Reading stores "0.8" when the attribute is absent and then parses the stored
-                // text. The series always holds a value after the first get.
+                // Reading stores 0.8 in the current culture's format when the attribute is absent
+                // and then parses the stored text. The series always holds a value after the first
+                // get.
                 if (this.selectedSeries["SparkColumnPointWidth"] == null)
                 {
-                    this.selectedSeries["SparkColumnPointWidth"] = "0.8";
+                    this.selectedSeries["SparkColumnPointWidth"] = (0.8f).ToString();
                 }
 
                 return Convert.ToSingle(this.selectedSeries["SparkColumnPointWidth"]);
@@ -644,7 +645,7 @@ namespace Dundas.Extensions
                 this.selectedSeries["BulletLabelFormat"] = value;
                 foreach (DataPoint dataPoint in this.selectedSeries.Points)
                 {
-                    dataPoint["BulletLabelFormat"] = value.ToString();
+                    dataPoint["BulletLabelFormat"] = value;
                 }
             }
         }
