@@ -277,7 +277,11 @@ public class AddinTests
 		Bitmap b = Draw(chart);
 
 		foreach (DataPoint p in series.Points) Assert.True(Near(b, At(chart, p.XValue, p.YValues[0]), Red, 2));
-		Assert.Equal(Color.White.ToArgb(), b.GetPixel(At(chart, 11, 11).X, At(chart, 11, 11).Y).ToArgb());
+		// Points in the series' own style fill the whole outline with it; a point of its own colour fills its wedge.
+		Assert.Equal(Red.ToArgb(), b.GetPixel(At(chart, 11, 11).X, At(chart, 11, 11).Y).ToArgb());
+		series.Points[0].Color = Blue;
+		b = Draw(chart);
+		Assert.Equal(Blue.ToArgb(), b.GetPixel(At(chart, 13.5, 11).X, At(chart, 13.5, 11).Y).ToArgb());
 	}
 
 	// Sparkline's settings helpers keep each kind of value in the series' attributes; registering puts the type on a chart.

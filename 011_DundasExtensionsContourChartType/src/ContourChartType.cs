@@ -434,8 +434,8 @@ namespace Dundas.Extensions.ContourChartType
 			}
 
 			// For example, x = 2.5 and y = -1 are stored as X=2.5,Y=-1; the numbers are formatted
-			// with the current culture.
-			string attrValue = strXcoordinate + strEqual + x.ToString() + strSeparator + strYcoordinate + strEqual + y.ToString();
+			// with the invariant culture.
+			string attrValue = strXcoordinate + strEqual + x.ToString(System.Globalization.CultureInfo.InvariantCulture) + strSeparator + strYcoordinate + strEqual + y.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			
 			// Save in series attributes
 			series[ContourCustomAttributes.ContourCentrePoint.ToString()] = attrValue;		
@@ -475,12 +475,12 @@ namespace Dundas.Extensions.ContourChartType
 					{
 						if (strXY[0].ToUpper().Trim() == strXcoordinate)
 						{
-							x = Convert.ToDouble(strXY[1]);
+							x = Convert.ToDouble(strXY[1], System.Globalization.CultureInfo.InvariantCulture);
 						}
 
 						if (strXY[0].ToUpper().Trim() == strYcoordinate)
 						{
-							y = Convert.ToDouble(strXY[1]);
+							y = Convert.ToDouble(strXY[1], System.Globalization.CultureInfo.InvariantCulture);
 						}
 					}
 				}
@@ -529,8 +529,8 @@ namespace Dundas.Extensions.ContourChartType
 				Command commandSelectChartType = chartControl.UI.Commands.FindCommand(ChartCommandType.SelectChartTypeCommand);
 				// The submenu entry is added only if the chart has a SelectChartTypeCommand;
 				// without it the command still exists in the top-level list. The CommandFiring
-				// subscription that follows sits outside the duplicate check, so every call to
-				// this method adds one more.
+				// subscription that follows sits outside the duplicate check and is removed
+				// before being added, so it is attached only once.
 				if (commandSelectChartType != null)
 				{
 					commandSelectChartType.SubCommands.Add(commandSelectContour);
@@ -538,6 +538,7 @@ namespace Dundas.Extensions.ContourChartType
 			}
 
 			// Attach to CommandFiring event to handle process our custom command
+			chartControl.CommandFiring -= new Chart.CommandFiringEventHandler(selectChartContour_CommandFiring);
 			chartControl.CommandFiring += new Chart.CommandFiringEventHandler(selectChartContour_CommandFiring);
 		}
 
@@ -553,6 +554,7 @@ namespace Dundas.Extensions.ContourChartType
 			// top-level list and the select-type submenu.
 			if (command != null)
 				chart.UI.Commands.Remove(command);
+			chart.CommandFiring -= new Chart.CommandFiringEventHandler(selectChartContour_CommandFiring);
 
 			// Remove command from SelectChartSubmenu
 			Command chartTypeCommand = chart.UI.Commands.FindCommand(ChartCommandType.SelectChartTypeCommand);
@@ -936,8 +938,8 @@ namespace Dundas.Extensions.ContourChartType
 
 				// hideBorder stays true only while every point, or the series' EmptyPointStyle for
 				// empty points, matches the series' fill color, gradient end color, gradient type
-				// and hatch. A single difference makes it false for the whole series, and filling
-				// below happens only when it is false.
+				// and hatch. A single difference makes it false for the whole series; wedges are
+				// filled per point only when it is false, and the whole outline only when true.
 				bool hideBorder = true;
 				List<PointF> dataPointsPoints = new List<PointF>();
 				foreach (DataPoint dataPoint in series.Points)
@@ -1110,7 +1112,7 @@ namespace Dundas.Extensions.ContourChartType
 					// The series-style fill of the whole outline comes after the segment loop, so
 					// it is drawn on top of whatever the wedges and borders already painted inside
 					// the outline.
-					if (!hideBorder)
+					if (hideBorder)
 					{
 						// Paint the polygon
 						FillDataPointArea(
