@@ -144,11 +144,11 @@ namespace RennoRio
             {
                 // Validate supplies "0.8" when this attribute is missing, so this read normally
                 // parses stored text rather than falling back to 0.
-                return Convert.ToSingle(selectedSeries["PointWidth"]);
+                return Convert.ToSingle(selectedSeries["PointWidth"], System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                selectedSeries["PointWidth"] = value.ToString();
+                selectedSeries["PointWidth"] = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 

@@ -89,11 +89,11 @@ namespace RennoRio
             {
                 // Validate does not give LineTension a default. When it reads as null,
                 // Convert.ToSingle returns 0, so the grid shows 0 until a value is set.
-                return Convert.ToSingle(selectedSeries["LineTension"]);
+                return Convert.ToSingle(selectedSeries["LineTension"], System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                selectedSeries["LineTension"] = value.ToString();
+                selectedSeries["LineTension"] = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 

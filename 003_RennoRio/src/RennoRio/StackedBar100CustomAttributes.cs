@@ -185,13 +185,13 @@ namespace RennoRio
         {
             get
             {
-                // Reads 0.8f from the default; both this parse and the setter use the current
+                // Reads 0.8f from the default; both this parse and the setter use the invariant
                 // culture's number format.
-                return Convert.ToSingle(selectedSeries["PointWidth"]);
+                return Convert.ToSingle(selectedSeries["PointWidth"], System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                selectedSeries["PointWidth"] = value.ToString();
+                selectedSeries["PointWidth"] = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
