@@ -176,19 +176,22 @@ namespace RennoRio
         // Removes a selected legend
         private void removeLegendButton_Click(object sender, System.EventArgs e)
         {
-            // Change any series that had the now removed legend to the first legend
+            // Change any series that had the now removed legend to the first other legend
+            Dundas.Charting.WinControl.Legend first = chart1.Legends[0];
+            if (first.Name == selectedLegend.Text && chart1.Legends.Count > 1)
+                first = chart1.Legends[1];
             foreach (Dundas.Charting.WinControl.Series s in chart1.Series)
             {
                 // Series are matched by legend name against the dropdown text and moved to the
-                // first legend before anything is removed.
+                // first other legend before anything is removed.
                 if (s.Legend == selectedLegend.Text)
                 {
-                    s.Legend = chart1.Legends[0].Name;
-                    // If the first legend still holds only its "Empty" placeholder first, the
+                    s.Legend = first.Name;
+                    // If that legend still holds only its "Empty" placeholder first, the
                     // custom items are cleared so that the moved series supply the entries.
-                    if (chart1.Legends[0].CustomItems.Count > 0 && chart1.Legends[0].CustomItems[0].Name == "Empty")
+                    if (first.CustomItems.Count > 0 && first.CustomItems[0].Name == "Empty")
                     {
-                        chart1.Legends[0].CustomItems.Clear();
+                        first.CustomItems.Clear();
                     }
                 }
             }
