@@ -365,6 +365,10 @@ public class PanelJobTests : JobTests
 			Click(window, "generateData_Click");
 			Assert.Equal(new[] { 1, 2, 3, 4 }.Select(m => new DateTime(2020, m, m == 1 ? 31 : 29, 15, 0, 0)), values(-1).Select(DateTime.FromOADate));
 			Assert.Equal(ChartValueTypes.DateTime, series.XValueType);
+			((TrackBar)get("intervalPicker")).Value = 3;
+			Call(window, "intervalPicker_Scroll", window, EventArgs.Empty);
+			Click(window, "generateData_Click");
+			Assert.Equal(15, Chart.ChartAreas[0].AxisX.IntervalOffset);
 
 			axis.SelectedItem = "AxisLabel";
 			Click(window, "generateProducts_Click");
@@ -459,6 +463,7 @@ public class PanelJobTests : JobTests
 		Drop(new Title("Dropped Title"), Pixel(5, 90));
 		Assert.Equal(new RectangleF(0, 90, 20, 8), Chart.Titles[1].Position.ToRectangleF());
 		Assert.Equal(new[] { "ChartAreaSEL1", "LegendSEL1", "TitleSEL1", "TitleSEL2" }, Chart.Annotations.Cast<Annotation>().Select(a => a.Name));
+		foreach (DataPoint p in Chart.Series[0].Points) p.YValues[0] = -5;
 		Drop(new Series("Dropped"), Pixel(50, 20));
 		Assert.Equal("Default", Chart.Series["Dropped"].ChartArea);
 		Assert.Equal("Column", Chart.Series["Dropped"].ChartType);
