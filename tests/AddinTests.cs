@@ -138,6 +138,18 @@ public class AddinTests
 		Assert.Equal(Color.FromArgb(0, 128, 0).ToArgb(), b.GetPixel(At(chart, 3, 5).X, At(chart, 3, 5).Y).ToArgb());
 		Assert.Equal(Blue.ToArgb(), b.GetPixel(At(chart, 4, 6).X, At(chart, 4, 6).Y).ToArgb());
 		Assert.NotEqual(Blue.ToArgb(), b.GetPixel(At(chart, 4, 8).X, At(chart, 4, 8).Y).ToArgb());
+		// The end total is not summed again on the next paint.
+		Draw(chart);
+		Assert.Equal(8, chart.ChartAreas[0].AxisY.Maximum);
+
+		// A first value below zero hangs from zero, and the next bar starts where it ends; one point alone is drawn too.
+		chart = NewChart("WaterFall", new[] { -5.0, 2, 6, 0 });
+		chart.Series[0].Color = Blue;
+		b = Draw(chart);
+		Assert.Equal(Blue.ToArgb(), b.GetPixel(At(chart, 1, -2).X, At(chart, 1, -2).Y).ToArgb());
+		Assert.Equal(Color.FromArgb(0, 128, 0).ToArgb(), b.GetPixel(At(chart, 2, -4).X, At(chart, 2, -4).Y).ToArgb());
+		Assert.NotEqual(Color.FromArgb(0, 128, 0).ToArgb(), b.GetPixel(At(chart, 2, -5.5).X, At(chart, 2, -5.5).Y).ToArgb());
+		Draw(NewChart("WaterFall", new[] { 5.0 }));
 	}
 
 	[Fact]
@@ -180,6 +192,13 @@ public class AddinTests
 			Assert.NotEqual(ChartElementType.DataPoint, chart.HitTest(above.X, above.Y).ChartElementType);
 			Assert.NotEqual(Color.White.ToArgb(), b.GetPixel(inside.X, inside.Y).ToArgb());
 		}
+
+		// A column below zero drawn Gleam is turned about its own centre only: the next column stays in place.
+		chart.Series[0]["DrawingStyle"] = "Gleam";
+		chart.Series[0].Points[1].YValues[0] = -6;
+		b = Draw(chart);
+		Color next = b.GetPixel(At(chart, 3, 2).X, At(chart, 3, 2).Y);
+		Assert.True(next.B > next.R + 100, next.ToString());
 	}
 
 	[Fact]
@@ -234,6 +253,17 @@ public class AddinTests
 		int[] hits = Hits(chart, series);
 		Assert.InRange(hits[0] / (double)hits[1], 2.4, 3.6);
 		Assert.InRange(hits[2] / (double)hits[1], 1.6, 2.4);
+
+		// With several series in the area, one summing to zero gets no cell and the series after it keeps its own.
+		foreach (double y in new[] { 0.0, 4 })
+		{
+			Series more = chart.Series.Add("Series" + chart.Series.Count);
+			more.YValuesPerPoint = 2;
+			more.ChartType = "HeatMap";
+			more.Points.Add(new DataPoint { YValues = new[] { y, 10 } });
+		}
+		Draw(chart);
+		Assert.True(Hits(chart, chart.Series[2])[0] > 0);
 	}
 
 	[Fact]
