@@ -391,10 +391,17 @@ public class PanelJobTests : JobTests
 				((TrackBar)Get(points, "pointGauge")).Value = 3;
 				Click(points, "removeButton_Click");
 				return true;
+			}, g =>
+			{
+				// Closed without either button: nothing is added or removed.
+				if (!(g is AddRemovePoints)) return false;
+				g.Close();
+				return true;
 			});
 			Click(window, "addRemovePoints_Click");
 			Assert.Equal(7, series.Points.Count);
 			Assert.Equal(7, grid.Rows.Count);
+			Click(window, "addRemovePoints_Click");
 			Click(window, "addRemovePoints_Click");
 			Click(window, "cancelButton_Click");
 			return true;
