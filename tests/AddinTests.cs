@@ -1,4 +1,4 @@
-// The ten chart-type add-ins (JOBS.md 30-39): each is loaded from addons/ by the program's Utility.RegisterChartTypes, given a series
+// The ten chart-type add-ins: each is loaded from addons/ by the program's Utility.RegisterChartTypes, given a series
 // of its type and drawn; the picture or the chart's hit test shows what the data implies. Also the add-ins' own public calls.
 using System;
 using System.Collections.Generic;

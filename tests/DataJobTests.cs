@@ -1,4 +1,4 @@
-// The data jobs of the main window (JOBS.md 14, 20) against the SQL Server stand-in, which the fixture starts on a free
+// The data jobs of the main window against the SQL Server stand-in, which the fixture starts on a free
 // loopback port with a fresh data folder (the sample database Sample).
 using System;
 using System.Data.SqlClient;

@@ -1,4 +1,4 @@
-// The file jobs of the main window (JOBS.md 3-6, 8, 10, 11, 13, 17), each run through EditingForm's own
+// The file jobs of the main window, each run through EditingForm's own
 // handlers; the modal dialogs they open are answered from Application.Idle, as a user would answer them.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The menu and tool jobs of the main window (JOBS.md 2, 7, 9, 12, 15, 16, 18, 19, 21), each run through EditingForm's own
+// The menu and tool jobs of the main window, each run through EditingForm's own
 // handlers; the modal dialogs they open are answered from Application.Idle, as a user would answer them.
 using System;
 using System.Collections.Generic;

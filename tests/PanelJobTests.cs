@@ -1,4 +1,4 @@
-// The side panels' jobs (JOBS.md 22-29), each reached through EditingForm's side button handler on the shown main
+// The side panels' jobs, each reached through EditingForm's side button handler on the shown main
 // window; grid edits go through the panel's own property grid, modal dialogs are answered from Application.Idle.
 using System;
 using System.Collections.Generic;

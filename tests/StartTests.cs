@@ -1,4 +1,4 @@
-// Start (JOBS.md 1): the main window shown as Program.Main shows it; the dialogs of the first start (missing help file, splash
+// Start: the main window shown as Program.Main shows it; the dialogs of the first start (missing help file, splash
 // screen) are closed as a user would close them.
 using System;
 using System.Collections.Specialized;
