@@ -1,10 +1,11 @@
 /*
  * Presents the custom attributes of one chart series as typed, categorized properties for the
  * property grid and for data binding. Each property reads and writes the series' string attribute
- * of the same name. Setters store value.ToString(), and getters turn the text back with Convert or
- * Enum.Parse. The constructor first fills in default text for the enum and Saturate attributes, so
- * reading those properties later finds text that parses. The other numeric and boolean attributes
- * get no default and read as 0 or false while absent.
+ * of the same name. Setters store value.ToString() (PointWidth in the invariant culture), and
+ * getters turn the text back with Convert or Enum.Parse. The constructor first fills in default
+ * text for the enum and Saturate attributes, so reading those properties later finds text that
+ * parses. The other numeric and boolean attributes get no default and read as 0 or false while
+ * absent.
  */
 namespace Dundas.Extensions
 {

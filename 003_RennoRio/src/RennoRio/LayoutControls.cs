@@ -466,9 +466,9 @@ namespace RennoRio
 			}
 
 			this.selectedItem.DataSource = itemTexts;			
-			// Restores the remembered index when it is still in range. The change handler is attached only afterwards, so
-			// neither the binding nor this assignment writes the history back or rebuilds the grid
-			// a second time.
+			// Restores the remembered index when it is still in range. The change handler is
+			// attached only afterwards, so neither the binding nor this assignment writes the
+			// history back or rebuilds the grid a second time.
 			int storedIndex = ((SelectionHistory)chart1.Tag).SelectedChartArea;
 			if (storedIndex < this.selectedItem.Items.Count)
 			{
