@@ -691,17 +691,15 @@ namespace Dundas.Extensions
         useRect.Height -= cellPadding;
         useRect.Width -= cellPadding;
       }
-      // Despite their names, after the loop maxy holds the smallest Y value and miny the largest,
-      // and the scaling below depends on that.
-      double maxy = Double.MaxValue;
-      double miny = Double.MinValue;
+      // After the loop minY holds the smallest Y value and maxY the largest.
+      double minY = Double.MaxValue;
+      double maxY = Double.MinValue;
       foreach (double y in curSeries.Points[index].YValues) {
-        double doublev = (double)y;
-        if (maxy > doublev) {
-          maxy = doublev;
+        if (minY > y) {
+          minY = y;
         }
-        if (miny < doublev) {
-          miny = doublev;
+        if (maxY < y) {
+          maxY = y;
         }
 
       }
@@ -713,12 +711,12 @@ namespace Dundas.Extensions
       for (int i = 0; i < curSeries.Points[index].YValues.Length - 1; i++) {
         double oldy = curSeries.Points[index].YValues[i];
         double newy = curSeries.Points[index].YValues[i + 1];
-        oldy = miny - oldy;
-        newy = miny - newy;
+        oldy = maxY - oldy;
+        newy = maxY - newy;
         float height = useRect.Height;
         float totalwidth = useRect.Width;
-        float newpoint = (float)(height * (oldy / (miny - (maxy))));
-        float secnewpoint = (float)(height * (newy / (miny - (maxy))));
+        float newpoint = (float)(height * (oldy / (maxY - (minY))));
+        float secnewpoint = (float)(height * (newy / (maxY - (minY))));
         float useheight = totalwidth * ((float)i / (curSeries.Points[index].YValues.Length - 1));
         float secuseheight = totalwidth * ((float)(i + 1) / (curSeries.Points[index].YValues.Length - 1));
         // When all values are equal, the range is zero, 0/0 gives NaN, and the line is pinned to
@@ -754,10 +752,10 @@ namespace Dundas.Extensions
       if (((DataPointAttributes)curSeries.Points[index])["NormalBandWidth"] != null && ((DataPointAttributes)curSeries.Points[index])["NormalBandWidth"] != "0" && ((DataPointAttributes)curSeries.Points[index])["NormalBandStart"] != null) {
         float bandStart = Convert.ToSingle(((DataPointAttributes)curSeries.Points[index])["NormalBandStart"]);
         float bandWidth = Convert.ToSingle(((DataPointAttributes)curSeries.Points[index])["NormalBandWidth"]);
-        bandStart = (float)miny - bandStart;
+        bandStart = (float)maxY - bandStart;
         float height = useRect.Height;
-        float newBandStart = (float)(height * (bandStart / miny));
-        float newBandWidth = (float)(height * (bandWidth / miny));
+        float newBandStart = (float)(height * (bandStart / maxY));
+        float newBandWidth = (float)(height * (bandWidth / maxY));
         graph.SmoothingMode = SmoothingMode.None;
         graph.FillRectangle(new SolidBrush(GetColor(((DataPointAttributes)curSeries)["NormalBandColor"])), new RectangleF(useRect.X, useRect.Y + newBandStart, useRect.Width, newBandWidth));
       }
@@ -790,24 +788,22 @@ namespace Dundas.Extensions
         useRect.Height -= cellPadding;
         useRect.Width -= cellPadding;
       }
-      double maxy = Double.MaxValue;
-      double miny = Double.MinValue;
+      double minY = Double.MaxValue;
+      double maxY = Double.MinValue;
       foreach (double y in curSeries.Points[index].YValues) {
-        double doublev = (double)y;
-        if (maxy > doublev) {
-          maxy = doublev;
+        if (minY > y) {
+          minY = y;
         }
-        if (miny < doublev) {
-          miny = doublev;
+        if (maxY < y) {
+          maxY = y;
         }
       }
-      // This pass raises miny to the series-wide largest value. The per-point minimum (maxy) is
+      // This pass raises maxY to the series-wide largest value. The per-point minimum (minY) is
       // not used here.
       foreach (DataPoint point in curSeries.Points) 
         foreach (double y in point.YValues) {
-          double doublev = (double)y;
-          if (miny < doublev) {
-            miny = doublev;
+          if (maxY < y) {
+            maxY = y;
           }
         }
       List<PointF> pointList;
@@ -818,10 +814,10 @@ namespace Dundas.Extensions
       // pixels give slots 20 pixels wide.
       for (int i = 0; i < curSeries.Points[index].YValues.Length; i++) {
         double oldy = curSeries.Points[index].YValues[i];
-        oldy = miny - oldy;
+        oldy = maxY - oldy;
         float height = useRect.Height;
         float totalwidth = useRect.Width;
-        float newpoint = (float)(height * oldy / miny);
+        float newpoint = (float)(height * oldy / maxY);
         float useheight = totalwidth * ((float)i / curSeries.Points[index].YValues.Length);
         if (double.IsNaN(newpoint)) {
           newpoint = 0;
@@ -861,10 +857,10 @@ namespace Dundas.Extensions
       if (((DataPointAttributes)curSeries.Points[index])["NormalBandWidth"] != null && ((DataPointAttributes)curSeries.Points[index])["NormalBandWidth"] != "0" && ((DataPointAttributes)curSeries.Points[index])["NormalBandStart"] != null) {
         float bandStart = Convert.ToSingle(((DataPointAttributes)curSeries.Points[index])["NormalBandStart"]);
         float bandWidth = Convert.ToSingle(((DataPointAttributes)curSeries.Points[index])["NormalBandWidth"]);
-        bandStart = (float)miny - bandStart;
+        bandStart = (float)maxY - bandStart;
         float height = useRect.Height;
-        float newBandStart = (float)(height * (bandStart / miny));
-        float newBandWidth = (float)(height * (bandWidth / miny));
+        float newBandStart = (float)(height * (bandStart / maxY));
+        float newBandWidth = (float)(height * (bandWidth / maxY));
         graph.SmoothingMode = SmoothingMode.None;
         graph.FillRectangle(new SolidBrush(GetColor(((DataPointAttributes)curSeries)["NormalBandColor"])), new RectangleF(useRect.X, useRect.Y + newBandStart, useRect.Width, newBandWidth));
       }
@@ -901,15 +897,14 @@ namespace Dundas.Extensions
         useRect.Height -= cellPadding;
         useRect.Width -= cellPadding;
       }
-      double maxy = Double.MaxValue;
-      double miny = Double.MinValue;
+      double minY = Double.MaxValue;
+      double maxY = Double.MinValue;
       foreach (double y in curSeries.Points[index].YValues) {
-        double doublev = (double)y;
-        if (maxy > doublev) {
-          maxy = doublev;
+        if (minY > y) {
+          minY = y;
         }
-        if (miny < doublev) {
-          miny = doublev;
+        if (maxY < y) {
+          maxY = y;
         }
 
       }
@@ -920,12 +915,12 @@ namespace Dundas.Extensions
       for (int i = 0; i < curSeries.Points[index].YValues.Length - 1; i++) {
         double oldy = curSeries.Points[index].YValues[i];
         double newy = curSeries.Points[index].YValues[i + 1];
-        oldy = miny - oldy;
-        newy = miny - newy;
+        oldy = maxY - oldy;
+        newy = maxY - newy;
         float height = useRect.Height;
         float totalwidth = useRect.Width;
-        float newpoint = (float)(height * (oldy / (miny - (maxy))));
-        float secnewpoint = (float)(height * (newy / (miny - (maxy))));
+        float newpoint = (float)(height * (oldy / (maxY - (minY))));
+        float secnewpoint = (float)(height * (newy / (maxY - (minY))));
         float useheight = totalwidth * ((float)i / (curSeries.Points[index].YValues.Length - 1));
         float secuseheight = totalwidth * ((float)(i + 1) / (curSeries.Points[index].YValues.Length - 1));
         if (double.IsNaN(newpoint)) {
@@ -950,10 +945,10 @@ namespace Dundas.Extensions
       if (((DataPointAttributes)curSeries.Points[index])["NormalBandWidth"] != null && ((DataPointAttributes)curSeries.Points[index])["NormalBandWidth"] != "0" && ((DataPointAttributes)curSeries.Points[index])["NormalBandStart"] != null) {
         float bandStart = Convert.ToSingle(((DataPointAttributes)curSeries.Points[index])["NormalBandStart"]);
         float bandWidth = Convert.ToSingle(((DataPointAttributes)curSeries.Points[index])["NormalBandWidth"]);
-        bandStart = (float)miny - bandStart;
+        bandStart = (float)maxY - bandStart;
         float height = useRect.Height;
-        float newBandStart = (float)(height * (bandStart / miny));
-        float newBandWidth = (float)(height * (bandWidth / miny));
+        float newBandStart = (float)(height * (bandStart / maxY));
+        float newBandWidth = (float)(height * (bandWidth / maxY));
         graph.SmoothingMode = SmoothingMode.None;
         graph.FillRectangle(new SolidBrush(GetColor(((DataPointAttributes)curSeries)["NormalBandColor"])), new RectangleF(useRect.X, useRect.Y + newBandStart, useRect.Width, newBandWidth));
       }
