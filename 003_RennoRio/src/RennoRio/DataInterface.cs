@@ -236,9 +236,9 @@ internal class DataInterface
 				FieldCollection Fieldy = new FieldCollection();
 				FieldCollection FieldGroup = new FieldCollection();
 
-				// checkUcase holds one entry per column. Entries set to "NA" are left out of the Y
-				// list afterwards.
-				string[] checkUcase = new string[schemaTable.Rows.Count];
+				// yFieldCandidates holds one entry per column. Entries set to "NA" are left out of
+				// the Y list afterwards.
+				string[] yFieldCandidates = new string[schemaTable.Rows.Count];
 
 				for (int i = 0; i < schemaTable.Rows.Count; i++)
 				{
@@ -247,18 +247,18 @@ internal class DataInterface
 					if (this.type != OleDbType.CSV)
 					{
 						if (schemaTable.Rows[i].ItemArray[11].ToString() != "130") // if it is a data type that isn't a string
-							checkUcase[i] = schemaTable.Rows[i].ItemArray[3].ToString(); 
+							yFieldCandidates[i] = schemaTable.Rows[i].ItemArray[3].ToString(); 
 						else
-							checkUcase[i] = "NA";
+							yFieldCandidates[i] = "NA";
 					}
 					else
 					{
-						checkUcase[i] = schemaTable.Rows[i].ItemArray[3].ToString(); 
+						yFieldCandidates[i] = schemaTable.Rows[i].ItemArray[3].ToString(); 
 					}
 					FieldGroup.Add(schemaTable.Rows[i].ItemArray[3].ToString());
 
 				}
-				foreach (string tStr in checkUcase)
+				foreach (string tStr in yFieldCandidates)
 				{
 					if (tStr != "NA")
 						Fieldy.Add(tStr);
@@ -433,20 +433,20 @@ internal class DataInterface
 				FieldCollection Fieldy = new FieldCollection();
 				FieldCollection FieldGroup = new FieldCollection();
 
-				string[] checkUcase = new string[schemaTable.Rows.Count];
+				string[] yFieldCandidates = new string[schemaTable.Rows.Count];
 
 				for (int i = 0; i < schemaTable.Rows.Count; i++)
 				{
 					Fieldx.Add(schemaTable.Rows[i].ItemArray[0].ToString());
 					string type = schemaTable.Rows[i].ItemArray[12].ToString();
 					if (!type.Equals("System.String"))
-						checkUcase[i] = schemaTable.Rows[i].ItemArray[0].ToString(); 
+						yFieldCandidates[i] = schemaTable.Rows[i].ItemArray[0].ToString(); 
 					else
-						checkUcase[i] = "NA";
+						yFieldCandidates[i] = "NA";
 					FieldGroup.Add(schemaTable.Rows[i].ItemArray[0].ToString());
 
 				}
-				foreach (string tStr in checkUcase)
+				foreach (string tStr in yFieldCandidates)
 				{
 					if (tStr != "NA")
 						Fieldy.Add(tStr);
@@ -490,20 +490,20 @@ internal class DataInterface
 				FieldCollection Fieldy = new FieldCollection();
 				FieldCollection FieldGroup = new FieldCollection();
 
-				string[] checkUcase = new string[schemaTable.Rows.Count];
+				string[] yFieldCandidates = new string[schemaTable.Rows.Count];
 
 				for (int i = 0; i < schemaTable.Rows.Count; i++)
 				{
 					Fieldx.Add(schemaTable.Rows[i].ItemArray[0].ToString());
 					string type = schemaTable.Rows[i].ItemArray[12].ToString();
 					if (!type.Equals("System.String"))
-						checkUcase[i] = schemaTable.Rows[i].ItemArray[0].ToString(); 
+						yFieldCandidates[i] = schemaTable.Rows[i].ItemArray[0].ToString(); 
 					else
-						checkUcase[i] = "NA";
+						yFieldCandidates[i] = "NA";
 					FieldGroup.Add(schemaTable.Rows[i].ItemArray[0].ToString());
 
 				}
-				foreach (string tStr in checkUcase)
+				foreach (string tStr in yFieldCandidates)
 				{
 					if (tStr != "NA")
 						Fieldy.Add(tStr);

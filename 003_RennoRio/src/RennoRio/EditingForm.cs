@@ -426,9 +426,9 @@ namespace RennoRio
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 ConvertNamedImages();
-                XmlLoader converterding = new XmlLoader();
-                converterding.createCustomColorPalette(chart1);
-                converterding.ExportContent(chart1, saveFileDialog1.FileName);
+                XmlLoader xmlLoader = new XmlLoader();
+                xmlLoader.createCustomColorPalette(chart1);
+                xmlLoader.ExportContent(chart1, saveFileDialog1.FileName);
             }
             
 
@@ -534,8 +534,8 @@ namespace RennoRio
             if (save.ShowDialog() == DialogResult.OK)
             {
                 ConvertNamedImages();
-                XmlLoader converterding = new XmlLoader();
-                converterding.WriteRdl(chart1, save.FileName);
+                XmlLoader xmlLoader = new XmlLoader();
+                xmlLoader.WriteRdl(chart1, save.FileName);
             }
         }
 

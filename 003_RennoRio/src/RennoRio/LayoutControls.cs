@@ -620,9 +620,9 @@ namespace RennoRio
 
 			double width		= maxX - minX;
 			           
-			double hage			= (width/2);
+			double half			= (width/2);
 			
-			double middle		= minX + hage;
+			double middle		= minX + half;
 			//double middle		= midpoint of all selected charting containers
 
 			double centerOff	= middle - 50;
@@ -808,9 +808,9 @@ namespace RennoRio
 			//middle	= 50unit;
 
 			double height		= maxY - minY;
-			double hage			= (height/2);
+			double half			= (height/2);
 
-			double middle		= minY + hage;
+			double middle		= minY + half;
 			//double middle		= midpoint of all selected charting containers
 
 			double centerOff	= middle - 50;
