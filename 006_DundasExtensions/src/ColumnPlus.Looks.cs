@@ -447,18 +447,18 @@ namespace Dundas.Extensions
                 mat.Dispose();
             }
 
-            PathGradientBrush shaba = new PathGradientBrush(colpath);
-            shaba.SurroundColors = new Color[] { Saturate(mainColor, 5) };
-            shaba.CenterColor = topColor;
+            PathGradientBrush highlightBrush = new PathGradientBrush(colpath);
+            highlightBrush.SurroundColors = new Color[] { Saturate(mainColor, 5) };
+            highlightBrush.CenterColor = topColor;
             // The gradient centre follows the flip: top-left normally, bottom-right when the path
             // was rotated.
             if (transform)
-                shaba.CenterPoint = new PointF(rect.X + rect.Width, rect.Y + rect.Height);
+                highlightBrush.CenterPoint = new PointF(rect.X + rect.Width, rect.Y + rect.Height);
             else
-                shaba.CenterPoint = new PointF(rect.X, rect.Y);
+                highlightBrush.CenterPoint = new PointF(rect.X, rect.Y);
             // The bell-shaped falloff with focus 0.5 puts the full centre colour midway along each
             // centre-to-edge line.
-            shaba.SetSigmaBellShape(.5f);
+            highlightBrush.SetSigmaBellShape(.5f);
 
             if (ser.Points[pointNum].Color != Color.Transparent)
             {
@@ -468,19 +468,19 @@ namespace Dundas.Extensions
                     // the normal clip spans the left 90.5 percent. Both are intersected with the
                     // chart area.
                     graph.SetClip(RectangleF.Intersect(new RectangleF(rect.X + rect.Width * 0.25f, rect.Y, rect.Width * 0.9f, rect.Height), GetChartArea(chartObj.ChartAreas[ser.ChartArea], graph)));
-                    graph.FillPath(shaba, colpath);
+                    graph.FillPath(highlightBrush, colpath);
                     graph.ResetClip();
                 }
                 else
                 {
                     graph.SetClip(RectangleF.Intersect(new RectangleF(rect.X, rect.Y, rect.Width * 0.905f, rect.Height), GetChartArea(chartObj.ChartAreas[ser.ChartArea], graph)));
-                    graph.FillPath(shaba, colpath);
+                    graph.FillPath(highlightBrush, colpath);
                     graph.ResetClip();
                 }
             }
             gp.Dispose();
             colpath.Dispose();
-            shaba.Dispose();
+            highlightBrush.Dispose();
             br.Dispose();
         }
 

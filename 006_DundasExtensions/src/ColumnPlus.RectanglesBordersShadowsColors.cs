@@ -319,23 +319,23 @@ namespace Dundas.Extensions
             {
                 // For non-indexed series the width comes from the series' non-public
                 // GetPointWidth, called by reflection with graph, axis, interval and width.
-                Type operationDemand = typeof(Dundas.Charting.WinControl.Series);
-                System.Reflection.MethodInfo method = operationDemand.GetMethod("GetPointWidth", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                int type;
+                Type seriesType = typeof(Dundas.Charting.WinControl.Series);
+                System.Reflection.MethodInfo method = seriesType.GetMethod("GetPointWidth", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                int axisIndex;
                 if (xLog)
                 {
-                    type = 2;
+                    axisIndex = 2;
                 }
                 else
                 {
-                    type = 0;
+                    axisIndex = 0;
                 }
               
                           
                             // The interval is the X range divided by the point count, rounded,
                             // e.g. range 0..100 with 10 points gives 10; the range is read from
                             // the series' own X axis.
-                            Axis thisAxis=Chart1.ChartAreas[Chart1.Series[seriesNumber].ChartArea].Axes[type];
+                            Axis thisAxis=Chart1.ChartAreas[Chart1.Series[seriesNumber].ChartArea].Axes[axisIndex];
                             double tempMax = (thisAxis.Maximum-thisAxis.Minimum);
                             double temp = (Math.Round(tempMax / ((double)Chart1.Series[seriesNumber].Points.Count), 0));
                             // When rounding gives 0, e.g. range 1 with 5 points, the axis label
@@ -613,16 +613,16 @@ namespace Dundas.Extensions
 
         private int CountSeries(SeriesCollection series, Dundas.Charting.WinControl.Series currentSeries, string type)
         {
-            int justType = 0;
+            int sameTypeCount = 0;
             foreach (Dundas.Charting.WinControl.Series ser in series)
             {
                 // Counts series in the same chart area whose chart type name equals type.
                 if (ser.ChartType == type && ser.ChartArea == currentSeries.ChartArea)
                 {
-                    justType += 1;
+                    sameTypeCount += 1;
                 }
             }
-            return justType;
+            return sameTypeCount;
         }
         public int GetSeriesCountForChartarea(ChartArea area, SeriesCollection serCol)
         {

@@ -203,13 +203,13 @@ namespace Dundas.Extensions
 			}
 
 			// calculate unique values
-			int great = -1;
+			int maxRank = -1;
 			double last_value = Double.NaN;
 			foreach( DataPoint point in series.Points )
 			{
 				if( !point.YValues[ 1 ].Equals( last_value ) )
 				{
-					great++;
+					maxRank++;
 				}
 				last_value = point.YValues[ 1 ];
 			}
@@ -228,7 +228,7 @@ namespace Dundas.Extensions
 				index++;
 				last_value = point.YValues[ 1 ];
 				// get ratio of this value taken up by total diff
-				double ratio = (float)curr / (float)great;
+				double ratio = (float)curr / (float)maxRank;
                 
 				// With a single distinct value the ratio is 0 / 0, which is NaN, so every tile
 				// then takes fromColor.
