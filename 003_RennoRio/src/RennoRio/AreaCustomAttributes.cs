@@ -85,8 +85,8 @@ namespace RennoRio
 			{
 				// Positions are stored by name, for example TopLeft is saved as "TopLeft", not as
 				// 5.
-				AreaLabelStyle cMarkerStyle = (AreaLabelStyle)Enum.Parse(typeof(AreaLabelStyle),selectedSeries["LabelStyle"]);
-				return cMarkerStyle;
+				AreaLabelStyle labelStyle = (AreaLabelStyle)Enum.Parse(typeof(AreaLabelStyle),selectedSeries["LabelStyle"]);
+				return labelStyle;
 			}
 			set
 			{ 

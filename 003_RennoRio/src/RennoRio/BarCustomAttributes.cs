@@ -77,8 +77,8 @@ namespace RennoRio
             {
                 // Enum.Parse works by name, so the seeded "Default" gives Default. A stored name
                 // outside the enum throws.
-                BarDrawingStyle strLegendStyle = (BarDrawingStyle)Enum.Parse(typeof(BarDrawingStyle), selectedSeries["DrawingStyle"]);
-                return strLegendStyle;
+                BarDrawingStyle enumValue = (BarDrawingStyle)Enum.Parse(typeof(BarDrawingStyle), selectedSeries["DrawingStyle"]);
+                return enumValue;
             }
             set
             {
@@ -108,9 +108,9 @@ namespace RennoRio
             get
             {
                 // Since Validate seeded "Auto", a fresh series reads as Auto here.
-                BarDrawSideBySide strLegendStyle = (BarDrawSideBySide)Enum.Parse(typeof(BarDrawSideBySide), selectedSeries["DrawSideBySide"]);
+                BarDrawSideBySide enumValue = (BarDrawSideBySide)Enum.Parse(typeof(BarDrawSideBySide), selectedSeries["DrawSideBySide"]);
 
-                return strLegendStyle;
+                return enumValue;
             }
             set
             {
@@ -134,8 +134,8 @@ namespace RennoRio
         {
             get
             {
-                BarEmptyPointValue strLegendStyle = (BarEmptyPointValue)Enum.Parse(typeof(BarEmptyPointValue), selectedSeries["EmptyPointValue"]);
-                return strLegendStyle;
+                BarEmptyPointValue enumValue = (BarEmptyPointValue)Enum.Parse(typeof(BarEmptyPointValue), selectedSeries["EmptyPointValue"]);
+                return enumValue;
             }
             set
             {
@@ -167,8 +167,8 @@ namespace RennoRio
         {
             get
             {
-                BarBarLabelStyle strLegendStyle = (BarBarLabelStyle)Enum.Parse(typeof(BarBarLabelStyle), selectedSeries["BarLabelStyle"]);
-                return strLegendStyle;
+                BarBarLabelStyle enumValue = (BarBarLabelStyle)Enum.Parse(typeof(BarBarLabelStyle), selectedSeries["BarLabelStyle"]);
+                return enumValue;
             }
             set
             {

@@ -80,8 +80,8 @@ namespace RennoRio
             {
                 // Parses the stored name. A stored value that names no member makes Enum.Parse
                 // throw.
-                BubbleEmptyPointValue strLegendStyle = (BubbleEmptyPointValue)Enum.Parse(typeof(BubbleEmptyPointValue), selectedSeries["EmptyPointValue"]);
-                return strLegendStyle;
+                BubbleEmptyPointValue enumValue = (BubbleEmptyPointValue)Enum.Parse(typeof(BubbleEmptyPointValue), selectedSeries["EmptyPointValue"]);
+                return enumValue;
             }
             set
             {
@@ -113,8 +113,8 @@ namespace RennoRio
         {
             get
             {
-                BubbleLabelStyle strLegendStyle = (BubbleLabelStyle)Enum.Parse(typeof(BubbleLabelStyle), selectedSeries["LabelStyle"]);
-                return strLegendStyle;
+                BubbleLabelStyle enumValue = (BubbleLabelStyle)Enum.Parse(typeof(BubbleLabelStyle), selectedSeries["LabelStyle"]);
+                return enumValue;
             }
             set
             {
@@ -211,8 +211,8 @@ namespace RennoRio
                 // Returns False on a fresh series, because Validate stored "False". The property
                 // type is the nested enum rather than bool, so the grid offers exactly its two
                 // names.
-                BubbleBubbleUseSizeForLabel strLegendStyle = (BubbleBubbleUseSizeForLabel)Enum.Parse(typeof(BubbleBubbleUseSizeForLabel), selectedSeries["BubbleUseSizeForLabel"]);
-                return strLegendStyle;
+                BubbleBubbleUseSizeForLabel enumValue = (BubbleBubbleUseSizeForLabel)Enum.Parse(typeof(BubbleBubbleUseSizeForLabel), selectedSeries["BubbleUseSizeForLabel"]);
+                return enumValue;
             }
             set
             {

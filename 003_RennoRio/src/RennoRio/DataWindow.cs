@@ -452,10 +452,10 @@ namespace RennoRio
             // Date mode fills X from the picked start date, stepping one intervalType each point.
             // Numeric mode uses the slider as a step size.
             if (!radioNumeric.Checked) {
-                DataGeneration values = new DataGeneration();
+                DataGeneration generator = new DataGeneration();
                 // includeTimeCheck is passed through to the generator, which decides how the time
                 // of day is used.
-                values.generateData(chart1.Series[seriesSelection.Text],1, intervalType, dateTimePicker1.Value, this.includeTimeCheck.Checked);
+                generator.generateData(chart1.Series[seriesSelection.Text],1, intervalType, dateTimePicker1.Value, this.includeTimeCheck.Checked);
                 this.data.SeriesData[seriesSelection.SelectedIndex]=data.getSeriesData(chart1.Series[seriesSelection.Text]);
                 dataGridView1.DataSource = data.SeriesData[seriesSelection.SelectedIndex].getObject();
 
@@ -472,7 +472,7 @@ namespace RennoRio
                 // SelectedIndex and Text address the same series here because populateList binds
                 // names in Series order.
                 chart1.Series[seriesSelection.SelectedIndex].XValueType = ChartValueTypes.Auto;
-                DataGeneration values = new DataGeneration();
+                DataGeneration generator = new DataGeneration();
                 int power=0;
                 // The step comes straight from the slider position, not from intervalType.
                 // Positions 0 to 7 give 0, 1, 10, up to 1,000,000. For example, position 3 gives
@@ -507,9 +507,9 @@ namespace RennoRio
                 // The boolean tells the generator whether to use random values. The slider caption
                 // shows "Maximum:" in that case.
                 if (!randomValues.Checked) {
-                    values.generateData(chart1.Series[seriesSelection.Text], power, false);
+                    generator.generateData(chart1.Series[seriesSelection.Text], power, false);
                 } else {
-                    values.generateData(chart1.Series[seriesSelection.Text], power,true);
+                    generator.generateData(chart1.Series[seriesSelection.Text], power,true);
                 }
 
 

@@ -56,8 +56,8 @@ namespace RennoRio
             {
                 // Enum.Parse matches the stored name, so "Zero" gives Zero. Text that names no
                 // member throws instead of falling back to a default.
-                PointEmptyPointValue strLegendStyle = (PointEmptyPointValue)Enum.Parse(typeof(PointEmptyPointValue), selectedSeries["EmptyPointValue"]);
-                return strLegendStyle;
+                PointEmptyPointValue enumValue = (PointEmptyPointValue)Enum.Parse(typeof(PointEmptyPointValue), selectedSeries["EmptyPointValue"]);
+                return enumValue;
             }
             set
             {
@@ -91,8 +91,8 @@ namespace RennoRio
         {
             get
             {
-                PointLabelStyle strLegendStyle = (PointLabelStyle)Enum.Parse(typeof(PointLabelStyle), selectedSeries["LabelStyle"]);
-                return strLegendStyle;
+                PointLabelStyle enumValue = (PointLabelStyle)Enum.Parse(typeof(PointLabelStyle), selectedSeries["LabelStyle"]);
+                return enumValue;
             }
             set
             {

@@ -85,8 +85,8 @@ namespace RennoRio
 		{
 			get
 			{
-				PolarAreaDrawingStyle rad = (PolarAreaDrawingStyle)Enum.Parse(typeof(PolarAreaDrawingStyle), selectedSeries["AreaDrawingStyle"]);
-				return rad;
+				PolarAreaDrawingStyle drawingStyle = (PolarAreaDrawingStyle)Enum.Parse(typeof(PolarAreaDrawingStyle), selectedSeries["AreaDrawingStyle"]);
+				return drawingStyle;
 			}
 			set
 			{
@@ -101,8 +101,8 @@ namespace RennoRio
 			{
 				// A stored "Area", or any other string that is not a member name, makes Enum.Parse
 				// throw ArgumentException when the grid reads this property.
-				PolarPolarDrawingStyle rad = (PolarPolarDrawingStyle)Enum.Parse(typeof(PolarPolarDrawingStyle), selectedSeries["PolarDrawingStyle"]);
-				return rad;
+				PolarPolarDrawingStyle drawingStyle = (PolarPolarDrawingStyle)Enum.Parse(typeof(PolarPolarDrawingStyle), selectedSeries["PolarDrawingStyle"]);
+				return drawingStyle;
 			}
 			set
 			{

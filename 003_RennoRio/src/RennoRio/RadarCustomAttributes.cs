@@ -91,8 +91,8 @@ namespace RennoRio
 		{
 			get
 			{
-				RadarAreaDrawingStyle rad = (RadarAreaDrawingStyle)Enum.Parse(typeof(RadarAreaDrawingStyle), selectedSeries["AreaDrawingStyle"]);
-				return rad;
+				RadarAreaDrawingStyle drawingStyle = (RadarAreaDrawingStyle)Enum.Parse(typeof(RadarAreaDrawingStyle), selectedSeries["AreaDrawingStyle"]);
+				return drawingStyle;
 			}
 			set
 			{
@@ -105,8 +105,8 @@ namespace RennoRio
 		{
 			get
 			{
-				RadarRadarDrawingStyle rad = (RadarRadarDrawingStyle)Enum.Parse(typeof(RadarRadarDrawingStyle), selectedSeries["RadarDrawingStyle"]);
-				return rad;
+				RadarRadarDrawingStyle drawingStyle = (RadarRadarDrawingStyle)Enum.Parse(typeof(RadarRadarDrawingStyle), selectedSeries["RadarDrawingStyle"]);
+				return drawingStyle;
 			}
 			set
 			{

@@ -84,8 +84,8 @@ namespace RennoRio
 		{
 			get
 			{
-				RoseAreaDrawingStyle rad = (RoseAreaDrawingStyle)Enum.Parse(typeof(RoseAreaDrawingStyle), selectedSeries["AreaDrawingStyle"]);
-				return rad;
+				RoseAreaDrawingStyle drawingStyle = (RoseAreaDrawingStyle)Enum.Parse(typeof(RoseAreaDrawingStyle), selectedSeries["AreaDrawingStyle"]);
+				return drawingStyle;
 			}
 			set
 			{
@@ -100,8 +100,8 @@ namespace RennoRio
 			{
 				// Only Area and Line parse; a stored "Marker", which the radar wrapper accepts,
 				// makes Enum.Parse throw ArgumentException here.
-				RoseRoseDrawingStyle rad = (RoseRoseDrawingStyle)Enum.Parse(typeof(RoseRoseDrawingStyle), selectedSeries["RoseDrawingStyle"]);
-				return rad;
+				RoseRoseDrawingStyle drawingStyle = (RoseRoseDrawingStyle)Enum.Parse(typeof(RoseRoseDrawingStyle), selectedSeries["RoseDrawingStyle"]);
+				return drawingStyle;
 			}
 			set
 			{

@@ -65,8 +65,8 @@ namespace RennoRio
             {
                 // Parsing is by exact member name, so "Average" yields Average. Enum.Parse is
                 // case-sensitive in this overload, so "average" would throw.
-                SplineEmptyPointValue strLegendStyle = (SplineEmptyPointValue)Enum.Parse(typeof(SplineEmptyPointValue), selectedSeries["EmptyPointValue"]);
-                return strLegendStyle;
+                SplineEmptyPointValue enumValue = (SplineEmptyPointValue)Enum.Parse(typeof(SplineEmptyPointValue), selectedSeries["EmptyPointValue"]);
+                return enumValue;
             }
             set
             {
@@ -98,8 +98,8 @@ namespace RennoRio
         {
             get
             {
-                SplineLabelStyle strLegendStyle = (SplineLabelStyle)Enum.Parse(typeof(SplineLabelStyle), selectedSeries["LabelStyle"]);
-                return strLegendStyle;
+                SplineLabelStyle enumValue = (SplineLabelStyle)Enum.Parse(typeof(SplineLabelStyle), selectedSeries["LabelStyle"]);
+                return enumValue;
             }
             set
             {
@@ -151,8 +151,8 @@ namespace RennoRio
         {
             get
             {
-                SplineTooltipOffSet strLegendStyle = (SplineTooltipOffSet)Enum.Parse(typeof(SplineTooltipOffSet), selectedSeries["TooltipOffSet"]);
-                return strLegendStyle;
+                SplineTooltipOffSet enumValue = (SplineTooltipOffSet)Enum.Parse(typeof(SplineTooltipOffSet), selectedSeries["TooltipOffSet"]);
+                return enumValue;
             }
             set
             {

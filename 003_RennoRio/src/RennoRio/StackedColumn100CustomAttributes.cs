@@ -73,8 +73,8 @@ namespace RennoRio
 			{
 				 // Parses by member name and is case-sensitive, so a stored "Emboss" becomes
 				 // Emboss (2); text that names no member throws ArgumentException.
-				 StackedColumn100DrawingStyle cAreaDrawingStyle = (StackedColumn100DrawingStyle)Enum.Parse(typeof(StackedColumn100DrawingStyle),selectedSeries["DrawingStyle"]);
-				  return cAreaDrawingStyle;
+				 StackedColumn100DrawingStyle drawingStyle = (StackedColumn100DrawingStyle)Enum.Parse(typeof(StackedColumn100DrawingStyle),selectedSeries["DrawingStyle"]);
+				  return drawingStyle;
 			}
 			set
 			{

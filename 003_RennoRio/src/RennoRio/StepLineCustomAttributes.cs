@@ -54,8 +54,8 @@ namespace RennoRio
             {
                 // Turns the stored string into the enum by name, so "Zero" becomes Zero. Unknown
                 // text has no fallback.
-                StepLineEmptyPointValue strLegendStyle = (StepLineEmptyPointValue)Enum.Parse(typeof(StepLineEmptyPointValue), selectedSeries["EmptyPointValue"]);
-                return strLegendStyle;
+                StepLineEmptyPointValue enumValue = (StepLineEmptyPointValue)Enum.Parse(typeof(StepLineEmptyPointValue), selectedSeries["EmptyPointValue"]);
+                return enumValue;
             }
             set
             {
@@ -87,8 +87,8 @@ namespace RennoRio
         {
             get
             {
-                StepLineLabelStyle strLegendStyle = (StepLineLabelStyle)Enum.Parse(typeof(StepLineLabelStyle), selectedSeries["LabelStyle"]);
-                return strLegendStyle;
+                StepLineLabelStyle enumValue = (StepLineLabelStyle)Enum.Parse(typeof(StepLineLabelStyle), selectedSeries["LabelStyle"]);
+                return enumValue;
             }
             set
             {

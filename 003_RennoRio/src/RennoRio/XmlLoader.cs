@@ -266,7 +266,7 @@ namespace RennoRio
                     if (ser.Name != "RDLExportGroupingField")
                     {
                         int ycount = 0;
-                        foreach (double ws in ser.Points[0].YValues)
+                        foreach (double yValue in ser.Points[0].YValues)
                         {
                             // Rows past the end of this series get 0 for every Y column, so each
                             // SELECT has the same columns as the first one, which UNION ALL
@@ -904,8 +904,8 @@ namespace RennoRio
                     // .ChartAreas.0.ChartArea. Substring(1) plus the attribute makes
                     // ChartAreas.0.ChartArea.BackColor, and the prefix then makes
                     // Chart.ChartAreas.0.ChartArea.BackColor.
-                    string h = getName(curElement, num);
-                    name.InnerText = h.Substring(1) + "." + a.Name;
+                    string elementPath = getName(curElement, num);
+                    name.InnerText = elementPath.Substring(1) + "." + a.Name;
                     if (!name.InnerText.StartsWith("Chart."))
                     {
                         name.InnerText = "Chart." + name.InnerText;
