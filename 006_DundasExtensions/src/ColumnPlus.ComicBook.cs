@@ -418,13 +418,13 @@ namespace Dundas.Extensions
 
             // The bounds are taken before transforming, in p's raw coordinates, and they define
             // the box that is mapped onto rect.
-            RectangleF graphPath1 = p.GetBounds();
+            RectangleF pathBounds = p.GetBounds();
 			// This Matrix constructor builds the affine transform that sends the bounds' top-left,
 			// top-right and bottom-left corners to the three given points, here rect's matching
 			// corners. x and y are scaled separately, so the sketch's height-to-width ratio of
 			// about 7 to 1 is not kept: a 40 by 200 bar scales x by about 40/41 and y by about
 			// 200/292.
-			Matrix m = new Matrix(graphPath1, new PointF[] {
+			Matrix m = new Matrix(pathBounds, new PointF[] {
                 new PointF( rect.X, rect.Y ),
                 new PointF( rect.X + rect.Width, rect.Y ),
 				new PointF( rect.X, rect.Y + rect.Height )
@@ -441,8 +441,8 @@ namespace Dundas.Extensions
             // completely and their different raw offsets are discarded. Its bounds are x 390 to
             // 426 and y 383.5 to 669.5, a 36 by 286 box. For rect (100, 50, 40, 200), the corner
             // (426, 384) maps to x = 100 + 40 × 36/36 = 140 and y = 50 + 200 × 0.5/286 ≈ 50.35.
-            RectangleF graphPath2 = path2.GetBounds();
-            m = new Matrix(graphPath2, new PointF[] {
+            RectangleF backingPathBounds = path2.GetBounds();
+            m = new Matrix(backingPathBounds, new PointF[] {
                 new PointF( rect.X, rect.Y ),
                 new PointF( rect.X + rect.Width, rect.Y ),
 				new PointF( rect.X, rect.Y + rect.Height )

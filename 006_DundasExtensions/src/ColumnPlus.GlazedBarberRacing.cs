@@ -245,26 +245,26 @@ namespace Dundas.Extensions
 
             #endregion
 
-            // YHeight and YMin are axis positions, for the series' largest Y value and for zero,
-            // in the chart's relative coordinates.
+            // maxValuePosition and zeroPosition are axis positions, for the series' largest Y
+            // value and for zero, in the chart's relative coordinates.
             System.Drawing.Drawing2D.Matrix nMat;
-            float YHeight;
+            float maxValuePosition;
             if (rect.Height > 0)
             {
                 // FindMaxValue("Y") searches every point in the series. The stripe scale therefore
                 // depends on the tallest bar, not on this point.
-                YHeight = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[ser.ChartArea].Name, AxisName.Y, ser.Points.FindMaxValue("Y").YValues[0]);
+                maxValuePosition = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[ser.ChartArea].Name, AxisName.Y, ser.Points.FindMaxValue("Y").YValues[0]);
             }
             else
             {
-                YHeight = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[ser.ChartArea].Name, AxisName.Y, ser.Points.FindMaxValue("Y").YValues[0]);
+                maxValuePosition = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[ser.ChartArea].Name, AxisName.Y, ser.Points.FindMaxValue("Y").YValues[0]);
             }
             // Position of value 0 on the Y axis. It serves as the baseline of the span used to
             // size the stripe pattern.
-            float YMin = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[ser.ChartArea].Name, AxisName.Y, 0);
+            float zeroPosition = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[ser.ChartArea].Name, AxisName.Y, 0);
             // Both positions are converted to absolute pixels. The fields of dist are then used
             // directly as lengths when the stripe pattern is sized below.
-            PointF dist = graph.GetAbsolutePoint(new PointF(YMin, YHeight));
+            PointF dist = graph.GetAbsolutePoint(new PointF(zeroPosition, maxValuePosition));
 
             if (rect.Height > 0)
             {
@@ -330,33 +330,33 @@ namespace Dundas.Extensions
             chartObj.ApplyPaletteColors();
 
             // main shape gradients
-            LinearGradientBrush mainMSB;
+            LinearGradientBrush mainGradientBrush;
             // Stripe colour. With no BackGradientEndColor, a vertical gradient runs from Color to
             // Darken(Color, 10). Otherwise it runs from BackGradientEndColor to Darken of it with
             // 20. Both gradients are laid out over rect, not over the path bounds.
             if (((DataPointAttributes)ser.Points[pointNum]).BackGradientEndColor == Color.Empty)
             {
-                mainMSB = new LinearGradientBrush(rect, ((DataPointAttributes)ser.Points[pointNum]).Color, Darken(((DataPointAttributes)ser.Points[pointNum]).Color, 10), 90);
+                mainGradientBrush = new LinearGradientBrush(rect, ((DataPointAttributes)ser.Points[pointNum]).Color, Darken(((DataPointAttributes)ser.Points[pointNum]).Color, 10), 90);
             }
             else
             {
-                mainMSB = new LinearGradientBrush(rect, ((DataPointAttributes)ser.Points[pointNum]).BackGradientEndColor, Darken(((DataPointAttributes)ser.Points[pointNum]).BackGradientEndColor, 20), 90);
+                mainGradientBrush = new LinearGradientBrush(rect, ((DataPointAttributes)ser.Points[pointNum]).BackGradientEndColor, Darken(((DataPointAttributes)ser.Points[pointNum]).BackGradientEndColor, 20), 90);
             }
 
             // reflection gradient
-            LinearGradientBrush refMSB = new LinearGradientBrush(rect, Saturate(((DataPointAttributes)ser.Points[pointNum]).Color, 30), Darken(((DataPointAttributes)ser.Points[pointNum]).Color, 15), 90);
+            LinearGradientBrush reflectionGradientBrush = new LinearGradientBrush(rect, Saturate(((DataPointAttributes)ser.Points[pointNum]).Color, 30), Darken(((DataPointAttributes)ser.Points[pointNum]).Color, 15), 90);
 
             // The background body goes first and the stripes on top. Reversing the order would
             // hide the stripes. The background gradient is Saturate(Color, 30) at the top down to
             // Darken(Color, 15).
-            graph.FillPath(refMSB, reflection);
-            graph.FillPath(mainMSB, bar);
+            graph.FillPath(reflectionGradientBrush, reflection);
+            graph.FillPath(mainGradientBrush, bar);
 
             // cleanup
             reflection.Dispose();
             bar.Dispose();
-            mainMSB.Dispose();
-            refMSB.Dispose();
+            mainGradientBrush.Dispose();
+            reflectionGradientBrush.Dispose();
 
             // The clip is cleared so that later bars and chart elements are not restricted to this
             // bar's rectangle.

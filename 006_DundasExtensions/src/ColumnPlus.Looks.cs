@@ -130,8 +130,8 @@ namespace Dundas.Extensions
 
             // The left half is one unit wider than half, so it overlaps the right half: for
             // Width=20 it spans X..X+11 while the right half spans X+10..X+20, leaving no seam.
-            RectangleF neg = new RectangleF(rect.X, rect.Y, rect.Width/2 + 1, rect.Height);
-            RectangleF front = new RectangleF(rect.X + rect.Width / 2, rect.Y, rect.Width / 2, rect.Height);
+            RectangleF leftHalf = new RectangleF(rect.X, rect.Y, rect.Width/2 + 1, rect.Height);
+            RectangleF rightHalf = new RectangleF(rect.X + rect.Width / 2, rect.Y, rect.Width / 2, rect.Height);
             Color mC = ser.Points[pointNum].Color;
             Color eC = ser.Points[pointNum].BackGradientEndColor;
 
@@ -159,22 +159,22 @@ namespace Dundas.Extensions
                 transColor = eC;
 
             // Draw 1st rectangle
-            LinearGradientBrush br = new LinearGradientBrush(neg, transColor, mC, LinearGradientMode.Horizontal);
+            LinearGradientBrush br = new LinearGradientBrush(leftHalf, transColor, mC, LinearGradientMode.Horizontal);
 
             // Draw 2nd rectangle
-            LinearGradientBrush br2 = new LinearGradientBrush(front, mC, mC, LinearGradientMode.Horizontal);
+            LinearGradientBrush br2 = new LinearGradientBrush(rightHalf, mC, mC, LinearGradientMode.Horizontal);
 
             // The left half shades from transColor to mC; the right half is filled with solid mC
             // because both brush ends are the same.
-            graph.FillRectangle(br, neg);
-            graph.FillRectangle(br2, front);
+            graph.FillRectangle(br, leftHalf);
+            graph.FillRectangle(br2, rightHalf);
 
             // This ellipse box starts at the column centre and is a full column wide, and the
             // 90-to-180 sweep traces its left half. For X=0, Width=20 the box is (10,0,20,H) and
             // the half-ellipse spans x 10..20, bulging over the right half of the column.
-            RectangleF pathGradient = new RectangleF(rect.X + rect.Width / 2, rect.Y, rect.Width, rect.Height);
+            RectangleF arcBounds = new RectangleF(rect.X + rect.Width / 2, rect.Y, rect.Width, rect.Height);
             GraphicsPath gPath = new GraphicsPath();
-            gPath.AddArc(pathGradient, 90, 180);
+            gPath.AddArc(arcBounds, 90, 180);
 
             PathGradientBrush shadeBrush = new PathGradientBrush(gPath);
             shadeBrush.CenterColor = transColor;
@@ -276,7 +276,7 @@ namespace Dundas.Extensions
 
             // An angle of 90 makes the cap shade top to bottom, from topColor to its saturated
             // form.
-            LinearGradientBrush bot = new LinearGradientBrush(topRect, topColor, Saturate(topColor, 20), 90);
+            LinearGradientBrush capBrush = new LinearGradientBrush(topRect, topColor, Saturate(topColor, 20), 90);
             if (reverseHeight)
             {
                 // Rotating about the column centre moves the cap from the top to the bottom, e.g.
@@ -288,10 +288,10 @@ namespace Dundas.Extensions
             }
             // Draw rectangle using new color settings
             if (ser.Points[pointNum].BackGradientEndColor != Color.Transparent)
-                graph.FillPath(bot, topgp);
+                graph.FillPath(capBrush, topgp);
             graph.ResetClip();
 
-            bot.Dispose();
+            capBrush.Dispose();
             midgp.Dispose();
             mid.Dispose();
             top2.Dispose();

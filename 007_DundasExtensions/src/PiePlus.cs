@@ -1303,10 +1303,10 @@ namespace Dundas.Extensions
             // horizontally toward the outer side. The label is anchored at the end of the
             // horizontal segment.
             float degree = startAngle + sweepAngle * 0.5f;
-            // mod is +1 for slices whose mid-angle lies on the right half and -1 for the left
-            // half. It sets the direction of the horizontal segment and whether the label is
-            // aligned Right or Left.
-            float mod = DetermineHorizontalDirection(degree);
+            // horizontalDirection is +1 for slices whose mid-angle lies on the right half and -1
+            // for the left half. It sets the direction of the horizontal segment and whether the
+            // label is aligned Right or Left.
+            float horizontalDirection = DetermineHorizontalDirection(degree);
 
             // Get the actual label offset
             float labelOffsetX = GetLabelOffsetX(series.Points[pointNum]);
@@ -1339,7 +1339,7 @@ namespace Dundas.Extensions
             float ellipseFirstPointY = labelOffsetY + drawingCenterY + (float)((radialDrawingSizeEllipse + pieRadiusH) * sine);
             PointF ellipseStartPoint = new PointF(ellipseFirstPointX, ellipseFirstPointY);
 
-            float ellipseLastPointX = ellipseFirstPointX + mod * horizontalDrawingSizeEllipse;
+            float ellipseLastPointX = ellipseFirstPointX + horizontalDirection * horizontalDrawingSizeEllipse;
             float ellipseLastPointY = ellipseFirstPointY;
             PointF ellipseLastPoint = new PointF(ellipseLastPointX, ellipseLastPointY);
 
@@ -1359,7 +1359,7 @@ namespace Dundas.Extensions
             // The arrow's wings point outward along the mid-angle, with the tip on the pie edge.
             DrawArrowHead(graph, degree, firstPoint, lineColor, series.Points[pointNum], drawingRect);
             // Determine label style
-            if (mod > 0)
+            if (horizontalDirection > 0)
             {
                 series.Points[pointNum]["LabelStyle"] = "Right";
             }
