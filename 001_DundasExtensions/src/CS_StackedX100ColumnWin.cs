@@ -365,7 +365,7 @@ namespace Dundas.Extensions
                 System.Drawing.SizeF s1 = graph.GetAbsoluteSize(new System.Drawing.SizeF(xPositionRight - xPositionLeft, 0));
                 // Pixel width and left edge of the X span, used to turn a column's pixel edges
                 // into fractions of the span.
-                System.Drawing.PointF p1 = graph.GetAbsolutePoint(new System.Drawing.PointF((float)xPositionLeft, 0));
+                System.Drawing.PointF p1 = graph.GetAbsolutePoint(new System.Drawing.PointF(xPositionLeft, 0));
 
                 // Columns of the base layer rise from Y = 0, not from the axis minimum.
                 float yPositionBottom = (float)graph.GetPositionFromAxis(curSeries.ChartArea, AxisName.Y, 0);

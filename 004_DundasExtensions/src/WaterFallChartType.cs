@@ -550,8 +550,8 @@ namespace Dundas.Extensions
 
             //fill the total bar color with series color
             SolidBrush brush = new SolidBrush(ser.Color);
-            SolidBrush upBrush = new SolidBrush(GetColorFromString((string)ser["UpColor"]));
-            SolidBrush downBrush = new SolidBrush(GetColorFromString((string)ser["DownColor"]));
+            SolidBrush upBrush = new SolidBrush(GetColorFromString(ser["UpColor"]));
+            SolidBrush downBrush = new SolidBrush(GetColorFromString(ser["DownColor"]));
 
 
             if (pointIndex == ser.Points.Count - 1 || pointIndex == 0) // the first and the last points of the series will be the total

@@ -294,7 +294,7 @@ namespace Dundas.Extensions
 				else
 				{
 					PiePieLineArrowType enumValue = (PiePieLineArrowType)Enum.Parse(typeof(PiePieLineArrowType), selectedSeries ["PieLineArrowType"]);
-					return (PiePieLineArrowType)enumValue;
+					return enumValue;
 				}
 			}
 			set {

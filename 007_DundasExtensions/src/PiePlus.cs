@@ -573,7 +573,7 @@ namespace Dundas.Extensions
                             }
 
                             // Advance the starting pie angle
-                            pieStartAngle += (float)sweepAngle;
+                            pieStartAngle += sweepAngle;
                         }
                     }
                     

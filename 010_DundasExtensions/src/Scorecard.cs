@@ -180,7 +180,7 @@ namespace Dundas.Extensions
             } else if (ContainsTitles(groupedSeries[index])) {
               collapsedSize = (float)(height - Convert.ToInt32(((DataPointAttributes)groupedSeries[index][0])["TitleCellHeight"])) / (totalAcross - 1);
             } else {
-              collapsedSize = (float)height/totalAcross;
+              collapsedSize = height/totalAcross;
             }
             // Fixed-width series read back the width stored in the pass above. The others record
             // the shared width so every series carries a CalculatedWidth.

@@ -140,7 +140,7 @@ namespace RennoRio
                         {
                             if (node.Attributes["id"] != null) { temp.id = node.Attributes["id"].Value; }
                             temp.type = TagType.Div;
-                            temp.node = (XmlNode)node;
+                            temp.node = node;
                             elements.Add(temp);
                             break;
                         }
@@ -148,7 +148,7 @@ namespace RennoRio
                         {
                             if (node.Attributes["id"] != null) { temp.id = node.Attributes["id"].Value; }
                             temp.type = TagType.Panel;
-                            temp.node = (XmlNode)node;
+                            temp.node = node;
                             elements.Add(temp);
                             break;
                         }

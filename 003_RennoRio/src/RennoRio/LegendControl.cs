@@ -197,7 +197,7 @@ namespace RennoRio
             }
 
 
-            string target = (string)selectedLegend.Text;
+            string target = selectedLegend.Text;
 
             // Do not allow the deletion of all legends
             if (chart1.Legends.Count == 1)

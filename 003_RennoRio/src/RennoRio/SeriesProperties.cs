@@ -985,8 +985,8 @@ namespace RennoRio
 				// Both the held reference and the grid's selection move to the new series. The
 				// grid is given the Series itself, so from then on it shows that object's own
 				// properties instead of this wrapper's.
-				this.selectedSeries = (Series)chart1.Series[0];
-				grid.SelectedObject = (Series)chart1.Series[0];
+				this.selectedSeries = chart1.Series[0];
+				grid.SelectedObject = chart1.Series[0];
 			}
 		#endregion
 	}
