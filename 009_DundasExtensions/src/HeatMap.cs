@@ -286,6 +286,7 @@ namespace Dundas.Extensions
            
             foreach (ChartArea chartArea in chartObj.ChartAreas) {
                 HeatMapEngine lay = null;
+                Series superSeries = null;
                 // Only series assigned to this area by name are collected, in the same order as
                 // the chart's series collection.
                 List<Series> series = GetAffectedSeries(chartObj.Series, chartArea.Name);
@@ -295,7 +296,7 @@ namespace Dundas.Extensions
                     // The helper series holds one point per series, whose value is the sum of that
                     // series' first Y values. For example, series {3, 5} and {2} give points 8 and
                     // 2.
-                    Series superSeries = new Series ();
+                    superSeries = new Series ();
                     foreach(Series curSeries in series) {
                         double value = 0;
                         foreach(DataPoint pt in curSeries.Points) {
@@ -312,16 +313,12 @@ namespace Dundas.Extensions
                     lay.Layout(inner);
                 }
 
-                // count advances for every series in the area whose total is positive, including
-                // ones of other chart types. This keeps it aligned with the cells the helper
+                // count advances for every series in the area whose total (its point in the helper
+                // series) is positive, including ones of other chart types. This keeps it aligned with the cells the helper
                 // series produces in its RectangleLookup.
                 int count = 0;
                 foreach (Series curSeries in series) {
-                    double total = 0;
-                    foreach (DataPoint pt in curSeries.Points) {
-                        total += pt.YValues[0];
-                    }
-                    if (lay != null && total <= 0) continue;
+                    if (lay != null && superSeries.Points[series.IndexOf(curSeries)].YValues[0] <= 0) continue;
                     if (curSeries.ChartType == this.Name) {
                         DrawSeries(graph, common, chartArea, chartObj, lay, count, curSeries);
                     }

@@ -442,16 +442,9 @@ namespace RennoRio
 			//Check for special type
 			if (propertyType.IsEnum)
 			{
-				if (propertyTypeName == "Dundas.Charting.WinControl.LabelsAutoFitStyle")
-				{
-					// Flag text such as "X, Y" becomes LabelsAutoFitStyle.X |
-					// LabelsAutoFitStyle.Y.
-					result = propertyTypeName + "." + value.Replace(", ", (isVb ? " Or " : " | ") + propertyTypeName + ".");
-				}
-				else
-				{
-					result = propertyTypeName + "." + value.Replace(", ", (isVb ? " Or " : " | ") + propertyTypeName + ".");
-				}
+				// Flag text such as "X, Y" becomes LabelsAutoFitStyle.X |
+				// LabelsAutoFitStyle.Y (Or in VB).
+				result = propertyTypeName + "." + value.Replace(", ", (isVb ? " Or " : " | ") + propertyTypeName + ".");
 			}
 			else
 			{
