@@ -90,6 +90,10 @@ public class AddinTests
 		Assert.Equal(new[] { "0", "1" }, x.CustomLabels.Cast<CustomLabel>().Select(l => l.Text));
 		Assert.Equal(x.Minimum, x.CustomLabels[0].From, 3);
 		Assert.Equal(x.Maximum, x.CustomLabels[1].To, 3);
+		// Switched off after those paints: the axis labels take back their own colour.
+		chart.Series[0]["CustomLabeling"] = "False";
+		Draw(chart);
+		Assert.Equal(Color.Black.ToArgb(), x.LabelStyle.FontColor.ToArgb());
 	}
 
 	// Each cell takes its range's colour (the blue range shades off) and the ranges come back as the legend's items; the plain orders sort by value, the
@@ -110,6 +114,10 @@ public class AddinTests
 		}
 		Assert.Equal(new[] { "0 - 4", "4 - 10" }, chart.Legends[0].CustomItems.Cast<LegendItem>().Select(i => i.Name));
 		Assert.Equal(Blue.ToArgb(), chart.Legends[0].CustomItems[1].Color.ToArgb());
+		// A range of one value, shaded by alpha alone, gives that value its start colour.
+		WaferChartType.AddColorRange(wafer, 5, 5, Blue, Color.FromArgb(80, Blue), true);
+		b = Draw(chart);
+		Assert.Equal(Blue.ToArgb(), b.GetPixel(At(chart, 1.5, 1.5).X, At(chart, 1.5, 1.5).Y).ToArgb());
 
 		Func<IEnumerable<double>> values = () => wafer.Points.Cast<DataPoint>().Where(p => p["WaferChartTypeTempDataPoint"] == null).Select(p => p.YValues[0]);
 		Assert.Equal(start, values());
@@ -199,6 +207,21 @@ public class AddinTests
 		b = Draw(chart);
 		Color next = b.GetPixel(At(chart, 3, 2).X, At(chart, 3, 2).Y);
 		Assert.True(next.B > next.R + 100, next.ToString());
+
+		// Barber's blue stripes over red keep their count in a wider chart: they are sized from the bars' height alone.
+		chart.Series[0]["DrawingStyle"] = "Barber";
+		chart.Series[0].Points[1].YValues[0] = 6;
+		foreach (DataPoint p in chart.Series[0].Points) { p.Color = Red; p.BackGradientEndColor = Blue; }
+		Func<int> stripes = () =>
+		{
+			b = Draw(chart);
+			Point top = At(chart, 2, 6), bottom = At(chart, 2, 0);
+			Func<int, bool> blue = y => b.GetPixel(top.X, y).B > b.GetPixel(top.X, y).R;
+			return Enumerable.Range(top.Y + 1, bottom.Y - top.Y - 1).Count(y => blue(y) && !blue(y - 1));
+		};
+		int narrow = stripes();
+		chart.Width = 800;
+		Assert.Equal(narrow, stripes());
 	}
 
 	[Fact]
@@ -238,6 +261,13 @@ public class AddinTests
 		Assert.False(inRows(Blue, 0, 150));
 		// Only the series with a right-hand text has a label on the right.
 		Assert.Single(Enumerable.Range(0, 50 * 75).Select(i => chart.HitTest(200 + i % 50 * 4, i / 50 * 4)).Where(h => h.ChartElementType == ChartElementType.AxisLabels).Select(h => h.Object).Distinct());
+		// Painted again, a flat series draws its line across its row, and a series without points draws none.
+		int labels = chart.ChartAreas[0].AxisY.CustomLabels.Count;
+		foreach (DataPoint p in chart.Series[1].Points) p.YValues[0] = 4;
+		chart.Series.Add("Series2").ChartType = "Sparkline";
+		b = Draw(chart);
+		Assert.Equal(labels + 1, chart.ChartAreas[0].AxisY.CustomLabels.Count);
+		Assert.True(inRows(Blue, 100, 200));
 	}
 
 	[Fact]

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -57,7 +58,16 @@ public class FileJobTests : JobTests
 		Chart.Titles.Add("Sales");
 		// As after an Open XML: the serializer's exclusion list is the one loadXmlFile leaves.
 		Call(form, "loadXmlFile", "");
-		XmlElement root = Save("asSharePointXMLToolStripMenuItem_Click", "spc.xml").DocumentElement;
+		// A series without points yet, and a date series with a fraction, saved where the decimal separator is a comma.
+		Chart.Series.Add("Later");
+		Series dates = Chart.Series.Add("Dates");
+		dates.XValueType = ChartValueTypes.Date;
+		dates.Points.AddXY(new DateTime(2024, 1, 1).ToOADate(), 2.5);
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		XmlElement root;
+		try { root = Save("asSharePointXMLToolStripMenuItem_Click", "spc.xml").DocumentElement; }
+		finally { CultureInfo.CurrentCulture = culture; }
 		Assert.Equal("ChartWebPartTemplate", root.Name);
 		XmlElement chart = (XmlElement)root.SelectSingleNode("ChartTemplate/Chart");
 		Assert.Equal("500", chart.GetAttribute("Width"));
@@ -66,6 +76,9 @@ public class FileJobTests : JobTests
 		string sql = ((XmlElement)root.SelectSingleNode("DataBindingTemplate//DataSource")).GetAttribute("SelectCommand");
 		Assert.Equal(4, sql.Split(new[] { "UNION ALL" }, StringSplitOptions.None).Length - 1);
 		Assert.Contains("8 as [Series0YValue]", sql);
+		Assert.Contains("0 as [LaterYValue]", sql);
+		Assert.Contains("CAST(45290 as DATETIME) as [DatesXValue]", sql);
+		Assert.Contains("2.5 as [DatesYValue]", sql);
 		XmlElement binding = (XmlElement)root.SelectSingleNode("DataBindingTemplate//SeriesBindings/SeriesBinding");
 		Assert.Equal("Series0", binding.GetAttribute("SeriesName"));
 		Assert.Equal("Series0YValue", binding.GetAttribute("YFields"));
@@ -78,14 +91,15 @@ public class FileJobTests : JobTests
 	public void SaveAsReportingServicesRdlHoldsTheChartAndItsQuery()
 	{
 		Chart.Series.Add("Cost %").Points.AddXY(0.0, 2.5);
+		Chart.Series.Add("Later");
 		XmlDocument doc = Save("asReportingServicesRDLToolStripMenuItem_Click", "report.rdl");
 		XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
 		ns.AddNamespace("r", "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition");
 		string sql = doc.SelectSingleNode("//r:DataSet/r:Query/r:CommandText", ns).InnerText;
 		Assert.Contains("8 as [Series0YValue]", sql);
 		Assert.Contains("2.5 as [CostYValue]", sql);
-		Assert.Equal(new[] { "Series0", "Cost" }, doc.SelectNodes("//r:DataGrouping//r:CustomProperty[r:Name='ID']/r:Value", ns).Cast<XmlNode>().Select(n => n.InnerText));
-		Assert.Equal(2, Chart.Series.Count);
+		Assert.Equal(new[] { "Series0", "Cost", "Later" }, doc.SelectNodes("//r:DataGrouping//r:CustomProperty[r:Name='ID']/r:Value", ns).Cast<XmlNode>().Select(n => n.InnerText));
+		Assert.Equal(3, Chart.Series.Count);
 	}
 
 	// Own chart XML, SharePoint XML (both as the program saves them) and a Reporting Services chart XML.
@@ -116,15 +130,19 @@ public class FileJobTests : JobTests
 		Assert.Equal("Line", Chart.Series[1].ChartType);
 		Assert.Equal(new[] { 7.5, 9 }, Chart.Series[1].Points.Cast<DataPoint>().Select(p => p.YValues[0]));
 
-		// Opened again and cancelled: the new chart stays.
+		// Opened again and cancelled, from the toolbar and from the File menu: the new chart stays.
 		Click("blankChartToolStripMenuItem_Click");
-		Answer(f =>
+		Func<Form, bool> cancel = f =>
 		{
 			if (!f.GetType().FullName.Contains("CommonDialog")) return false;
 			Controls(f).OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
 			return true;
-		});
+		};
+		Answer(cancel);
 		Click("importXMLToolStripMenuItem_Click");
+		Assert.Equal(new[] { "Series0" }, Chart.Series.Cast<Series>().Select(s => s.Name));
+		Answer(cancel);
+		Click("loadXMLToolStripMenuItem_Click");
 		Assert.Equal(new[] { "Series0" }, Chart.Series.Cast<Series>().Select(s => s.Name));
 	}
 

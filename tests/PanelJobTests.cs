@@ -172,6 +172,13 @@ public class PanelJobTests : JobTests
 		Assert.Equal("ColumnPlus", Chart.Series["Series1"].ChartType);
 		object settings = ((PropertyGrid)Get(panel, "attributesGrid")).SelectedObject;
 		Assert.Equal("ColumnPlusCustomAttributes", settings.GetType().Name);
+
+		// The pie alone in its area made a candlestick: its settings tell rising candles from falling ones.
+		((ListBox)Get(panel, "selectedSeries")).SelectedIndex = 2;
+		Edit((PropertyGrid)Get(panel, "grid"), "Chart Type", "CandleStick");
+		Pump();
+		Assert.Equal("CandleStickCustomAttributes", ((PropertyGrid)Get(Shown<SeriesControls>(), "attributesGrid")).SelectedObject.GetType().Name);
+		Assert.NotEqual(Chart.Series[2]["PriceUpColor"], Chart.Series[2]["PriceDownColor"]);
 	}
 
 	// The second area's Y axis given fixed limits through the grid, then handed back to automatic scaling.
@@ -355,11 +362,15 @@ public class PanelJobTests : JobTests
 			axis.SelectedItem = "X-Value";
 			((RadioButton)get("radioNumeric")).Checked = true;
 			((TrackBar)get("intervalPicker")).Value = 7;
+			Call(window, "intervalPicker_Scroll", window, EventArgs.Empty);
 			Click(window, "generateData_Click");
 			Assert.Equal(new[] { 0.0, 1e6, 2e6, 3e6 }, values(-1));
 			Assert.Equal(DateTime.MinValue, grid.Rows[3].Cells["XDateTime"].Value);
 			((RadioButton)get("radioDates")).Checked = true;
 			((DateTimePicker)get("dateTimePicker1")).Value = new DateTime(2020, 1, 31, 15, 0, 0);
+			// The slider left where Dates puts it steps by the Years its caption shows.
+			Click(window, "generateData_Click");
+			Assert.Equal(new[] { 2020, 2021, 2022, 2023 }.Select(y => new DateTime(y, 1, 31, 15, 0, 0)), values(-1).Select(DateTime.FromOADate));
 			((TrackBar)get("intervalPicker")).Value = 1;
 			Call(window, "intervalPicker_Scroll", window, EventArgs.Empty);
 			Click(window, "generateData_Click");

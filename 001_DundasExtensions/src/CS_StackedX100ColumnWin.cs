@@ -334,12 +334,14 @@ namespace Dundas.Extensions
             if (bars.Count == 0)
             {
                 // Custom labels replace the axis's own labels, so those are hidden by making their
-                // font transparent after saving the old colour.
+                // font transparent after saving the old colour. A later paint finds it transparent
+                // already and keeps the colour saved before.
                 if (curSeries["CustomLabeling"] == "True")
                 {
                     System.Drawing.Color oldColor = chart.ChartAreas[curSeries.ChartArea].AxisX.LabelStyle.FontColor;
                     // Stored as "A, R, G, B", the format GetColorFromString parses back.
-                    curSeries["OldColor"] = oldColor.A.ToString() + ", " + oldColor.R.ToString() + ", " + oldColor.G.ToString() + ", " + oldColor.B.ToString();
+                    if (oldColor.ToArgb() != System.Drawing.Color.Transparent.ToArgb())
+                        curSeries["OldColor"] = oldColor.A.ToString() + ", " + oldColor.R.ToString() + ", " + oldColor.G.ToString() + ", " + oldColor.B.ToString();
                     chart.ChartAreas[curSeries.ChartArea].AxisX.LabelStyle.FontColor = System.Drawing.Color.Transparent;
                 }
                 else if ((curSeries["CustomLabeling"] == "False" && curSeries["OldColor"] != null))

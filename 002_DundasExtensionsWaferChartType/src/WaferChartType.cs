@@ -917,8 +917,9 @@ namespace Dundas.Extensions.WaferChartType
                                 {
                                     // Alpha is interpolated linearly across the range. For
                                     // example, with range 0 to 10 and alpha going from 255 to 55,
-                                    // a value of 5 gives 50 percent and alpha 255 - 100 = 155.
-                                    double procent = (originalYValue - colorRange.value1) / (colorRange.value2 - colorRange.value1) * 100;
+                                    // a value of 5 gives 50 percent and alpha 255 - 100 = 155. A range
+                                    // of one value gives 0 percent, its start alpha.
+                                    double procent = colorRange.value2 == colorRange.value1 ? 0 : (originalYValue - colorRange.value1) / (colorRange.value2 - colorRange.value1) * 100;
                                     int A = colorRange.color1.A + (int)(procent * (colorRange.color2.A - colorRange.color1.A) / 100);
                                     color = Color.FromArgb(A, colorRange.color1.R, colorRange.color1.G, colorRange.color1.B);
                                 }

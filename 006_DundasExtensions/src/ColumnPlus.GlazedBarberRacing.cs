@@ -246,7 +246,8 @@ namespace Dundas.Extensions
             #endregion
 
             // maxValuePosition and zeroPosition are axis positions, for the series' largest Y
-            // value and for zero, in the chart's relative coordinates.
+            // value (smallest for a bar that does not go up) and for zero, in the chart's relative
+            // coordinates.
             System.Drawing.Drawing2D.Matrix nMat;
             float maxValuePosition;
             if (rect.Height > 0)
@@ -257,14 +258,14 @@ namespace Dundas.Extensions
             }
             else
             {
-                maxValuePosition = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[ser.ChartArea].Name, AxisName.Y, ser.Points.FindMaxValue("Y").YValues[0]);
+                maxValuePosition = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[ser.ChartArea].Name, AxisName.Y, ser.Points.FindMinValue("Y").YValues[0]);
             }
             // Position of value 0 on the Y axis. It serves as the baseline of the span used to
             // size the stripe pattern.
             float zeroPosition = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[ser.ChartArea].Name, AxisName.Y, 0);
-            // Both positions are converted to absolute pixels. The fields of dist are then used
-            // directly as lengths when the stripe pattern is sized below.
-            PointF dist = graph.GetAbsolutePoint(new PointF(zeroPosition, maxValuePosition));
+            // Both positions are converted to absolute pixels on the vertical scale, zero into
+            // dist.X and the other into dist.Y, so their difference is the span in pixels.
+            PointF dist = new PointF(graph.GetAbsolutePoint(new PointF(0, zeroPosition)).Y, graph.GetAbsolutePoint(new PointF(0, maxValuePosition)).Y);
 
             if (rect.Height > 0)
             {
@@ -293,12 +294,13 @@ namespace Dundas.Extensions
                 }
 
                 // Non-upward bar. The pattern is mapped from the top edge without the 1- and
-                // 2-pixel insets, and it is stretched to dist.Y pixels.
+                // 2-pixel insets, and it is stretched to the dist.Y - dist.X pixels from zero
+                // down to the series' smallest value.
                 RectangleF outlineBounds = bar.GetBounds();
                 PointF[] points = new PointF[3] {
                     new PointF(rect.X, rect.Y),
                     new PointF(rect.X + rect.Width, rect.Y),
-                    new PointF(rect.X, rect.Y + dist.Y)
+                    new PointF(rect.X, rect.Y + dist.Y - dist.X)
                 };
 
                 nMat = new System.Drawing.Drawing2D.Matrix(outlineBounds, points);

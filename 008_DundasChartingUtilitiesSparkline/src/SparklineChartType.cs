@@ -639,6 +639,11 @@ namespace Dundas.Charting.Utilities.SparklineChartType
             // 100 pixels tall and row i starts 100*i pixels below the area top.
             double seriesHeight = areaPositionAbs.Height / seriesList.Count;
 
+            // The labels added on an earlier paint are taken out, so each row holds one set.
+            for (int j = area.AxisY.CustomLabels.Count - 1; j >= 0; j--)
+                if (area.AxisY.CustomLabels[j].Name == Name)
+                    area.AxisY.CustomLabels.RemoveAt(j);
+
             //***
             //*** Draw all Sparkline series
             //***
@@ -688,6 +693,7 @@ namespace Dundas.Charting.Utilities.SparklineChartType
                     // region, tagged as an axis label of this series. It is also added to the Y
                     // axis custom label collection.
                     CustomLabel labelObject = new CustomLabel();
+                    labelObject.Name = Name;
                     labelObject.ToolTip = GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_LeftLabelTooltip, "");
                     if (labelObject.ToolTip != string.Empty)
                     {
@@ -739,6 +745,7 @@ namespace Dundas.Charting.Utilities.SparklineChartType
                         graph.DrawString(lableText, labelFont, textBrush, labelPosition, alignmentFormat);
 
                         CustomLabel labelObject = new CustomLabel();
+                        labelObject.Name = Name;
                         labelObject.ToolTip = GetSparklineCustomAttribute(series, SparklineCustomAttributes.Sparkline_RightLabelTooltip, "");
                         if (labelObject.ToolTip != string.Empty)
                         {
@@ -791,6 +798,10 @@ namespace Dundas.Charting.Utilities.SparklineChartType
                 // Indicate whether we should use the position value or the XValue of the data points
                 bool usePositionNotValue = UsePositionRatherValueForX(series);
 
+                // A series without points has its labels but no line.
+                if (series.Points.Count == 0)
+                    continue;
+
                 // Calculate YValues and XValues ranges
                 double maxYvalue = series.Points.FindMaxValue().YValues[0];
                 // The Y range runs from the series' smallest to its largest first Y value, so each
@@ -834,8 +845,8 @@ namespace Dundas.Charting.Utilities.SparklineChartType
                     pointAbs.X = pointAbs.X * (float)graphPositionAbs.Width / 100f + graphPositionAbs.X;
 
                     // Y is first taken as a percentage of the Y range: with min 10, max 30 and a
-                    // value of 20, it is 50.
-                    pointAbs.Y = (float)((double)(point.YValues[0] - minYvalue) * 100.0 / (maxYvalue - minYvalue));
+                    // value of 20, it is 50. A flat series, whose range is 0, runs across the middle.
+                    pointAbs.Y = (float)(maxYvalue == minYvalue ? 50 : (double)(point.YValues[0] - minYvalue) * 100.0 / (maxYvalue - minYvalue));
                     // The percentage is then flipped because screen Y grows downward, so the
                     // maximum lands on the box top and the minimum on its bottom. 50 percent of an
                     // 80-pixel box whose top is at 20 gives 80 - 40 + 20 = 60.

@@ -52,13 +52,14 @@ namespace RennoRio
             if (selectedSeries["PriceUpColor"] == null)
             {
                 // Colors are stored as "A, R, G, B" decimal text, the layout both color getters
-                // parse. This default is alpha 255 with every channel 255, which is opaque white.
+                // parse. This default is alpha 255 with every channel 255, which is opaque white;
+                // falling candles default to opaque black, so the two can be told apart.
                 selectedSeries["PriceUpColor"] = "255, 255, 255, 255";
             }
 
             if (selectedSeries["PriceDownColor"] == null)
             {
-                selectedSeries["PriceDownColor"] = "255, 255, 255, 255";
+                selectedSeries["PriceDownColor"] = "255, 0, 0, 0";
             }
 
         }

@@ -543,6 +543,7 @@ internal class DataInterface
 		{
 			if (this.Connection.State == ConnectionState.Open)
 				this.Connection.Close();
+			this.Connection.ConnectionString = connectionString;
 			this.Connection.Open();
 			string queryString = query;
 			this.myCommand = new System.Data.SqlClient.SqlCommand(queryString, Connection);

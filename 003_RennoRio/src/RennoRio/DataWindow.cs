@@ -21,8 +21,9 @@ namespace RennoRio
     public partial class DataWindow : Form
     {
         /// <summary>
-        /// Written only by intervalPicker_Scroll and read by the date branch of
-        /// generateXAxisValues. Its default, Years, matches slider position 0 in date mode.
+        /// Written by intervalPicker_Scroll, set back to Years when Dates is chosen, and read by the
+        /// date branch of generateXAxisValues. Its default, Years, matches slider position 0 in
+        /// date mode.
         /// </summary>
         Dundas.Charting.WinControl.IntervalType intervalType = IntervalType.Years;
         /// <summary>
@@ -864,6 +865,7 @@ namespace RennoRio
             intervalPicker.Maximum = 6;
             intervalPicker.Value = 0;
             intervalDisplay.Text = "Years";
+            intervalType = IntervalType.Years;
 
             foreach (DataGridViewColumn column in dataGridView1.Columns) {
                 if (column.Name == "XDateTime") {

@@ -541,9 +541,9 @@ namespace RennoRio
 
         private void loadXMLToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            openFileDialog1.ShowDialog();
+            DialogResult result = openFileDialog1.ShowDialog();
 
-            if (openFileDialog1.FileName != "openFileDialog1")
+            if (result == DialogResult.OK && openFileDialog1.FileName != "openFileDialog1")
             {
                 chart1.Serializer.Load(openFileDialog1.FileName);
             }

@@ -411,14 +411,15 @@ namespace RennoRio
         }
 
         /// <summary>
-        /// In advanced mode tableList.Text is cleared first, because an empty table name is what
-        /// makes dataBindButton_Click run the typed query instead of reading a table.
+        /// In advanced mode tableList is emptied first, so no table stays selected, because an
+        /// empty table name is what makes dataBindButton_Click run the typed query instead of
+        /// reading a table.
         /// </summary>
         private void openButton_Click(object sender, EventArgs e)
         {
             //clear the table text in advanced mode
             if(advancedCheck.Checked)
-                tableList.Text = string.Empty;
+                tableList.DataSource = null;
 
             SqlConnectionStringBuilder conn = new SqlConnectionStringBuilder(connectionString);
 

@@ -217,15 +217,17 @@ namespace RennoRio
                     }
                     if (ser.Points.Count > i)
                     {
-                        // Date and DateTime series keep X as the double in XValue; that number is
-                        // wrapped in CAST as DATETIME so the column comes back typed as a date.
+                        // Date and DateTime series keep X as the OLE Automation day count in XValue;
+                        // SQL Server counts days from 1 January 1900, two days after the OLE day 0,
+                        // so the number less 2 is wrapped in CAST as DATETIME and the column comes
+                        // back typed as the same date. Numbers are written with a decimal point.
                         if ((ser.XValueType == Dundas.Charting.WinControl.ChartValueTypes.Date) || (ser.XValueType == Dundas.Charting.WinControl.ChartValueTypes.DateTime))
                         {
-                            s += "CAST(" + ser.Points[i].XValue + " as DATETIME) as [" + ser.Name + "XValue] ";
+                            s += "CAST(" + (ser.Points[i].XValue - 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + " as DATETIME) as [" + ser.Name + "XValue] ";
                         }
                         else
                         {
-                            s += ser.Points[i].XValue + " as [" + ser.Name + "XValue] ";
+                            s += ser.Points[i].XValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + " as [" + ser.Name + "XValue] ";
                         }
                     }
                     else
@@ -248,25 +250,25 @@ namespace RennoRio
                         {
                             if ((ser.XValueType == Dundas.Charting.WinControl.ChartValueTypes.Date) || (ser.XValueType == Dundas.Charting.WinControl.ChartValueTypes.DateTime))
                             {
-                                s += "CAST(" + ser.Points[ser.Points.Count - 1].XValue + " as DATETIME) as [" + ser.Name + "XValue] ";
+                                s += "CAST(" + (ser.Points[ser.Points.Count - 1].XValue - 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + " as DATETIME) as [" + ser.Name + "XValue] ";
                             }
                             else
                             {
-                                s += ser.Points[ser.Points.Count - 1].XValue + " as [" + ser.Name + "XValue] ";
+                                s += ser.Points[ser.Points.Count - 1].XValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + " as [" + ser.Name + "XValue] ";
                             }
                         }
                     }
                 }
-                // Y columns are counted from the first point's YValues, so each series needs at
-                // least one point here. The grouping helper series gets no Y, label or axis-label
-                // columns. Example: series S with two Y values gives [SYValue] and [SYValue2], the
+                // Y columns are counted from the first point's YValues; a series with no points
+                // gets YValuesPerPoint columns of 0, the ones its binding names. The grouping
+                // helper series gets no Y, label or axis-label columns. Example: series S with two Y values gives [SYValue] and [SYValue2], the
                 // names the bindings and fields use.
                 foreach (Series ser in chart.Series)
                 {
                     if (ser.Name != "RDLExportGroupingField")
                     {
                         int ycount = 0;
-                        foreach (double yValue in ser.Points[0].YValues)
+                        foreach (double yValue in ser.Points.Count > 0 ? ser.Points[0].YValues : new double[ser.YValuesPerPoint])
                         {
                             // Rows past the end of this series get 0 for every Y column, so each
                             // SELECT has the same columns as the first one, which UNION ALL
@@ -275,11 +277,11 @@ namespace RennoRio
                             {
                                 if (ycount == 0)
                                 {
-                                    s += ",\n " + ser.Points[i].YValues[ycount] + " as [" + ser.Name + "YValue] ";
+                                    s += ",\n " + ser.Points[i].YValues[ycount].ToString(System.Globalization.CultureInfo.InvariantCulture) + " as [" + ser.Name + "YValue] ";
                                 }
                                 else
                                 {
-                                    s += ",\n " + ser.Points[i].YValues[ycount] + " as [" + ser.Name + "YValue" + (ycount + 1) + "] ";
+                                    s += ",\n " + ser.Points[i].YValues[ycount].ToString(System.Globalization.CultureInfo.InvariantCulture) + " as [" + ser.Name + "YValue" + (ycount + 1) + "] ";
                                 }
                             }
                             else
@@ -763,7 +765,7 @@ namespace RennoRio
         /// entries with Name renamed to ID and ChartType to Type. It then adds a DataRow whose
         /// DataCell holds the series ID and expressions over the query fields. The Name attribute
         /// supplies the name used for the fields and for the chart lookup, so it must match a
-        /// series in chartObj with at least one point.
+        /// series in chartObj.
         /// </summary>
         private void getRdlAttributesSeries(XmlDocument doc, XmlElement root, XmlElement curElement, int num, Chart chartObj)
         {
@@ -815,9 +817,10 @@ namespace RennoRio
             dataval.AppendChild(dataval2);
             cell.AppendChild(dataval);
             // Adds one DataValue per Y value, named Y0, Y1 and so on and counted from the first
-            // point. Example: series Sales with two Y values gives Y0
-            // =Sum(Fields!SalesYValue.Value) and Y1 =Sum(Fields!SalesYValue2.Value).
-            for (int i = 1; i < chartObj.Series[name].Points[0].YValues.Length + 1; i++)
+            // point; a series with no points gets none, as it gets no Y fields. Example: series
+            // Sales with two Y values gives Y0 =Sum(Fields!SalesYValue.Value) and Y1
+            // =Sum(Fields!SalesYValue2.Value).
+            for (int i = 1; chartObj.Series[name].Points.Count > 0 && i < chartObj.Series[name].Points[0].YValues.Length + 1; i++)
             {
                 XmlNode name2 = doc.CreateElement("", "Name", "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition");
                 XmlNode val = doc.CreateElement("", "Value", "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition");
