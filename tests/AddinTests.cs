@@ -261,13 +261,15 @@ public class AddinTests
 		Assert.False(inRows(Blue, 0, 150));
 		// Only the series with a right-hand text has a label on the right.
 		Assert.Single(Enumerable.Range(0, 50 * 75).Select(i => chart.HitTest(200 + i % 50 * 4, i / 50 * 4)).Where(h => h.ChartElementType == ChartElementType.AxisLabels).Select(h => h.Object).Distinct());
-		// Painted again, a flat series draws its line across its row, and a series without points draws none.
+		// Painted again, a flat series draws its line across its row, and series without points or with one draw none.
 		int labels = chart.ChartAreas[0].AxisY.CustomLabels.Count;
 		foreach (DataPoint p in chart.Series[1].Points) p.YValues[0] = 4;
 		chart.Series.Add("Series2").ChartType = "Sparkline";
+		chart.Series.Add("Series3").ChartType = "Sparkline";
+		chart.Series[3].Points.AddY(4);
 		b = Draw(chart);
-		Assert.Equal(labels + 1, chart.ChartAreas[0].AxisY.CustomLabels.Count);
-		Assert.True(inRows(Blue, 100, 200));
+		Assert.Equal(labels + 2, chart.ChartAreas[0].AxisY.CustomLabels.Count);
+		Assert.True(inRows(Blue, 75, 150));
 	}
 
 	[Fact]

@@ -948,8 +948,10 @@ namespace Dundas.Charting.Utilities.SparklineChartType
                     linePen.DashStyle = (DashStyle)Enum.Parse(typeof(DashStyle), series.BorderStyle.ToString());
                 }
 
-                // The whole series is drawn as one polyline in series order, not sorted by X.
-                graph.DrawLines(linePen, points.ToArray());
+                // The whole series is drawn as one polyline in series order, not sorted by X. A
+                // single point makes no line; its marker is still drawn below.
+                if (points.Count > 1)
+                    graph.DrawLines(linePen, points.ToArray());
                 linePen.Dispose();
 
 
