@@ -261,8 +261,8 @@ namespace RennoRio
                 }
                 // Y columns are counted from the first point's YValues; a series with no points
                 // gets YValuesPerPoint columns of 0, the ones its binding names. The grouping
-                // helper series gets no Y, label or axis-label columns. Example: series S with two Y values gives [SYValue] and [SYValue2], the
-                // names the bindings and fields use.
+                // helper series gets no Y, label or axis-label columns. Example: series S with two Y
+                // values gives [SYValue] and [SYValue2], the names the bindings and fields use.
                 foreach (Series ser in chart.Series)
                 {
                     if (ser.Name != "RDLExportGroupingField")
