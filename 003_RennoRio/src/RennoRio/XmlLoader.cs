@@ -11,6 +11,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Xml;
 using RennoRio;
 using Dundas.Charting.WinControl;
@@ -223,11 +224,11 @@ namespace RennoRio
                         // back typed as the same date. Numbers are written with a decimal point.
                         if ((ser.XValueType == Dundas.Charting.WinControl.ChartValueTypes.Date) || (ser.XValueType == Dundas.Charting.WinControl.ChartValueTypes.DateTime))
                         {
-                            s += "CAST(" + (ser.Points[i].XValue - 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + " as DATETIME) as [" + ser.Name + "XValue] ";
+                            s += "CAST(" + (ser.Points[i].XValue - 2).ToString(CultureInfo.InvariantCulture) + " as DATETIME) as [" + ser.Name + "XValue] ";
                         }
                         else
                         {
-                            s += ser.Points[i].XValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + " as [" + ser.Name + "XValue] ";
+                            s += ser.Points[i].XValue.ToString(CultureInfo.InvariantCulture) + " as [" + ser.Name + "XValue] ";
                         }
                     }
                     else
@@ -250,11 +251,11 @@ namespace RennoRio
                         {
                             if ((ser.XValueType == Dundas.Charting.WinControl.ChartValueTypes.Date) || (ser.XValueType == Dundas.Charting.WinControl.ChartValueTypes.DateTime))
                             {
-                                s += "CAST(" + (ser.Points[ser.Points.Count - 1].XValue - 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + " as DATETIME) as [" + ser.Name + "XValue] ";
+                                s += "CAST(" + (ser.Points[ser.Points.Count - 1].XValue - 2).ToString(CultureInfo.InvariantCulture) + " as DATETIME) as [" + ser.Name + "XValue] ";
                             }
                             else
                             {
-                                s += ser.Points[ser.Points.Count - 1].XValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + " as [" + ser.Name + "XValue] ";
+                                s += ser.Points[ser.Points.Count - 1].XValue.ToString(CultureInfo.InvariantCulture) + " as [" + ser.Name + "XValue] ";
                             }
                         }
                     }
@@ -277,11 +278,11 @@ namespace RennoRio
                             {
                                 if (ycount == 0)
                                 {
-                                    s += ",\n " + ser.Points[i].YValues[ycount].ToString(System.Globalization.CultureInfo.InvariantCulture) + " as [" + ser.Name + "YValue] ";
+                                    s += ",\n " + ser.Points[i].YValues[ycount].ToString(CultureInfo.InvariantCulture) + " as [" + ser.Name + "YValue] ";
                                 }
                                 else
                                 {
-                                    s += ",\n " + ser.Points[i].YValues[ycount].ToString(System.Globalization.CultureInfo.InvariantCulture) + " as [" + ser.Name + "YValue" + (ycount + 1) + "] ";
+                                    s += ",\n " + ser.Points[i].YValues[ycount].ToString(CultureInfo.InvariantCulture) + " as [" + ser.Name + "YValue" + (ycount + 1) + "] ";
                                 }
                             }
                             else
